@@ -1,0 +1,11 @@
+namespace SABS2.Code
+{
+   class SABS1_Import
+    {
+        public SABS1_Import()
+        {
+
+        }
+
+    }
+}

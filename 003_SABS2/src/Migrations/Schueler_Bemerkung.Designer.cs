@@ -1,0 +1,28 @@
+namespace SABS2.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class Schueler_Bemerkung : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Schueler_Bemerkung));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201509110456593_Schueler_Bemerkung"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+namespace SABS2.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.2.0-61023")]
+    public sealed partial class Unterrichtsbezeichnung : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(Unterrichtsbezeichnung));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201909010848017_Unterrichtsbezeichnung"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}

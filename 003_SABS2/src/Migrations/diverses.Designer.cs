@@ -1,0 +1,28 @@
+namespace SABS2.Migrations
+{
+    using System.CodeDom.Compiler;
+    using System.Data.Entity.Migrations;
+    using System.Data.Entity.Migrations.Infrastructure;
+    using System.Resources;
+    
+    [GeneratedCode("EntityFramework.Migrations", "6.1.3-40302")]
+    public sealed partial class diverses : IMigrationMetadata
+    {
+        private readonly ResourceManager Resources = new ResourceManager(typeof(diverses));
+        
+        string IMigrationMetadata.Id
+        {
+            get { return "201509230543430_diverses"; }
+        }
+        
+        string IMigrationMetadata.Source
+        {
+            get { return null; }
+        }
+        
+        string IMigrationMetadata.Target
+        {
+            get { return Resources.GetString("Target"); }
+        }
+    }
+}
