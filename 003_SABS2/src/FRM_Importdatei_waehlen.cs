@@ -9,7 +9,6 @@ using System.Data.Entity;
 using System.Data.Entity.Validation;
 using ASV_NV_Export;
 using System.Xml.Serialization;
-using SABS2.ASVImport;
 using System.Xml;
 
 namespace SABS2

@@ -17,12 +17,9 @@ namespace SABS2
     using NLog;
     using NLog.Common;
     using NLog.Targets;
-    using Reports;
     using SABS2.NMTransfer;
-    using Syncfusion.Windows.Forms.Grid;
     using System.Diagnostics;
     using System.Net.NetworkInformation;
-    using SABS2.Importe;
     using Devart.Data.PostgreSql;
 
     /// <summary>

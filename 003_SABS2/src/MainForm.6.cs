@@ -6,11 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using SABS2.Entities;
 using System.Xml.Linq;
-using ASVImport;
 using System.Data.OleDb;
 using System.Data.Common;
 using VELNELIA_Tools;
-using SABS2.Simple;
 using NLog;
 using Devart.Data.PostgreSql;
 

@@ -1,9 +1,5 @@
 using Devart.Data.PostgreSql;
-using VELNELIA;
 using NLog;
-using Syncfusion.Data.Extensions;
-using Syncfusion.Windows.Forms;
-using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

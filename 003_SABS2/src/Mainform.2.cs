@@ -5,13 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using SABS2.Entities;
 using NLog;
-using VELNELIA_Library;
 using VELNELIA_Tools;
-using SABS2.dataSet_LernSaxTableAdapters;
-using MailBee.Mime;
 using SABS2.Forms;
-using ADXReportEngine;
-using Syncfusion.WinForms.Controls;
 using System.Data.Entity;
 using NPG_ID_Sync;
 

@@ -5,7 +5,6 @@ using System.Drawing.Printing;
 using System.Resources;
 using System.Windows.Forms;
 using NLog;
-using LABS2_ASVImport;
 namespace SABS2
 {
     /// <summary>

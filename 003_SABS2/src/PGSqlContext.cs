@@ -4,10 +4,8 @@ using System.Data.Common;
 using System.Linq;
 using System.Data.Entity;
 using System.Windows.Forms;
-using SABS2.Funktionen;
 using Devart.Data.PostgreSql;
 using SABS2.Entities;
-using ASV;
 using System.Data.Entity.Infrastructure;
 
 namespace SABS2

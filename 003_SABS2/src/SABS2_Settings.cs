@@ -1,15 +1,7 @@
 using Devart.Data.PostgreSql;
-using LABS2_Reports;
-using MailBee.SmtpMail;
 using NLog;
 using NLog.Config;
-using SABS2_BO_Absences;
-using SABS2_BO_Log;
-using SABS2_BO_Setting;
-using SABS2_DAO;
 using SABS2_Entities;
-using SABS2_DAO.ASV;
-using Syncfusion.Licensing;
 using System;
 using System.Data.Entity;
 using System.Net.Mail;
@@ -18,7 +10,6 @@ using System.Security.Authentication;
 using System.Security.Principal;
 using System.Web;
 using System.Windows.Forms;
-using SABS2_DAO.Reports;
 
 namespace SABS2
 {

@@ -5,7 +5,6 @@ namespace SABS2
     using System.Data.Entity;
     using System.Xml.Serialization;
     using System.Data.SqlClient;
-    using Logging;
     using Entities;
 
     using Devart.Data.PostgreSql;

@@ -1,4 +1,3 @@
-using SABS2.Entities.Services.Repository;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using Devart.Data.PostgreSql;
 using NLog;
-using Syncfusion.Windows.Forms.Tools;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
