@@ -814,7 +814,7 @@ namespace SABS2.Forms
                 else return;
             }
             {
-                int id = s.ASV_id;
+                string id = s.ASV_id;
                 // ergebnisliste always holds exactly one entry, today's Tagesabsenz for this
                 // pupil. The detail grid below reads index 0 of it.
                 ergebnisliste.Add(s.GetTagesabsenz(Datum.Date));
