@@ -16,14 +16,14 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
         /// </summary>
         public static void sync(List<User> _userliste, string DBUser, string DBPasswort, string server, string port, string Datenbank)
         {
-            NpgsqlConnection conn = new NpgsqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Search Path=mgsd_sabs2_id", DBUser, DBPasswort, server, port, Datenbank));
+            NpgsqlConnection conn = new NpgsqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Search Path=velnelia_sabs2_id", DBUser, DBPasswort, server, port, Datenbank));
             conn.Open();
 
             var userliste = _userliste;
 
             // The delete and the inserts run without a transaction, so a failed insert leaves that
             // user missing while the table is already cleared.
-            string commandeString = "DELETE FROM mgsd_sabs2_id.\"AspNetUsers\"";
+            string commandeString = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
             var command = new NpgsqlCommand(commandeString, conn);
             command.Parameters.Clear();
             try
@@ -42,7 +42,7 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
             foreach (User user in userliste)
             {
                 command.Parameters.Clear();
-                commandeString = "INSERT INTO mgsd_sabs2_id.\"AspNetUsers\" ( \"Id\" , \"UserName\",\"NormalizedUserName\", \"PasswordHash\", \"SecurityStamp\", \"ConcurrencyStamp\",\"EmailConfirmed\",\"PhoneNumberConfirmed\",\"TwoFactorEnabled\",\"LockoutEnabled\",\"AccessFailedCount\" ) VALUES ( @Id,@UserName,@NormalizedUserName, @PasswordHash,@SecurityStamp,@ConcurrencyStamp,@EmailConfirmed,@PhoneNumberConfirmed,@TwoFactorEnabled,@LockoutEnabled,@AccessFailedCount )";
+                commandeString = "INSERT INTO velnelia_sabs2_id.\"AspNetUsers\" ( \"Id\" , \"UserName\",\"NormalizedUserName\", \"PasswordHash\", \"SecurityStamp\", \"ConcurrencyStamp\",\"EmailConfirmed\",\"PhoneNumberConfirmed\",\"TwoFactorEnabled\",\"LockoutEnabled\",\"AccessFailedCount\" ) VALUES ( @Id,@UserName,@NormalizedUserName, @PasswordHash,@SecurityStamp,@ConcurrencyStamp,@EmailConfirmed,@PhoneNumberConfirmed,@TwoFactorEnabled,@LockoutEnabled,@AccessFailedCount )";
                 command.CommandText = commandeString;
                 command.Parameters.Add(new NpgsqlParameter("Id", user.User_id.ToString()));
                 command.Parameters.Add(new NpgsqlParameter("UserName", user.Username));
