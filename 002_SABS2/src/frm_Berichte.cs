@@ -660,6 +660,17 @@ namespace SABS2
             rptMIBE.RenderCompleted += BuchungsListe_MIBE_RenderCompleted;
             rptMIBE.Prepare();
         }
+        /// <summary>
+        /// Rechnungen Mittagsbetreuung (über den Berichtsplatz der Buchungsliste)
+        /// </summary>
+        public void Rechnungen_MIBE_drucken(List<MIBE_Rechnung> Rechnungen, bool _preview)
+        {
+            preview = _preview;
+            rpMan_alteBerichte.DataSources.Clear();
+            rpMan_alteBerichte.DataSources.Add("Rechnungen", (object)Rechnungen);
+            rptMIBE.RenderCompleted += BuchungsListe_MIBE_RenderCompleted;
+            rptMIBE.Prepare();
+        }
 
         private void BuchungsListe_MIBE_RenderCompleted(object sender, EventArgs e)
         {

@@ -12,7 +12,6 @@ namespace SABS2
 {
    public partial class MainForm : Form
     {
-        private static NLog.Logger logger;
 
 
        /// <summary>
@@ -448,7 +447,7 @@ namespace SABS2
                 san.Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == sch.ASV_id);
                 san.ab = DateTime.Now;
                 san.Erfasser_id = Program.AngemeldeterUser.User_id;
-                san.Resultat = SanResultat.im_San_Zimmer;
+                san.Resultat = SanResultat.im_Sanzimmer;
 
                 Program.ctx.Sanzimmer.Add(san);
                 Program.ctx.SaveChanges();
@@ -774,7 +773,7 @@ namespace SABS2
                 // that tab's button is pressed.
                 var san = Program.ctx.Sanzimmer.Single(sabs_PG_Server => sabs_PG_Server.San_id == ((Sanzimmer)bs_san.Current).San_id);
                 san.bis = DateTime.Now;
-                san.Resultat = SanResultat.Befreit;
+                san.Resultat = SanResultat.Befreit_Eltern;
 
                 // The class is selected before the pupil so that the pupil list can contain the
                 // pupil when it is selected.
@@ -802,7 +801,7 @@ namespace SABS2
                 if (bs_san.Count == 0) { return; }
                 var san = Program.ctx.Sanzimmer.Single(sabs_PG_Server => sabs_PG_Server.San_id == ((Sanzimmer)bs_san.Current).San_id);
                 san.bis = DateTime.Now;
-                san.Resultat = SanResultat.Rettungsdienst;
+                san.Resultat = SanResultat.Befreit_RTW;
 
                 lb_Klassen.SelectedItem = san.Schueler.Klasse;
                 lb_schueler.SelectedItem = san.Schueler;
@@ -826,7 +825,7 @@ namespace SABS2
                 if (bs_san.Count == 0) { return; }
                 var san = Program.ctx.Sanzimmer.Single(sabs_PG_Server => sabs_PG_Server.San_id == ((Sanzimmer)bs_san.Current).San_id);
                 san.bis = DateTime.Now;
-                san.Resultat = SanResultat.Unterricht;
+                san.Resultat = SanResultat.zurueck_Unterricht;
 
                 Program.ctx.SaveChanges();
             }

@@ -27,7 +27,6 @@ namespace SABS2
     /// </summary>
     public partial class MainForm : Form
     {
-        private static Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Needed to display colored text in listboxes. Persons over 18 are marked with [Ü18],
@@ -487,7 +486,7 @@ namespace SABS2
                             for (DateTime esdt = abs.Krankab; esdt <= abs.Krankbis; esdt = esdt.AddDays(1))
                             {
                                 Absenz esisdbainsert = new Absenz();
-                                esisdbainsert.Art = Absenzenart.krank;
+                                esisdbainsert.Art = Absenzenart.fehlt;
                                 esisdbainsert.Bearbeitet_durch_id = Program.AngemeldeterUser.User_id;
 
                                 // Notes that mention a notifiable disease get a "#IfSG - " prefix

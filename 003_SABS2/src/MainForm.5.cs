@@ -26,7 +26,6 @@ namespace SABS2
 {
     public partial class MainForm : Form
     {
-        private static Logger logger;
 
         #region Events
         private void fehltageInDenNMÜbertragenToolStripMenuItem_Click(object sender, EventArgs e)
@@ -647,7 +646,7 @@ txt_bemerkung.Text = string.Empty;
             {
                 Klasse kl = (Klasse)lb_Klassen.SelectedItem;
                 frm_Berichte rp = new frm_Berichte();
-                rp.KLassenbericht(kl, false);
+                rp.KLassenbericht(kl, false, null, null);
             }
             catch (Exception ex)
             {
@@ -854,7 +853,7 @@ txt_bemerkung.Text = string.Empty;
             {
                 Klasse kl = (Klasse)lb_Klassen.SelectedItem;
                 frm_Berichte rp = new frm_Berichte();
-                rp.KLassenbericht(kl,true);
+                rp.KLassenbericht(kl,true, null, null);
             }
             catch(Exception ex)
             {

@@ -23,7 +23,6 @@ namespace SABS2
     public partial class MainForm : Form
     {
 
-        private static Logger logger = LogManager.GetCurrentClassLogger();
 
         private void eSISToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -232,7 +231,7 @@ namespace SABS2
 
         private void btn_KS_Click(object sender, EventArgs e)
         {
-            Absenz_erfassen(Absenzenart.ks, "fehlt", this.txt_bemerkung.Text, false);
+            Absenz_erfassen(Absenzenart.KS, "fehlt", this.txt_bemerkung.Text, false);
             // The note is cleared after each entry so it is not carried into the next pupil's
             // absence.
             txt_bemerkung.Text = string.Empty;
@@ -251,10 +250,10 @@ namespace SABS2
                         //Ggf. vorhandene entschuldigte Absenzen loeschen
                         foreach (Absenz ab in TA.Absenzen)
                         {
-                            // Both excused and "ks" entries count as the day's absence and are
+                            // Both excused and "KS" entries count as the day's absence and are
                             // replaced by the late entry. The single "|" evaluates both
                             // comparisons, which gives the same result as "||" here.
-                            if (ab.Art == Absenzenart.entschuldigt | ab.Art == Absenzenart.ks)
+                            if (ab.Art == Absenzenart.entschuldigt | ab.Art == Absenzenart.KS)
                             {
                                 // The entity is looked up again by Absenz_id in Program.ctx so
                                 // that the instance tracked by the shared context is removed, not
@@ -301,7 +300,7 @@ namespace SABS2
                         bool ks_gefunden = false;
                         foreach (Absenz ab in TA.Absenzen)
                         {
-                            if (ab.Art == Absenzenart.entschuldigt | ab.Art == Absenzenart.ks)
+                            if (ab.Art == Absenzenart.entschuldigt | ab.Art == Absenzenart.KS)
                             {
                                 Absenz tmp = Program.ctx.Absenzen.Single(a => a.Absenz_id == ab.Absenz_id);
                                 // A lesson counts as missed only if it had already ended at the
@@ -320,10 +319,10 @@ namespace SABS2
                                 tmp.s10 = Program.Option.s10e.TimeOfDay <= DateTime.Now.TimeOfDay;
                                 tmp.s11 = Program.Option.s11e.TimeOfDay <= DateTime.Now.TimeOfDay;
                                 tmp.s12 = Program.Option.s12e.TimeOfDay <= DateTime.Now.TimeOfDay;
-                                // Only a "ks" entry is turned into an unexcused absence with a
+                                // Only a "KS" entry is turned into an unexcused absence with a
                                 // note. An excused entry keeps its kind and only has its lessons
                                 // trimmed.
-                                if (tmp.Art == Absenzenart.ks)
+                                if (tmp.Art == Absenzenart.KS)
                                 {
                                     ks_gefunden = true;
                                     tmp.Art = Absenzenart.unentschuldigt;
@@ -562,7 +561,7 @@ namespace SABS2
                 // The cast fails if the DataSource is not a List<Klasse>.
                 List<Klasse> liste_klassen = (List<Klasse>)bs_klassen.DataSource;
                 frm_Berichte myfrm = new frm_Berichte();
-                myfrm.mehrere_Klassenberichte(liste_klassen, false);
+                myfrm.mehrere_Klassenberichte(liste_klassen, false, null, null);
             }
             catch (Exception ex)
             {
@@ -600,7 +599,7 @@ namespace SABS2
             {
                 List<Klasse> liste_klassen = (List<Klasse>)bs_klassen.DataSource;
                 frm_Berichte myfrm = new frm_Berichte();
-                myfrm.mehrere_Klassenberichte(liste_klassen, false);
+                myfrm.mehrere_Klassenberichte(liste_klassen, false, null, null);
             }
             catch (Exception ex)
             {
@@ -639,7 +638,7 @@ namespace SABS2
             {
                 List<Klasse> liste_klassen = (List<Klasse>)bs_klassen.DataSource;
                 frm_Berichte myfrm = new frm_Berichte();
-                myfrm.mehrere_Klassenberichte(liste_klassen, true);
+                myfrm.mehrere_Klassenberichte(liste_klassen, true, null, null);
             }
             catch (Exception ex)
             {
@@ -690,7 +689,7 @@ namespace SABS2
                     temp.Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == TA.Schueler.ASV_id);
                     temp.DatumInfo = DateTime.Now;
                     temp.Bearbeitet_durch_id = Program.AngemeldeterUser.User_id;
-                    temp.Art = Absenzenart.info;
+                    temp.Art = Absenzenart.Info;
                     temp.datum_krank = TA.Datum;
                     VELNELIA_Inputform frm = new VELNELIA_Inputform("Bemerkung erfassen", "");
                     if (frm.ShowInputDialog() == DialogResult.OK)

@@ -19,7 +19,6 @@ namespace SABS2
         /// When true, recipient_Alert ignores database signals.
         /// </summary>
         private bool alert_pause = false;
-        static NLog.Logger logger;
 
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip menuStrip1;

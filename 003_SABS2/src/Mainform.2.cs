@@ -108,7 +108,7 @@ namespace SABS2
                 // The whole sick-room table is loaded before filtering, because the date
                 // comparison on ab.Date runs in memory; only visits still open on this day are
                 // shown.
-                List<Sanzimmer> san = Program.ctx.Sanzimmer.ToList().Where(p => p.ab.Date == dt.Date && p.Resultat == SanResultat.offen).ToList();
+                List<Sanzimmer> san = Program.ctx.Sanzimmer.ToList().Where(p => p.ab.Date == dt.Date && p.Resultat == SanResultat.im_Sanzimmer).ToList();
                 bs_san.DataSource = san;
                 lb_san.DataSource = bs_san;
                 bs_san.ResetBindings(true);
@@ -253,7 +253,7 @@ namespace SABS2
         {
             if (ModifierKeys != Keys.Control)
             {
-                Absenz_erfassen(Absenzenart.Entschuldigung, "Telefon", txt_bemerkung.Text, true);
+                Absenz_erfassen(Absenzenart.entschuldigt, "Telefon", txt_bemerkung.Text, true);
                 txt_bemerkung.Text = string.Empty;
                 dtp_krankbis.Value = dtp_Anzeige.Value;
             }
@@ -262,7 +262,7 @@ namespace SABS2
                 frm_Stundenauswahl frm = new frm_Stundenauswahl();
                 if (frm.StundenAbfragen() == DialogResult.OK)
                 {
-                    Absenz_erfassen(Absenzenart.Entschuldigung, "Telefon", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
+                    Absenz_erfassen(Absenzenart.entschuldigt, "Telefon", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
                     txt_bemerkung.Text = string.Empty;
                     dtp_krankbis.Value = dtp_Anzeige.Value;
                 }
@@ -289,7 +289,7 @@ namespace SABS2
             }
             if (ModifierKeys != Keys.Control)
             {
-                Absenz_erfassen(Absenzenart.schriftlich, "Fax", txt_bemerkung.Text, true);
+                Absenz_erfassen(Absenzenart.SE, "Fax", txt_bemerkung.Text, true);
                 txt_bemerkung.Text = string.Empty;
                 dtp_krankbis.Value = dtp_Anzeige.Value;
             }
@@ -298,7 +298,7 @@ namespace SABS2
                 frm_Stundenauswahl frm = new frm_Stundenauswahl();
                 if (frm.StundenAbfragen() == DialogResult.OK)
                 {
-                    Absenz_erfassen(Absenzenart.schriftlich, "Fax", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
+                    Absenz_erfassen(Absenzenart.SE, "Fax", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
                     txt_bemerkung.Text = string.Empty;
                     dtp_krankbis.Value = dtp_Anzeige.Value;
                 }
@@ -314,7 +314,7 @@ namespace SABS2
             }
             if (ModifierKeys != Keys.Control)
             {
-                Absenz_erfassen(Absenzenart.Entschuldigung, "E-Mail", txt_bemerkung.Text, true);
+                Absenz_erfassen(Absenzenart.entschuldigt, "E-Mail", txt_bemerkung.Text, true);
                 txt_bemerkung.Text = string.Empty;
                 dtp_krankbis.Value = dtp_Anzeige.Value;
             }
@@ -323,7 +323,7 @@ namespace SABS2
                 frm_Stundenauswahl frm = new frm_Stundenauswahl();
                 if (frm.StundenAbfragen() == DialogResult.OK)
                 {
-                    Absenz_erfassen(Absenzenart.Entschuldigung, "E-Mail", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
+                    Absenz_erfassen(Absenzenart.entschuldigt, "E-Mail", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
                     txt_bemerkung.Text = string.Empty;
                     dtp_krankbis.Value = dtp_Anzeige.Value;
                 }
@@ -339,7 +339,7 @@ namespace SABS2
             }
             if (ModifierKeys != Keys.Control)
             {
-                Absenz_erfassen(Absenzenart.Entschuldigung, "Bote", txt_bemerkung.Text, true);
+                Absenz_erfassen(Absenzenart.entschuldigt, "Bote", txt_bemerkung.Text, true);
                 txt_bemerkung.Text = string.Empty;
                 dtp_krankbis.Value = dtp_Anzeige.Value;
             }
@@ -348,7 +348,7 @@ namespace SABS2
                 frm_Stundenauswahl frm = new frm_Stundenauswahl();
                 if (frm.StundenAbfragen() == DialogResult.OK)
                 {
-                    Absenz_erfassen(Absenzenart.Entschuldigung, "Bote", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
+                    Absenz_erfassen(Absenzenart.entschuldigt, "Bote", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
                     txt_bemerkung.Text = string.Empty;
                     dtp_krankbis.Value = dtp_Anzeige.Value;
                 }
@@ -368,7 +368,7 @@ namespace SABS2
             }
             if (ModifierKeys != Keys.Control)
             {
-                Absenz_erfassen(Absenzenart.schriftlich, "schriftlich", txt_bemerkung.Text, true);
+                Absenz_erfassen(Absenzenart.SE, "schriftlich", txt_bemerkung.Text, true);
                 txt_bemerkung.Text = string.Empty;
                 dtp_krankbis.Value = dtp_Anzeige.Value;
             }
@@ -377,7 +377,7 @@ namespace SABS2
                 frm_Stundenauswahl frm = new frm_Stundenauswahl();
                 if (frm.StundenAbfragen() == DialogResult.OK)
                 {
-                    Absenz_erfassen(Absenzenart.schriftlich, "schriftlich", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
+                    Absenz_erfassen(Absenzenart.SE, "schriftlich", txt_bemerkung.Text, true, frm.s1, frm.s2, frm.s3, frm.s4, frm.s5, frm.s6, frm.s7, frm.s8, frm.s9, frm.s10, frm.s11, frm.s12);
                     txt_bemerkung.Text = string.Empty;
                     dtp_krankbis.Value = dtp_Anzeige.Value;
                 }
@@ -439,7 +439,7 @@ namespace SABS2
                     // the typed time.
                     Absenz abs = new Absenz
                     {
-                        Art = Absenzenart.Befreiung,
+                        Art = Absenzenart.befreit,
                         datum_krank = dtp_Anzeige.Value.Date,
                         befreit_Ab = new DateTime(dtp_Anzeige.Value.Year, dtp_Anzeige.Value.Month, dtp_Anzeige.Value.Day, dt_one.Hour, dt_one.Minute, 0, DateTimeKind.Local),
                         s1 = Program.Option.s1a.TimeOfDay >= dt_one.TimeOfDay,
@@ -522,7 +522,7 @@ namespace SABS2
                     Schueler Sch = (Schueler)item;
                     Absenz abs = new Absenz
                     {
-                        Art = Absenzenart.Beurlaubung,
+                        Art = Absenzenart.beurlaubt,
                         datum_krank = dtp_Beurlaubung.Value.Date,
                         s1 = chk_Beu_01.Checked,
                         s2 = chk_Beu_02.Checked,
@@ -553,7 +553,7 @@ namespace SABS2
                     {
                         Absenz abs_s = new Absenz
                         {
-                            Art = Absenzenart.schriftlich,
+                            Art = Absenzenart.SE,
                             datum_krank = dtp_Beurlaubung.Value.Date,
                             s1 = chk_Beu_01.Checked,
                             s2 = chk_Beu_02.Checked,

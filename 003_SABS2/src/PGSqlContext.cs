@@ -174,13 +174,13 @@ namespace SABS2
         {
             // A pupil counts once when any of that day's entries is a leave on application,
             // however many such entries there are.
-            return GetTagesliste(Datum).Where(t => t.Absenzen.Any(a => a.Art == Absenzenart.beurlaubtAntrag)).ToList().Count;
+            return GetTagesliste(Datum).Where(t => t.Absenzen.Any(a => a.Art == Absenzenart.beurlaubt)).ToList().Count;
         }
 
         public int get_Anzahl_Befreit(DateTime Datum)
         {
             // A pupil counts once when any of that day's entries is an exemption.
-            return GetTagesliste(Datum).Where(t => t.Absenzen.Any(a => a.Art == Absenzenart.Befreit)).ToList().Count;
+            return GetTagesliste(Datum).Where(t => t.Absenzen.Any(a => a.Art == Absenzenart.befreit)).ToList().Count;
         }
 
         //Lehrerzugriffe

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace DraleLix
 {
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// The folder of this program; the settings files are written beside it, where the main

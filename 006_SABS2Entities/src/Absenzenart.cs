@@ -15,6 +15,14 @@ namespace SABS2.Entities
         SE,//4
         Attest,//5
         KS,//6
-        Info//7
+        Info,//7
+        unentschuldigt,//8
+        Sonstiges,//9
+        San_Zimmer,//10
+        Attest_nicht_beigebracht,//11
+        Info_ohne_Attest,//12
+        Anruf_getätigt_alles_OK,//13
+        haeuslich,//14
+        berufschulenentschuldigt//15
     };
 }

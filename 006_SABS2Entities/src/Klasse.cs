@@ -141,7 +141,7 @@ namespace SABS2.Entities
               
                 // Compares datum_krank exactly with midnight today, so an entry carrying a time of
                 // day is not counted.
-                return this.SchuelerinKlasse.Any(sk => sk.Absenzen_des_Schuelers.Any(a => a.Art == Absenzenart.Krank && a.datum_krank == DateTime.Now.Date));
+                return this.SchuelerinKlasse.Any(sk => sk.Absenzen_des_Schuelers.Any(a => a.Art == Absenzenart.fehlt && a.datum_krank == DateTime.Now.Date));
             }
         }
 

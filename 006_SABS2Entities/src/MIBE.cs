@@ -89,4 +89,21 @@ namespace SABS2.Entities
         public string abgemeldet { get; set; }
         public string Datum { get; set; }
     }
+
+    /// <summary>
+    /// Flat row of one monthly invoice for lunch and after-school care; Absender and the texts
+    /// come from Optionen.
+    /// </summary>
+    public class MIBE_Rechnung
+    {
+        public string Absender { get; set; }
+        public string Text_oben { get; set; }
+        public string Monat { get; set; }
+        public string Klasse { get; set; }
+        public string Name { get; set; }
+        public int Essenstage { get; set; }
+        public int Betreuungstage { get; set; }
+        public decimal Betrag { get; set; }
+        public string Text_unten { get; set; }
+    }
 }

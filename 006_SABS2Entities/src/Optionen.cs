@@ -2,6 +2,7 @@ using MailBee.Security;
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace SABS2.Entities
 {
@@ -11,7 +12,11 @@ namespace SABS2.Entities
     /// </summary>
     public class Optionen : INotifyPropertyChanged
     {
+        /// <summary>
+        /// Set by the program (Program.Main writes 1), as db_anlegen made it: no identity.
+        /// </summary>
         [Key]
+        [DatabaseGenerated(DatabaseGeneratedOption.None)]
         public int OPtionkey { get; set; }
 
         /// <summary>

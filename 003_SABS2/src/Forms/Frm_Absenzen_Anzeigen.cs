@@ -605,7 +605,7 @@ namespace SABS2.Forms
                 tagesabsenz = (Tagesabsenz)dgv.Rows[e.RowIndex].DataBoundItem;
                 schueler = tagesabsenz.Schueler;
                 var tmp_absenz = new Absenz();
-                tmp_absenz.Art = Absenzenart.krank;
+                tmp_absenz.Art = Absenzenart.fehlt;
                 tmp_absenz.Bearbeitet_durch_id = Program.AngemeldeterUser.User_id;
                 tmp_absenz.DatumInfo = DateTime.Now.Date;
                 tmp_absenz.datum_krank = tagesabsenz.Datum;

@@ -543,7 +543,7 @@ namespace SABS2.Forms
         {
 
           // Without Ctrl, the user is asked only on days with Attestpflicht. On all other days a
-          // phone excuse (KrankTelefon) is recorded.
+          // phone excuse (entschuldigt) is recorded.
           if (sch.hat_Attestpflicht(tab.Datum))
           {
             if (MessageBox.Show("Für diesen Tag hat der Schüler Attestpflicht! Handelt es sich bei der Entschuldigung um ein Attest?", "Attest?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
@@ -553,14 +553,14 @@ namespace SABS2.Forms
             }
             else
             {
-              ab.Art = Absenzenart.KrankTelefon;
+              ab.Art = Absenzenart.entschuldigt;
             }
 
 
           }
           else
           {
-            ab.Art = Absenzenart.KrankTelefon;
+            ab.Art = Absenzenart.entschuldigt;
 
           }
 

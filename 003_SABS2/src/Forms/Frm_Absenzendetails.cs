@@ -319,16 +319,16 @@ namespace SABS2.Forms
             {
 
                 Absenz a = (Absenz)dgv_Absenzendetail.Rows[e.RowIndex].DataBoundItem;
-                if ((a.Art == Absenzenart.Befreiung | a.Art == Absenzenart.Beurlaubung | a.Art == Absenzenart.Entschuldigt) && (bool)e.Value)
+                if ((a.Art == Absenzenart.befreit | a.Art == Absenzenart.beurlaubt | a.Art == Absenzenart.entschuldigt) && (bool)e.Value)
                 { e.CellStyle.BackColor = System.Drawing.Color.Yellow; }
 
-                if (a.Art == Absenzenart.Offen && (bool)e.Value)
+                if (a.Art == Absenzenart.unentschuldigt && (bool)e.Value)
                 { e.CellStyle.BackColor = System.Drawing.Color.Red; }
 
                 if (a.Art == Absenzenart.Attest && (bool)e.Value)
                 { e.CellStyle.BackColor = System.Drawing.Color.Green; }
 
-                if (a.Art == Absenzenart.Bemerkung && (bool)e.Value)
+                if (a.Art == Absenzenart.Info && (bool)e.Value)
                 { e.CellStyle.BackColor = System.Drawing.Color.Cyan; }
 
                 // The bool is then replaced with "X" or an empty string for display, which is why
@@ -460,7 +460,7 @@ namespace SABS2.Forms
         {
             // Relies on cm_details_Opening having ensured that a row is selected.
             Absenz abs = (Absenz)dgv_Absenzendetail.SelectedRows[0].DataBoundItem;
-            if (abs.Art == Absenzenart.Befreiung)
+            if (abs.Art == Absenzenart.befreit)
             {
                 Befreiung befreiung = new Befreiung();
                 befreiung.Schueler = abs.Schueler;
@@ -475,7 +475,7 @@ namespace SABS2.Forms
                 befreiung.Text_unten = Program.Option.Bef_Infotext;
                 new frm_Berichte().Befreiung_drucken(befreiung, true, false);
             }
-            if (abs.Art == Absenzenart.Beurlaubung)
+            if (abs.Art == Absenzenart.beurlaubt)
             {
                 // A leave of absence can cover several related entries, and the form lists the
                 // affected lessons of each one.
@@ -529,7 +529,7 @@ namespace SABS2.Forms
             Absenz abs = (Absenz)dgv_Absenzendetail.SelectedRows[0].DataBoundItem;
             // Reprinting is offered only for the two kinds that neuDruckenToolStripMenuItem_Click
             // can print; every other kind disables the item.
-            if (abs.Art == Absenzenart.Befreiung | abs.Art == Absenzenart.Beurlaubung)
+            if (abs.Art == Absenzenart.befreit | abs.Art == Absenzenart.beurlaubt)
             {
                 neuDruckenToolStripMenuItem.Enabled = true;
             }

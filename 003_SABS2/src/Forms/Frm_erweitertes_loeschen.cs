@@ -67,7 +67,7 @@ namespace SABS2.Forms
                 {
                     e.CellStyle.BackColor = Color.Red;
                 }
-                if ((abs.Art == Absenzenart.aerztlich) && (bool)e.Value)
+                if ((abs.Art == Absenzenart.Attest) && (bool)e.Value)
                 {
                     e.CellStyle.BackColor = Color.Green;
                 }

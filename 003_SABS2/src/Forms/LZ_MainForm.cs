@@ -714,7 +714,7 @@ namespace SABS2.Forms
                 {
                     //Info neu erfassen.
                     Absenz NewAbsenz = new Absenz();
-                    NewAbsenz.Art = Absenzenart.Kurzfristige_Befreiung;
+                    NewAbsenz.Art = Absenzenart.befreit;
                     NewAbsenz.Bearbeitet_durch_id = Program.AngemeldeterUser.User_id;
                     NewAbsenz.DatumInfo = DateTime.Now.Date;
 

@@ -599,7 +599,7 @@ namespace SABS2.Forms
                     e.CellStyle.BackColor = Color.Yellow;
                 }
 
-                if (d.Art == Absenzenart.nicht_Entschuldigt && (bool)e.Value)
+                if (d.Art == Absenzenart.unentschuldigt && (bool)e.Value)
                 {
                     e.CellStyle.BackColor = Color.Red;
                 }

@@ -17,7 +17,7 @@ namespace SABS2.Migrations
                         start = c.DateTime(nullable: false),
                         end = c.DateTime(),
                         info = c.String(maxLength: 128),
-                        Schueler_ASV_id = c.Int(nullable: false),
+                        Schueler_ASV_id = c.String(nullable: false, maxLength: 128),
                     })
                 .PrimaryKey(t => t.attest_id)
                 .ForeignKey("dbo.Schuelers", t => t.Schueler_ASV_id)

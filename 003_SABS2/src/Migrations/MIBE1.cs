@@ -18,7 +18,7 @@ namespace SABS2.Migrations
                         MIBE_Bu_ID = c.Int(nullable: false, identity: true),
                         MIBE_Datum = c.DateTime(nullable: false),
                         MIBE_DatumZeit = c.DateTime(nullable: false),
-                        Schueler_ASV_id = c.Int(nullable: false),
+                        Schueler_ASV_id = c.String(nullable: false, maxLength: 128),
                         Klassenart_Nummer = c.Int(nullable: false),
                         Fach_Nummer = c.Int(nullable: false),
                         Stunde_Nummer = c.Int(nullable: false),

@@ -1,30 +1,18 @@
 namespace SABS2.Migrations
 {
-    using System.Collections.Generic;
     using System.Data.Entity.Migrations;
-    using SABS2.Entities;
 
     public partial class UnterrichtTexteKopieren : DbMigration
     {
         public override void Up()
         {
-            // Loads every register entry through the application context and touches each one, so
-            // the run time grows with the table.
-            IEnumerable<Klassenbuch> unterrichts = Program.ctx.Klassenbuecher;
-            foreach (Klassenbuch u in unterrichts)
-            {
-                // Entries without a recorded user or subject throw here, because only Lehrer is
-                // checked for null.
-                u.erfasst_durch_Username = u.erfasst_durch.Username;
-                u.Fachname = u.Fach.Fachname;
-                if(u.Lehrer!=null)
-                {
-                    u.LehrerAsvId = u.Lehrer.ASV_Id;
-                    // Stored as "Nachname, Vorname (Kuerzel)", for example "Muster, Anna (MU)".
-                    u.LehrerName = u.Lehrer.Nachname + ", " + u.Lehrer.Vorname + " (" + u.Lehrer.Kuerzel + ")";
-                }
-            }
-            Program.ctx.SaveChanges();
+            // Copies the texts in SQL through the link columns, which the next migration drops;
+            // the model cannot read them (Fach, Lehrer and erfasst_durch are not mapped). The
+            // linked tables still have the column names db_anlegen gave them, and Lehrers has no
+            // Kuerzel yet, so the name is stored as "Nachname, Vorname", e.g. "Muster, Anna".
+            Sql("UPDATE \"Klassenbuches\" AS k SET \"erfasst_durch_Username\" = u.username FROM \"Users\" AS u WHERE u.\"User_id\" = k.\"erfasst_durch_User_id\"");
+            Sql("UPDATE \"Klassenbuches\" AS k SET \"Fachname\" = f.\"FachName\" FROM \"Faches\" AS f WHERE f.\"ID\" = k.\"Fach_ID\"");
+            Sql("UPDATE \"Klassenbuches\" AS k SET \"LehrerAsvId\" = l.\"ASV_Id\", \"LehrerName\" = l.nachname || ', ' || l.vorname FROM \"Lehrers\" AS l WHERE l.\"ASV_Id\" = k.\"Lehrer_ASV_Id\"");
         }
         
         /// <summary>

@@ -6,17 +6,15 @@ namespace SABS2.Migrations
     public partial class Unterrichtsbezeichnung : DbMigration
     {
         /// <summary>
-        /// Adds an optional free-text lesson title. It is nullable, so existing lessons need no
-        /// value.
+        /// Nothing to do: the optional free-text lesson title Bezeichnung is already made by
+        /// Unterrichte, and its Down drops it with the table.
         /// </summary>
         public override void Up()
         {
-            AddColumn("dbo.Unterrichts", "Bezeichnung", c => c.String());
         }
         
         public override void Down()
         {
-            DropColumn("dbo.Unterrichts", "Bezeichnung");
         }
     }
 }

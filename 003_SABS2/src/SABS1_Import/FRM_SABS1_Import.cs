@@ -296,15 +296,15 @@ namespace SABS2.SABS1_Import
                             sanzimmer.Erfasser_id = Program.AngemeldeterUser.User_id;
                             sanzimmer.ab = ab;
                             sanzimmer.bis = bis;
-                            // Only the exact text "Befreiung" maps to Befreiung. Every other
-                            // result becomes Sanzimmer.
+                            // Only the exact text "Befreiung" maps to Befreit_Eltern. Every other
+                            // result becomes im_Sanzimmer.
                             if (resultat == "Befreiung")
                             {
-                                sanzimmer.Resultat = SanResultat.Befreiung;
+                                sanzimmer.Resultat = SanResultat.Befreit_Eltern;
                             }
                             else
                             {
-                                sanzimmer.Resultat = SanResultat.Sanzimmer;
+                                sanzimmer.Resultat = SanResultat.im_Sanzimmer;
                             }
                             // Nothing is saved here; these entries are written by the first
                             // SaveChanges in the absence loop below. If that loop has no rows, no
@@ -417,7 +417,7 @@ namespace SABS2.SABS1_Import
                         a.Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == abs.asv_id);
                         a.datum_krank = abs.datum_krank;
                         if (abs.krank_bis.HasValue) { a.datum_bis = abs.krank_bis.Value; }
-                        a.Art = Absenzenart.schrEntsch;
+                        a.Art = Absenzenart.SE;
                         a.Bearbeitet_durch_id = Program.ctx.Users.Single(u => u.Username == "admin").User_id;
                         if (abs.befreit_ab.HasValue) { a.befreit_Ab = abs.befreit_ab.Value; }
                         a.Bemerkung = "Importiert: " + abs.bemerkung;
@@ -445,7 +445,7 @@ namespace SABS2.SABS1_Import
                         }
                     }
 
-                    // The beurlaubt flag is stored as Absenzenart.aerztlAtt.
+                    // The beurlaubt flag is stored as Absenzenart.Attest.
                     if (abs.beurlaubt == true)
                     {
                         Absenz a = new Absenz();
@@ -453,7 +453,7 @@ namespace SABS2.SABS1_Import
                         a.datum_krank = abs.datum_krank;
                         if (abs.krank_bis.HasValue) { a.datum_bis = abs.krank_bis.Value; }
 
-                        a.Art = Absenzenart.aerztlAtt;
+                        a.Art = Absenzenart.Attest;
                         a.Bearbeitet_durch_id = Program.ctx.Users.Single(u => u.Username == "admin").User_id;
                         if (abs.befreit_ab.HasValue) { a.befreit_Ab = abs.befreit_ab.Value; }
                         a.Bemerkung = "Importiert: " + abs.bemerkung;
@@ -489,7 +489,7 @@ namespace SABS2.SABS1_Import
                         a.Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == abs.asv_id);
                         a.datum_krank = abs.datum_krank;
                         if (abs.krank_bis.HasValue) { a.datum_bis = abs.krank_bis.Value; }
-                        a.Art = Absenzenart.sportbefreit;
+                        a.Art = Absenzenart.befreit;
                         a.Bearbeitet_durch_id = Program.ctx.Users.Single(u => u.Username == "admin").User_id;
                         if (abs.befreit_ab.HasValue) { a.befreit_Ab = abs.befreit_ab.Value; }
                         a.Bemerkung = "Importiert: " + abs.bemerkung;

@@ -1,4 +1,4 @@
-namespace WELLAVIA.Forms
+namespace SABS2.Forms
 {
     partial class Frm_MIBE_Buchungsuebersicht
     {

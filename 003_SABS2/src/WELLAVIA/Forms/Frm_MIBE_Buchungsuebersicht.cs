@@ -1,10 +1,10 @@
-using WELLAVIA.Entities;
+using SABS2.Entities;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace WELLAVIA.Forms
+namespace SABS2.Forms
 {
     public partial class Frm_MIBE_Buchungsuebersicht : Form
     {
@@ -180,6 +180,8 @@ namespace WELLAVIA.Forms
             MIBE_Buchung buchung = new MIBE_Buchung();
             Frm_MIBE_Buchungsdaten frm_MIBE_Buchungsdaten = new Frm_MIBE_Buchungsdaten(buchung);
             buchung = frm_MIBE_Buchungsdaten.Bearbeiten();
+            // Bearbeiten returns null when the dialog is cancelled; then nothing is changed.
+            if (buchung == null) return;
             foreach (MIBE_Buchung _buchung in selection)
             {
                 // Re-fetches each booking by its ID from the shared context so the edit lands on
