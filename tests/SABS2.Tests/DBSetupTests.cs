@@ -8,6 +8,8 @@ using Npgsql;
 using Xunit;
 using frm_DB_erstellen = DBSetup::DraleLix.frm_DB_erstellen;
 using SetupProgram = DBSetup::DraleLix.Program;
+using sabs_PG_Server = DBSetup::DraleLix.sabs_PG_Server;
+using StringCipher = DBSetup::VELNELIA_Tools.StringCipher;
 
 namespace SABS2.Tests
 {
@@ -63,7 +65,7 @@ namespace SABS2.Tests
                 using (var r = new StreamReader(Path.Combine(ordner, "SABS_PG_Settings.xml")))
                     settings = (sabs_PG_Server)new XmlSerializer(typeof(sabs_PG_Server)).Deserialize(r);
                 Assert.Equal(name, settings.Datenbank);
-                Assert.Equal("Kennwort1", VELNELIA_Tools.StringCipher.Decrypt(settings.DBPasswort, "<SETTINGS_CIPHER_KEY>"));
+                Assert.Equal("Kennwort1", StringCipher.Decrypt(settings.DBPasswort, "<SETTINGS_CIPHER_KEY>"));
 
                 // "Verbindung überprüfen" now finds the role, the database and the schema.
                 var g = Formular(name, name, "Kennwort1", "Kennwort1");
@@ -102,7 +104,7 @@ namespace SABS2.Tests
             string ordner = Path.Combine(Path.GetTempPath(), "sabs_klazi_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(ordner);
             SetupProgram.progpfad = ordner;
-            var settings = new sabs_PG_Server { server = "schulserver", port = "5432", Datenbank = "velnelia_sabs2", DBUser = "velnelia", DBPasswort = VELNELIA_Tools.StringCipher.Encrypt("Kennwort1", "<SETTINGS_CIPHER_KEY>") };
+            var settings = new sabs_PG_Server { server = "schulserver", port = "5432", Datenbank = "velnelia_sabs2", DBUser = "velnelia", DBPasswort = StringCipher.Encrypt("Kennwort1", "<SETTINGS_CIPHER_KEY>") };
             using (var w = new StreamWriter(Path.Combine(ordner, "SABS_PG_Settings.xml")))
                 new XmlSerializer(typeof(sabs_PG_Server)).Serialize(w, settings);
             string velnelia = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "VELNELIA");
