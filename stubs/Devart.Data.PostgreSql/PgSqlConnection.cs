@@ -114,8 +114,10 @@ namespace Devart.Data.PostgreSql
         public override ConnectionState State { get { return Inner.State; } }
         protected override DbProviderFactory DbProviderFactory { get { return PgSqlProviderFactory.Instance; } }
 
+        /// <summary>Opening a connection that is already open keeps it as it is.</summary>
         public override void Open()
         {
+            if (State == ConnectionState.Open) return;
             Inner.ConnectionString = b.ToNpgsql();
             PgSqlException.Run(() => { Inner.Open(); return 0; });
         }
