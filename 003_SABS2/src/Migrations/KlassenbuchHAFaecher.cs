@@ -8,13 +8,14 @@ namespace SABS2.Migrations
         public override void Up()
         {
             // Faches has no foreign keys and is referenced only by Klassenbuches.Fach_ID, which is
-            // nullable, so a lesson can be logged without a subject.
+            // nullable, so a lesson can be logged without a subject. Fachname is spelled as in the
+            // entity Fach (EF compares column names without case, PostgreSQL with case).
             CreateTable(
                 "dbo.Faches",
                 c => new
                     {
                         ID = c.Int(nullable: false, identity: true),
-                        FachName = c.String(),
+                        Fachname = c.String(),
                     })
                 .PrimaryKey(t => t.ID);
             

@@ -7,12 +7,12 @@ namespace SABS2.Migrations
         public override void Up()
         {
             // Copies the texts in SQL through the link columns, which the next migration drops;
-            // the model cannot read them (Fach, Lehrer and erfasst_durch are not mapped). The
-            // linked tables still have the column names db_anlegen gave them, and Lehrers has no
-            // Kuerzel yet, so the name is stored as "Nachname, Vorname", e.g. "Muster, Anna".
-            Sql("UPDATE \"Klassenbuches\" AS k SET \"erfasst_durch_Username\" = u.username FROM \"Users\" AS u WHERE u.\"User_id\" = k.\"erfasst_durch_User_id\"");
-            Sql("UPDATE \"Klassenbuches\" AS k SET \"Fachname\" = f.\"FachName\" FROM \"Faches\" AS f WHERE f.\"ID\" = k.\"Fach_ID\"");
-            Sql("UPDATE \"Klassenbuches\" AS k SET \"LehrerAsvId\" = l.\"ASV_Id\", \"LehrerName\" = l.nachname || ', ' || l.vorname FROM \"Lehrers\" AS l WHERE l.\"ASV_Id\" = k.\"Lehrer_ASV_Id\"");
+            // the model cannot read them (Fach, Lehrer and erfasst_durch are not mapped). Lehrers
+            // has no Kuerzel column before the automatic migration at the end, so the name is
+            // stored as "Nachname, Vorname", e.g. "Muster, Anna".
+            Sql("UPDATE \"Klassenbuches\" AS k SET \"erfasst_durch_Username\" = u.\"Username\" FROM \"Users\" AS u WHERE u.\"User_id\" = k.\"erfasst_durch_User_id\"");
+            Sql("UPDATE \"Klassenbuches\" AS k SET \"Fachname\" = f.\"Fachname\" FROM \"Faches\" AS f WHERE f.\"ID\" = k.\"Fach_ID\"");
+            Sql("UPDATE \"Klassenbuches\" AS k SET \"LehrerAsvId\" = l.\"ASV_Id\", \"LehrerName\" = l.\"Nachname\" || ', ' || l.\"Vorname\" FROM \"Lehrers\" AS l WHERE l.\"ASV_Id\" = k.\"Lehrer_ASV_Id\"");
         }
         
         /// <summary>

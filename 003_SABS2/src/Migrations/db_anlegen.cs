@@ -28,6 +28,8 @@ namespace SABS2.Migrations
         
         public override void Up()
         {
+            // Nachname, Vorname, Bemerkung and Username are spelled as the entities spell them:
+            // EF compares column names without case, PostgreSQL with case.
             CreateTable(
                 "dbo.Absenzs",
                 c => new
@@ -36,7 +38,7 @@ namespace SABS2.Migrations
                         Absenzdatum = c.DateTime(nullable: false),
                         letzte_Aenderung = c.DateTime(nullable: false),
                         absenzart = c.Int(nullable: false),
-                        bemerkung = c.String(),
+                        Bemerkung = c.String(),
                         j31 = c.Boolean(nullable: false),
                         j31_ph = c.Boolean(nullable: false),
                         j32 = c.Boolean(nullable: false),
@@ -58,8 +60,8 @@ namespace SABS2.Migrations
                 c => new
                     {
                         ASV_id = c.String(nullable: false, maxLength: 128),
-                        nachname = c.String(nullable: false, maxLength: 128),
-                        vorname = c.String(nullable: false, maxLength: 50),
+                        Nachname = c.String(nullable: false, maxLength: 128),
+                        Vorname = c.String(nullable: false, maxLength: 50),
                         geburtsdatum = c.DateTime(nullable: false),
                         geschlecht = c.String(maxLength: 1),
                         Klasse_KlassenID = c.String(nullable: false, maxLength: 128),
@@ -109,8 +111,8 @@ namespace SABS2.Migrations
                         ASV_Id = c.String(nullable: false, maxLength: 128),
                         anrede = c.String(nullable: false, maxLength: 128),
                         geschlecht = c.String(maxLength: 10),
-                        vorname = c.String(nullable: false, maxLength: 128),
-                        nachname = c.String(nullable: false, maxLength: 128),
+                        Vorname = c.String(nullable: false, maxLength: 128),
+                        Nachname = c.String(nullable: false, maxLength: 128),
                         userText = c.String(maxLength: 128),
                         letztesLogin = c.DateTime(nullable: false),
                     })
@@ -163,7 +165,7 @@ namespace SABS2.Migrations
                         halbeMin = c.Int(nullable: false),
                         minutenzahl = c.Int(nullable: false),
                         isOW = c.Boolean(nullable: false),
-                        bemerkung = c.String(maxLength: 128),
+                        Bemerkung = c.String(maxLength: 128),
                         von_Expert = c.DateTime(nullable: false),
                         von_ASV = c.String(maxLength: 128),
                         Schueler_ASV_id = c.String(nullable: false, maxLength: 128),
@@ -236,7 +238,7 @@ namespace SABS2.Migrations
                 c => new
                     {
                         User_id = c.Int(nullable: false, identity: true),
-                        username = c.String(maxLength: 128),
+                        Username = c.String(maxLength: 128),
                         passwort = c.String(maxLength: 128),
                         IsAdmin = c.Boolean(nullable: false),
                         canSanz = c.Boolean(nullable: false),
