@@ -111,7 +111,6 @@ namespace SABS2.Forms
             // lb_Abwesend
             // 
             this.lb_Abwesend.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left));
-            this.lb_Abwesend.SelectionMode = System.Windows.Forms.SelectionMode.None;
             this.lb_Abwesend.Location = new System.Drawing.Point(590, 60);
             this.lb_Abwesend.Name = "lb_Abwesend";
             this.lb_Abwesend.Size = new System.Drawing.Size(158, 290);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SABS2.Entities;
@@ -48,8 +47,9 @@ namespace SABS2.Forms
         private void lb_Termine_SelectedIndexChanged(object sender, EventArgs e)
         {
             Kurstermin termin = (Kurstermin)lb_Termine.SelectedItem;
-            lb_Abwesend.DataSource = termin == null ? new List<string>()
-                : termin.Absenzen.Select(a => a.Schueler.VollerName).OrderBy(n => n).ToList();
+            if (termin == null) return;
+            lb_Abwesend.DataSource = Program.ctx.Absenzen.Where(a => a.Kurstermin.Kurstermin_ID == termin.Kurstermin_ID).ToList()
+                .Select(a => a.Schueler.VollerName).OrderBy(n => n).ToList();
         }
 
         private void btn_Termin_neu_Click(object sender, EventArgs e)
