@@ -11,8 +11,7 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
         private static Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// Replaces all rows of "AspNetUsers" with the given list. The connection is never closed
-        /// or disposed here.
+        /// Replaces all rows of "AspNetUsers" with the given list.
         /// </summary>
         public static void sync(List<User> _userliste, string DBUser, string DBPasswort, string server, string port, string Datenbank)
         {
@@ -73,6 +72,7 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
                     logger.Error(e.ToString());
                 }
             }
+            conn.Close();
         }
     }
 }

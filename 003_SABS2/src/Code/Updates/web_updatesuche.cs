@@ -24,6 +24,7 @@ namespace SABS2.Code.Updates
                 XmlDocument html = new XmlDocument();
                 html.XmlResolver = null;
                 html.Load(s);
+                s.Close();
 
                 XmlNode nVersion2019_2 = html.SelectSingleNode("//settings/version");
                 XmlNode nDatum2019_2 = html.SelectSingleNode("//settings/datum");
@@ -83,6 +84,7 @@ namespace SABS2.Code.Updates
                 XmlDocument html = new XmlDocument();
                 html.XmlResolver = null;
                 html.Load(s);
+                s.Close();
 
                 XmlNode nVersion2019_2 = html.SelectSingleNode("//settings/version");
                 XmlNode nDatum2019_2 = html.SelectSingleNode("//settings/datum");
@@ -138,6 +140,7 @@ namespace SABS2.Code.Updates
                 XmlDocument html = new XmlDocument();
                 html.XmlResolver = null;
                 html.Load(s);
+                s.Close();
                 XmlNode nVersion2019_2 = html.SelectSingleNode("//settings/version");
                 XmlNode nDatum2019_2 = html.SelectSingleNode("//settings/datum");
                 XmlNode nInfo2019_2 = html.SelectSingleNode("//settings/info");
