@@ -66,12 +66,15 @@ namespace SABS2.Forms
         }
 
         /// <summary>
-        /// Shows the dialog for the given options row. The values are written into that object
-        /// only with "Übernehmen"; the caller saves. Returns the same object.
+        /// Shows the dialog for a copy of the given options row (same key) and returns the copy,
+        /// with the values taken over by "Übernehmen". The caller puts it into the context in
+        /// place of the tracked row and saves (MainForm.optionenToolStripMenuItem_Click).
         /// </summary>
         public Optionen Optionen_Bearbeiten(Optionen _Option)
         {
-            anzeigen(_Option);
+            Optionen kopie = new Optionen();
+            foreach (PropertyInfo p in typeof(Optionen).GetProperties()) p.SetValue(kopie, p.GetValue(_Option));
+            anzeigen(kopie);
             this.ShowDialog();
             return Option;
         }

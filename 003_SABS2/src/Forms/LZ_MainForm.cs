@@ -125,10 +125,11 @@ namespace SABS2.Forms
                         {
                             SplitContainer sc = (SplitContainer)tgrp;
                             // Each SplitContainer holds the day's grid as the first control of
-                            // Panel1 (its Controls[0]) and the lateness ListBox in Panel2. This
+                            // Panel1 and the lateness ListBox in Panel2 (Mono orders the panels in
+                            // sc.Controls differently, so they are named). This
                             // cast and the one on the next ListBox line depend on that layout from
                             // the designer.
-                            DataGridView tdgv = (DataGridView)tgrp.Controls[0].Controls[0];
+                            DataGridView tdgv = (DataGridView)sc.Panel1.Controls[0];
                             DGV_Absenzen_Generate_Columns(tdgv);
                     
                             tdgv.CellFormatting += new DataGridViewCellFormattingEventHandler(DG_CellFormatting);
@@ -182,7 +183,7 @@ namespace SABS2.Forms
         private void Schüler_anzeigen()
         {
             this.Text = Klasse.Klassenbezeichnung + " - Klassenleiter: " + Klasse.Klassenleiter.Nachname + ", " + Klasse.Klassenleiter.Vorname;
-            bs_schueler.DataSource = Klasse.SchuelerinKlasse.OrderBy(s => s.VollerName);
+            bs_schueler.DataSource = Klasse.SchuelerinKlasse.OrderBy(s => s.VollerName).ToList();
             bs_schueler.ResetBindings(true);
         }
 
