@@ -67,8 +67,10 @@ namespace SABS2.Forms
 
         /// <summary>
         /// Shows the dialog for a copy of the given options row (same key) and returns the copy,
-        /// with the values taken over by "Übernehmen". The caller puts it into the context in
-        /// place of the tracked row and saves (MainForm.optionenToolStripMenuItem_Click).
+        /// with the values taken over by "Übernehmen". The caller puts it into Optionen.Local in
+        /// place of the tracked row and saves (MainForm.optionenToolStripMenuItem_Click): EF then
+        /// deletes the row and inserts the copy. Putting the tracked row itself there would make
+        /// EF insert it a second time under the same key.
         /// </summary>
         public Optionen Optionen_Bearbeiten(Optionen _Option)
         {
