@@ -325,7 +325,7 @@ namespace SABS2
                                 if (tmp.Art == Absenzenart.KS)
                                 {
                                     ks_gefunden = true;
-                                    tmp.Art = Absenzenart.unentschuldigt;
+                                    tmp.Art = Absenzenart.fehlt;
                                     if (tmp.Bemerkung != null && tmp.Bemerkung.Length > 0)
                                     {
                                         // The old note is read from the grid copy, ab, and the
@@ -361,7 +361,7 @@ namespace SABS2
                             temp_absenz.s12 = Program.Option.s12e.TimeOfDay <= DateTime.Now.TimeOfDay;
 
                             temp_absenz.Bemerkung = Environment.NewLine + "jetzt gekommen: " + DateTime.Now.ToShortTimeString();
-                            temp_absenz.Art = Absenzenart.unentschuldigt;
+                            temp_absenz.Art = Absenzenart.fehlt;
                             temp_absenz.datum_krank = DateTime.Now.Date;
                             temp_absenz.DatumInfo = DateTime.Now;
                             temp_absenz.Info = "KS";

@@ -182,7 +182,7 @@ namespace SABS2
             {
                 if (lb_Klassen.SelectedItem != null)
                 {
-                    bs_schueler.DataSource = ((Klasse)lb_Klassen.SelectedItem).SchuelerinKlasse.OrderBy(s => s.VollerName);
+                    bs_schueler.DataSource = ((Klasse)lb_Klassen.SelectedItem).SchuelerinKlasse.OrderBy(s => s.VollerName).ToList();
                     bs_schueler.ResetBindings(true);
 
                     lb_schueler.DataSource = bs_schueler;

@@ -16,13 +16,12 @@ namespace SABS2.Entities
         Attest,//5
         KS,//6
         Info,//7
-        unentschuldigt,//8
-        Sonstiges,//9
-        San_Zimmer,//10
-        Attest_nicht_beigebracht,//11
-        Info_ohne_Attest,//12
-        Anruf_getätigt_alles_OK,//13
-        haeuslich,//14
-        berufschulenentschuldigt//15
+        Sonstiges,//8
+        San_Zimmer,//9
+        Attest_nicht_beigebracht,//10
+        Info_ohne_Attest,//11
+        Anruf_getätigt_alles_OK,//12
+        haeuslich,//13
+        berufschulenentschuldigt//14
     };
 }

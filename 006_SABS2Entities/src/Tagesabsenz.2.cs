@@ -23,7 +23,7 @@ namespace SABS2.Entities
 
 		/// <summary>
 		/// Colour of lesson 1. The rules apply in order and later ones override earlier ones. White
-		/// and empty when no evaluated absence covers the lesson. Red X when only unentschuldigt absences cover
+		/// and empty when no evaluated absence covers the lesson. Red X when only fehlt absences cover
 		/// it. Yellow X when it is excused but neither an SE without attest obligation nor an
 		/// Attest covers it, for example befreit alone. Green X when such an SE or an Attest covers
 		/// it. Cyan X whenever any KS absence is dated today.
@@ -59,7 +59,7 @@ namespace SABS2.Entities
 					bool krankmeldung_heute = false;
 
 					// Only ever set true together with hat_entschuldigung, so red means the lesson
-					// is covered by unentschuldigt absences alone.
+					// is covered by fehlt absences alone.
 					bool attest_abgegeben = false;
 
 					// Prüfen, ob ein Schüler eine meldepflichtige Krankmeldung hat
@@ -82,7 +82,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s1)
+						if (a.Art == Absenzenart.fehlt && a.s1)
 						{
 							prüfen_St1 = true;
 						}
@@ -264,7 +264,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s2)
+						if (a.Art == Absenzenart.fehlt && a.s2)
 						{
 							prüfen_St1 = true;
 						}
@@ -437,7 +437,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s3)
+						if (a.Art == Absenzenart.fehlt && a.s3)
 						{
 							prüfen_St1 = true;
 						}
@@ -610,7 +610,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s4)
+						if (a.Art == Absenzenart.fehlt && a.s4)
 						{
 							prüfen_St1 = true;
 						}
@@ -778,7 +778,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s5)
+						if (a.Art == Absenzenart.fehlt && a.s5)
 						{
 							prüfen_St1 = true;
 						}
@@ -946,7 +946,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s6)
+						if (a.Art == Absenzenart.fehlt && a.s6)
 						{
 							prüfen_St1 = true;
 						}
@@ -1114,7 +1114,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s7)
+						if (a.Art == Absenzenart.fehlt && a.s7)
 						{
 							prüfen_St1 = true;
 						}
@@ -1282,7 +1282,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s8)
+						if (a.Art == Absenzenart.fehlt && a.s8)
 						{
 							prüfen_St1 = true;
 						}
@@ -1450,7 +1450,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s9)
+						if (a.Art == Absenzenart.fehlt && a.s9)
 						{
 							prüfen_St1 = true;
 						}
@@ -1618,7 +1618,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s10)
+						if (a.Art == Absenzenart.fehlt && a.s10)
 						{
 							prüfen_St1 = true;
 						}
@@ -1786,7 +1786,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s11)
+						if (a.Art == Absenzenart.fehlt && a.s11)
 						{
 							prüfen_St1 = true;
 						}
@@ -1954,7 +1954,7 @@ namespace SABS2.Entities
 						}
 
 						// Prüfung, ob eine unentschuldigte Fehlzeit an dem Tag vorlag
-						if (a.Art == Absenzenart.unentschuldigt && a.s12)
+						if (a.Art == Absenzenart.fehlt && a.s12)
 						{
 							prüfen_St1 = true;
 						}

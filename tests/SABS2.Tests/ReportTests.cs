@@ -47,7 +47,7 @@ namespace SABS2.Tests
             Program.ctx.Klassen.Add(kl);
             Program.ctx.Schuelers.AddRange(new[] { amsel, berg, cetin });
             Program.ctx.Absenzen.Add(new Absenz { Schueler = amsel, datum_krank = tag, datum_bis = tag, DatumInfo = tag, Art = Absenzenart.Attest, s1 = true, s2 = true });
-            Program.ctx.Absenzen.Add(new Absenz { Schueler = berg, datum_krank = tag.AddDays(1), datum_bis = tag.AddDays(1), DatumInfo = tag, Art = Absenzenart.unentschuldigt, s3 = true });
+            Program.ctx.Absenzen.Add(new Absenz { Schueler = berg, datum_krank = tag.AddDays(1), datum_bis = tag.AddDays(1), DatumInfo = tag, Art = Absenzenart.fehlt, s3 = true });
             Program.ctx.Sanzimmer.Add(new Sanzimmer { Schueler = cetin, ab = tag.AddHours(9), bis = tag.AddHours(10) });
             Program.ctx.SaveChanges();
             return kl;

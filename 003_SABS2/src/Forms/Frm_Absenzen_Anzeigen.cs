@@ -92,10 +92,10 @@ namespace SABS2.Forms
 
             // Sorted by time so the newest late arrival is last. Sick-room visits below are sorted
             // the same way by their start.
-            bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt);
+            bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt).ToList();
             bs_spaet.ResetBindings(true);
 
-            bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(san => san.ab);
+            bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(san => san.ab).ToList();
             bs_san.ResetBindings(true);
         }
 
@@ -446,7 +446,7 @@ namespace SABS2.Forms
                     Program.context_erneuern();
 
                     Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == Schueler.ASV_id);
-                    bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt);
+                    bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt).ToList();
                     bs_spaet.ResetBindings(true);
                 }
             }
@@ -476,7 +476,7 @@ namespace SABS2.Forms
                     Program.context_erneuern();
 
                     Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == Schueler.ASV_id);
-                    bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt);
+                    bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt).ToList();
                     bs_spaet.ResetBindings(true);
                 }
             }
@@ -496,7 +496,7 @@ namespace SABS2.Forms
 
             Program.context_erneuern();
             Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == Schueler.ASV_id);
-            bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt);
+            bs_spaet.DataSource = Schueler.Verspaetungen_des_Schuelers.OrderBy(v => v.Zeitpunkt).ToList();
             bs_spaet.ResetBindings(true);
         }
         /// <summary>
@@ -521,7 +521,7 @@ namespace SABS2.Forms
                     Program.context_erneuern();
 
                     Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == Schueler.ASV_id);
-                    bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(v => v.ab);
+                    bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(v => v.ab).ToList();
                     bs_san.ResetBindings(true);
                 }
             }
@@ -550,7 +550,7 @@ namespace SABS2.Forms
                 Program.context_erneuern();
 
                 Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == Schueler.ASV_id);
-                bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(v => v.ab);
+                bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(v => v.ab).ToList();
                 bs_san.ResetBindings(true);
             }
         }
@@ -562,7 +562,7 @@ namespace SABS2.Forms
             {
                 Program.context_erneuern();
                 Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == Schueler.ASV_id);
-                bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(v => v.ab);
+                bs_san.DataSource = Schueler.Sanzimmeraufenthalte_des_Schuelers.OrderBy(v => v.ab).ToList();
                 bs_san.ResetBindings(true);
             }
         }

@@ -292,8 +292,9 @@ namespace SABS2.Forms
             dgv_Ergebnis.Columns.Add(c);
 
             // col_0 has no DataPropertyName, so it stays empty and serves only as a narrow leading
-            // column in front of the lessons.
-            col_0.Width = 1;
+            // column in front of the lessons. Narrower than MinimumWidth is not possible (.NET raises
+            // a smaller width to it, Mono refuses it).
+            col_0.Width = col_0.MinimumWidth;
         }
 
         /// <summary>
@@ -322,7 +323,7 @@ namespace SABS2.Forms
                 if ((a.Art == Absenzenart.befreit | a.Art == Absenzenart.beurlaubt | a.Art == Absenzenart.entschuldigt) && (bool)e.Value)
                 { e.CellStyle.BackColor = System.Drawing.Color.Yellow; }
 
-                if (a.Art == Absenzenart.unentschuldigt && (bool)e.Value)
+                if (a.Art == Absenzenart.fehlt && (bool)e.Value)
                 { e.CellStyle.BackColor = System.Drawing.Color.Red; }
 
                 if (a.Art == Absenzenart.Attest && (bool)e.Value)

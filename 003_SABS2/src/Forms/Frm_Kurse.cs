@@ -75,7 +75,7 @@ namespace SABS2.Forms
             {
                 Absenz absenz = new Absenz
                 {
-                    Schueler = schueler, Kurstermin = termin, Art = Absenzenart.unentschuldigt,
+                    Schueler = schueler, Kurstermin = termin, Art = Absenzenart.fehlt,
                     datum_krank = termin.Datum.Date, datum_bis = termin.Datum.Date,
                     Bemerkung = termin.Kursbezeichnung, DatumInfo = DateTime.Now, Bearbeitet_durch_id = Program.AngemeldeterUser.User_id,
                     s1 = st.Contains("1"), s2 = st.Contains("2"), s3 = st.Contains("3"), s4 = st.Contains("4"), s5 = st.Contains("5"),

@@ -58,7 +58,7 @@ namespace SABS2.Forms
                 var abs = (Absenz)dgv_Details.Rows[e.RowIndex].DataBoundItem;
                 // The colour depends on the absence type and is applied only to lessons that are
                 // marked. Unmarked cells keep the default colour whatever the type.
-                if ((abs.Art == Absenzenart.entschuldigt | abs.Art == Absenzenart.unentschuldigt |
+                if ((abs.Art == Absenzenart.entschuldigt | abs.Art == Absenzenart.fehlt |
                       abs.Art == Absenzenart.berufschulenentschuldigt) && (bool)e.Value)
                 {
                     e.CellStyle.BackColor = Color.Yellow;

@@ -599,7 +599,7 @@ namespace SABS2.Forms
                     e.CellStyle.BackColor = Color.Yellow;
                 }
 
-                if (d.Art == Absenzenart.unentschuldigt && (bool)e.Value)
+                if (d.Art == Absenzenart.fehlt && (bool)e.Value)
                 {
                     e.CellStyle.BackColor = Color.Red;
                 }
@@ -831,11 +831,11 @@ namespace SABS2.Forms
                 dgv_Details.ClearSelection();
 
                 //Bindingsource mit den Kontakdetails
-                bs_Adressen.DataSource = from a in s.Adressen orderby a.gilt_fuer select new { für = a.gilt_fuer, PLZ = a.PLZ, Ort = a.Ort, Strasse = a.Strasse };
+                bs_Adressen.DataSource = (from a in s.Adressen orderby a.gilt_fuer select new { für = a.gilt_fuer, PLZ = a.PLZ, Ort = a.Ort, Strasse = a.Strasse }).ToList();
 
                 // A contact with no gilt_fuer is looked up under the key "null", so PersonTyp must
                 // contain that key. Contacts are ordered by the combined text of für and Art.
-                bs_Kontakte.DataSource = from t in s.Kontakte select new { Art = Program.GlobalData.KomTyp[t.Art], für = Program.GlobalData.PersonTyp[t.gilt_fuer ?? "null"], Bemerkung = t.Bemerkung, Wert = t.Inhalt } into k orderby k.für + k.Art select k;
+                bs_Kontakte.DataSource = (from t in s.Kontakte select new { Art = Program.GlobalData.KomTyp[t.Art], für = Program.GlobalData.PersonTyp[t.gilt_fuer ?? "null"], Bemerkung = t.Bemerkung, Wert = t.Inhalt } into k orderby k.für + k.Art select k).ToList();
 
                 bs_Kontakte.ResetBindings(true);
                 bs_Adressen.ResetBindings(true);
