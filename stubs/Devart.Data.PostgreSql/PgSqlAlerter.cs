@@ -22,9 +22,7 @@ namespace Devart.Data.PostgreSql
     /// background thread.</summary>
     public class PgSqlAlerter
     {
-        NpgsqlConnection listener;
         Thread thread;
-        volatile bool stopping;
 
         public PgSqlAlerter() { }
         public PgSqlAlerter(PgSqlConnection connection, string events) { Connection = connection; Events = events; }
@@ -40,7 +38,7 @@ namespace Devart.Data.PostgreSql
         {
             if (thread != null) return;
             var b = new PgSqlConnectionStringBuilder(Connection.ConnectionString);
-            listener = new NpgsqlConnection(b.ToNpgsql());
+            var listener = new NpgsqlConnection(b.ToNpgsql());
             listener.Notification += (s, e) => Alert?.Invoke(this, new PgSqlAlerterAlertEventArgs(e.Channel, e.Payload));
             PgSqlException.Run(() =>
             {
@@ -49,26 +47,29 @@ namespace Devart.Data.PostgreSql
                     using (var c = new NpgsqlCommand("LISTEN \"" + n.Replace("\"", "\"\"") + "\"", listener)) c.ExecuteNonQuery();
                 return 0;
             });
-            stopping = false;
-            thread = new Thread(Listen) { IsBackground = true, Name = "PgSqlAlerter" };
+            var lauf = this.lauf = new Lauf();
+            thread = new Thread(() => Listen(listener, lauf)) { IsBackground = true, Name = "PgSqlAlerter" };
             thread.Start();
         }
 
-        void Listen()
+        class Lauf { public volatile bool Ende; }
+        Lauf lauf;
+
+        /// <summary>Waits for alerts until Stop; the connection is closed here, on the listening thread.</summary>
+        void Listen(NpgsqlConnection listener, Lauf lauf)
         {
-            try { while (!stopping) listener.Wait(250); }
-            catch (Exception) { if (!stopping) ThreadPool.QueueUserWorkItem(_ => Stop()); }
+            try { while (!lauf.Ende) listener.Wait(250); }
+            catch (Exception) { if (!lauf.Ende) ThreadPool.QueueUserWorkItem(_ => Stop()); }
+            finally { listener.Dispose(); }
         }
 
-        /// <summary>Ends listening, closes the own connection and raises Stopped.</summary>
+        /// <summary>Ends listening and raises Stopped. It does not wait for the listening thread, which may
+        /// itself be waiting for the caller's thread in an Alert handler (Invoke).</summary>
         public void Stop()
         {
-            Thread t = thread;
-            if (t == null) return;
-            stopping = true;
-            if (t != Thread.CurrentThread) t.Join();
+            if (thread == null) return;
+            lauf.Ende = true;
             thread = null;
-            listener.Dispose();
             Stopped?.Invoke(this, new PgSqlAlerterStoppedEventArgs());
         }
 
