@@ -1014,6 +1014,8 @@ namespace SABS2
                                                                                 neuerSchueler.Unterrichte = new List<Unterricht>();
 
                                                                             neuerSchueler.Unterrichte.Add(kurs);
+                                                                            if (neuerSchueler.Klasse.Unterrichte == null)
+                                                                                neuerSchueler.Klasse.Unterrichte = new List<Unterricht>();
                                                                             if (neuerSchueler.Klasse.Unterrichte!=null && !neuerSchueler.Klasse.Unterrichte.Any(u => u.Unterricht_ID == kurs.Unterricht_ID))
                                                                             {
                                                                                 neuerSchueler.Klasse.Unterrichte.Add(kurs);

@@ -140,45 +140,86 @@ namespace Devart.Data.PostgreSql
         public override object SyncRoot { get { return ((ICollection)list).SyncRoot; } }
     }
 
-    /// <summary>Reads the rows of Npgsql's reader; errors come out as PgSqlException.</summary>
+    /// <summary>
+    /// Fetches every row of every result on execution, as dotConnect's FetchAll (true by default) does, so
+    /// that further commands can run on the connection while the rows are read; errors come out as PgSqlException.
+    /// </summary>
     public class PgSqlDataReader : DbDataReader
     {
-        readonly NpgsqlDataReader r;
-        internal PgSqlDataReader(NpgsqlDataReader r) { this.r = r; }
+        class Ergebnis { public string[] Namen, Typnamen; public Type[] Typen; public List<object[]> Zeilen = new List<object[]>(); }
+        readonly List<Ergebnis> ergebnisse = new List<Ergebnis>();
+        readonly int recordsAffected;
+        int nr, zeile = -1;
+        bool closed;
+        internal PgSqlDataReader(NpgsqlDataReader r)
+        {
+            using (r)
+                PgSqlException.Run(() =>
+                {
+                    do
+                    {
+                        var e = new Ergebnis { Namen = new string[r.FieldCount], Typnamen = new string[r.FieldCount], Typen = new Type[r.FieldCount] };
+                        for (int i = 0; i < r.FieldCount; i++) { e.Namen[i] = r.GetName(i); e.Typnamen[i] = r.GetDataTypeName(i); e.Typen[i] = r.GetFieldType(i); }
+                        while (r.Read()) { var v = new object[r.FieldCount]; r.GetValues(v); e.Zeilen.Add(v); }
+                        ergebnisse.Add(e);
+                    } while (r.NextResult());
+                    return 0;
+                });
+            recordsAffected = r.RecordsAffected;
+        }
+        Ergebnis E { get { return ergebnisse[nr]; } }
+        object W(int ordinal) { return E.Zeilen[zeile][ordinal]; }
 
-        public override bool Read() { return PgSqlException.Run(() => r.Read()); }
-        public override bool NextResult() { return PgSqlException.Run(() => r.NextResult()); }
-        public override bool HasRows { get { return r.HasRows; } }
-        public override int FieldCount { get { return r.FieldCount; } }
-        public override int Depth { get { return r.Depth; } }
-        public override bool IsClosed { get { return r.IsClosed; } }
-        public override int RecordsAffected { get { return r.RecordsAffected; } }
-        public override object this[int ordinal] { get { return r[ordinal]; } }
-        public override object this[string name] { get { return r[name]; } }
-        public override string GetName(int ordinal) { return r.GetName(ordinal); }
-        public override int GetOrdinal(string name) { return r.GetOrdinal(name); }
-        public override string GetDataTypeName(int ordinal) { return r.GetDataTypeName(ordinal); }
-        public override Type GetFieldType(int ordinal) { return r.GetFieldType(ordinal); }
-        public override object GetValue(int ordinal) { return r.GetValue(ordinal); }
-        public override int GetValues(object[] values) { return r.GetValues(values); }
-        public override bool IsDBNull(int ordinal) { return r.IsDBNull(ordinal); }
-        public override bool GetBoolean(int ordinal) { return r.GetBoolean(ordinal); }
-        public override byte GetByte(int ordinal) { return r.GetByte(ordinal); }
-        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) { return r.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length); }
-        public override char GetChar(int ordinal) { return r.GetChar(ordinal); }
-        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) { return r.GetChars(ordinal, dataOffset, buffer, bufferOffset, length); }
-        public override DateTime GetDateTime(int ordinal) { return r.GetDateTime(ordinal); }
-        public override decimal GetDecimal(int ordinal) { return r.GetDecimal(ordinal); }
-        public override double GetDouble(int ordinal) { return r.GetDouble(ordinal); }
-        public override float GetFloat(int ordinal) { return r.GetFloat(ordinal); }
-        public override Guid GetGuid(int ordinal) { return r.GetGuid(ordinal); }
-        public override short GetInt16(int ordinal) { return r.GetInt16(ordinal); }
-        public override int GetInt32(int ordinal) { return r.GetInt32(ordinal); }
-        public override long GetInt64(int ordinal) { return r.GetInt64(ordinal); }
-        public override string GetString(int ordinal) { return r.GetString(ordinal); }
-        public override DataTable GetSchemaTable() { return r.GetSchemaTable(); }
+        public override bool Read() { return ++zeile < E.Zeilen.Count; }
+        public override bool NextResult()
+        {
+            if (nr + 1 == ergebnisse.Count) { zeile = E.Zeilen.Count; return false; }
+            nr++; zeile = -1;
+            return true;
+        }
+        public override bool HasRows { get { return E.Zeilen.Count > 0; } }
+        public override int FieldCount { get { return E.Namen.Length; } }
+        public override int Depth { get { return 0; } }
+        public override bool IsClosed { get { return closed; } }
+        public override int RecordsAffected { get { return recordsAffected; } }
+        public override object this[int ordinal] { get { return W(ordinal); } }
+        public override object this[string name] { get { return W(GetOrdinal(name)); } }
+        public override string GetName(int ordinal) { return E.Namen[ordinal]; }
+        public override int GetOrdinal(string name)
+        {
+            int i = Array.IndexOf(E.Namen, name);
+            if (i < 0) i = Array.FindIndex(E.Namen, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+            if (i < 0) throw new IndexOutOfRangeException("Field not found in row: " + name);
+            return i;
+        }
+        public override string GetDataTypeName(int ordinal) { return E.Typnamen[ordinal]; }
+        public override Type GetFieldType(int ordinal) { return E.Typen[ordinal]; }
+        public override object GetValue(int ordinal) { return W(ordinal); }
+        public override int GetValues(object[] values) { int n = Math.Min(values.Length, FieldCount); Array.Copy(E.Zeilen[zeile], values, n); return n; }
+        public override bool IsDBNull(int ordinal) { return W(ordinal) is DBNull; }
+        public override bool GetBoolean(int ordinal) { return Convert.ToBoolean(W(ordinal)); }
+        public override byte GetByte(int ordinal) { return Convert.ToByte(W(ordinal)); }
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) { return Teil((byte[])W(ordinal), dataOffset, buffer, bufferOffset, length); }
+        public override char GetChar(int ordinal) { return Convert.ToChar(W(ordinal)); }
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) { return Teil(((string)W(ordinal)).ToCharArray(), dataOffset, buffer, bufferOffset, length); }
+        static long Teil<T>(T[] quelle, long offset, T[] ziel, int zielOffset, int laenge)
+        {
+            if (ziel == null) return quelle.Length;
+            int n = (int)Math.Max(0, Math.Min(laenge, quelle.Length - offset));
+            Array.Copy(quelle, offset, ziel, zielOffset, n);
+            return n;
+        }
+        public override DateTime GetDateTime(int ordinal) { return Convert.ToDateTime(W(ordinal)); }
+        public override decimal GetDecimal(int ordinal) { return Convert.ToDecimal(W(ordinal)); }
+        public override double GetDouble(int ordinal) { return Convert.ToDouble(W(ordinal)); }
+        public override float GetFloat(int ordinal) { return Convert.ToSingle(W(ordinal)); }
+        public override Guid GetGuid(int ordinal) { return (Guid)W(ordinal); }
+        public override short GetInt16(int ordinal) { return Convert.ToInt16(W(ordinal)); }
+        public override int GetInt32(int ordinal) { return Convert.ToInt32(W(ordinal)); }
+        public override long GetInt64(int ordinal) { return Convert.ToInt64(W(ordinal)); }
+        // Any column as text, null as empty text (the setup's support list reads all of pg_roles so).
+        public override string GetString(int ordinal) { return Convert.ToString(W(ordinal)); }
         public override IEnumerator GetEnumerator() { return new DbEnumerator(this); }
-        public override void Close() { r.Close(); }
-        protected override void Dispose(bool disposing) { if (disposing) r.Dispose(); base.Dispose(disposing); }
+        public override void Close() { closed = true; }
     }
 }
