@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using SABS2.Entities;
 using SABS2.Forms;
@@ -12,28 +11,11 @@ namespace SABS2.Tests
     /// <summary>Options, user administration, class hiding and the pupil dialogs of the context menu.</summary>
     public class AdminFormsTests : IClassFixture<TestDb>
     {
-        static Klasse Klasse_anlegen(string name)
-        {
-            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var kl = Program.ctx.Klassen.Create();
-            kl.KlassenID = id; kl.Klassenbezeichnung = name; kl.Jahrgangsstufe = "8";
-            var s = Program.ctx.Schuelers.Create();
-            s.ASV_id = "S" + id; s.Nachname = name + "mann"; s.Vorname = "Kai"; s.Geburtstag = new DateTime(2010, 1, 1); s.Klasse = kl;
-            Program.ctx.Schuelers.Add(s);
-            Program.ctx.Klassen.Add(kl);
-            Program.ctx.SaveChanges();
-            return kl;
-        }
-
-        static MainForm Hauptform()
-        {
-            Program.AngemeldeterUser = Program.ctx.Users.Single(u => u.Username == "admin");
-            return new MainForm();
-        }
+        public AdminFormsTests() => Start.Admin();
 
         static List<string> Klassenliste(MainForm mf)
         {
-            typeof(MainForm).GetMethod("Klassenauflistung_erneuern", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mf, null);
+            Start.Aufruf(mf, "Klassenauflistung_erneuern");
             return ((List<Klasse>)Dialoge.Feld<BindingSource>(mf, "bs_klassen").DataSource).Select(k => k.KlassenID).ToList();
         }
 
@@ -56,7 +38,7 @@ namespace SABS2.Tests
             Program.ctx.SaveChanges();
             MainForm mf = null;
             // Without a school day MainForm says so and opens the options, then saves.
-            var texte = Dialoge.Beantworten(() => mf = Hauptform(), f =>
+            var texte = Dialoge.Beantworten(() => mf = new MainForm(), f =>
             {
                 var tage = Dialoge.Feld<CheckedListBox>(f, "clb_Tage");
                 for (int i = 0; i < 5; i++) tage.SetItemChecked(i, true);
@@ -102,8 +84,8 @@ namespace SABS2.Tests
         [Fact]
         public void Neuer_Benutzer_mit_Klassenzugriff_kann_sich_anmelden()
         {
-            var kl = Klasse_anlegen("9c");
-            var lehrer = new Lehrer { ASV_Id = "L" + kl.KlassenID, Nachname = "Roth", Vorname = "Ute", Kuerzel = "RO" };
+            var kl = Start.Klasse("9c", null, "9cmann");
+            var lehrer = new Lehrer { ASV_Id = "R" + kl.KlassenID, Nachname = "Roth", Vorname = "Ute", Kuerzel = "RO" };
             Program.ctx.Lehrers.Add(lehrer);
             Program.ctx.SaveChanges();
             string name = "u" + kl.KlassenID;
@@ -159,10 +141,9 @@ namespace SABS2.Tests
                     Assert.Null(ctx.Users.Single(u => u.Username == name).Lehrer);
                 }
                 // Deleting (behind the yes/no question): not oneself.
-                var loeschen = typeof(Frm_Userverwaltung).GetMethod("loeschen", BindingFlags.NonPublic | BindingFlags.Instance);
-                Assert.Equal("Sie können sich nicht selbst löschen!", loeschen.Invoke(f, null));
+                Assert.Equal("Sie können sich nicht selbst löschen!", Start.Aufruf(f, "loeschen"));
                 Program.AngemeldeterUser = Program.ctx.Users.Single(u => u.Username == "admin");
-                Assert.Null(loeschen.Invoke(f, null));
+                Assert.Null(Start.Aufruf(f, "loeschen"));
             }
             using (var ctx = new PGSqlContext()) Assert.False(ctx.Users.Any(u => u.Username == name));
         }
@@ -170,7 +151,7 @@ namespace SABS2.Tests
         [Fact]
         public void Attestpflicht_und_Bemerkung_des_Schuelers()
         {
-            var s = Klasse_anlegen("6d").SchuelerinKlasse.Single();
+            var s = Start.Klasse("6d", null, "6dmann").SchuelerinKlasse.Single();
             using (var f = new frm_Attestpflicht(s))
             {
                 Dialoge.Feld<DateTimePicker>(f, "dtp_ab").Value = DateTime.Today.AddDays(-10);
@@ -204,10 +185,10 @@ namespace SABS2.Tests
         [Fact]
         public void Ausgeblendete_Klasse_verschwindet_aus_der_Klassenliste_und_der_Suche()
         {
-            var a = Klasse_anlegen("7x");
-            var b = Klasse_anlegen("7y");
+            var a = Start.Klasse("7x", null, "7xmann");
+            var b = Start.Klasse("7y", null, "7ymann");
             Program.Option.Montag = true;
-            using (var mf = Hauptform())
+            using (var mf = new MainForm())
             {
                 Assert.Contains(a.KlassenID, Klassenliste(mf));
                 using (var f = new Frm_Klassen_ein_ausblenden())

@@ -18,7 +18,8 @@ namespace SABS2.Tests
         static string Env(string n, string d) => Environment.GetEnvironmentVariable(n) ?? d;
         static readonly string Port = Env("SABS_TEST_PGPORT", "5432"), User = Env("SABS_TEST_PGUSER", "sabs_test"), Pw = Env("SABS_TEST_PGPASSWORD", "sabs_test");
 
-        static frm_DB_erstellen Formular(string db, string rolle, string pw1, string pw2)
+        /// <summary>The setup form with the server and its superuser filled in; the database, role and role's password too if db is given.</summary>
+        internal static frm_DB_erstellen Formular(string db = null, string rolle = null, string pw1 = null, string pw2 = null)
         {
             var f = new frm_DB_erstellen(false);
             // The form refuses loopback names: the server is reached through this machine's own name.
@@ -26,20 +27,12 @@ namespace SABS2.Tests
             Dialoge.Feld<TextBox>(f, "tb_port").Text = Port;
             Dialoge.Feld<TextBox>(f, "tb_user").Text = User;
             Dialoge.Feld<TextBox>(f, "tb_passwort").Text = Pw;
+            if (db == null) return f;
             Dialoge.Feld<TextBox>(f, "tb_dbname").Text = db;
             Dialoge.Feld<TextBox>(f, "txt_dbuser").Text = rolle;
             Dialoge.Feld<TextBox>(f, "txt_DBPW1").Text = pw1;
             Dialoge.Feld<TextBox>(f, "txt_DBPW2").Text = pw2;
             return f;
-        }
-
-        static object Abfrage(string db, string sql)
-        {
-            using (var con = new NpgsqlConnection($"Host=localhost;Port={Port};Username={User};Password={Pw};Database={db}"))
-            {
-                con.Open();
-                return new NpgsqlCommand(sql, con).ExecuteScalar();
-            }
         }
 
         [Fact]
@@ -58,8 +51,8 @@ namespace SABS2.Tests
 
                 var meldungen = Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_create_db_Click"));
                 Assert.Contains("DB-Setup abgeschlossen. Sie könne das Hauptprogramm jetzt starten.", meldungen);
-                Assert.Equal(1, Abfrage(name, "select 1 from information_schema.schemata where schema_name='velnelia_sabs2'"));
-                Assert.Equal(name, Abfrage(name, "select schema_owner from information_schema.schemata where schema_name='velnelia_sabs2'"));
+                Assert.Equal(1, TestDb.Superuser(name, "select 1 from information_schema.schemata where schema_name='velnelia_sabs2'"));
+                Assert.Equal(name, TestDb.Superuser(name, "select schema_owner from information_schema.schemata where schema_name='velnelia_sabs2'"));
 
                 sabs_PG_Server settings;
                 using (var r = new StreamReader(Path.Combine(ordner, "SABS_PG_Settings.xml")))
@@ -79,8 +72,8 @@ namespace SABS2.Tests
             finally
             {
                 NpgsqlConnection.ClearAllPools();
-                Abfrage("postgres", $"drop database if exists \"{name}\" with (force)");
-                Abfrage("postgres", $"drop role if exists \"{name}\"");
+                TestDb.Superuser("postgres", $"drop database if exists \"{name}\" with (force)");
+                TestDb.Superuser("postgres", $"drop role if exists \"{name}\"");
             }
         }
 
@@ -94,7 +87,7 @@ namespace SABS2.Tests
                 var meldungen = Dialoge.Beantworten(() => Dialoge.Klick(f, handler));
                 Assert.Equal(new[] { "Passwörter für den DB-User stimmen nicht überein!" }, meldungen);
             }
-            Assert.Null(Abfrage("postgres", "select 1 from pg_database where datname='sabs_nie'"));
+            Assert.Null(TestDb.Superuser("postgres", "select 1 from pg_database where datname='sabs_nie'"));
             f.Dispose();
         }
 

@@ -1,10 +1,7 @@
-extern alias DBSetup;
 using System;
-using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
-using frm_DB_erstellen = DBSetup::DraleLix.frm_DB_erstellen;
 
 namespace SABS2.Tests
 {
@@ -14,11 +11,8 @@ namespace SABS2.Tests
         [Fact]
         public void Falsches_Passwort_im_Verbindungstest_gibt_PgSqlException()
         {
-            using (var f = new frm_DB_erstellen(false))
+            using (var f = DBSetupTests.Formular())
             {
-                Dialoge.Feld<TextBox>(f, "tb_server").Text = Dns.GetHostName();
-                Dialoge.Feld<TextBox>(f, "tb_port").Text = Environment.GetEnvironmentVariable("SABS_TEST_PGPORT") ?? "5432";
-                Dialoge.Feld<TextBox>(f, "tb_user").Text = Environment.GetEnvironmentVariable("SABS_TEST_PGUSER") ?? "sabs_test";
                 Dialoge.Feld<TextBox>(f, "tb_passwort").Text = "falsch";
                 Assert.Empty(Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_con_test_Click")));
                 // The form's catch (PgSqlException) lets the English server message through to the role check, which shows it.

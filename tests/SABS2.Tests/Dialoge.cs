@@ -3,18 +3,20 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using PerpetuumSoft.Reporting.View;
 
 namespace SABS2.Tests
 {
     /// <summary>
     /// Answers the modal dialogs and message boxes that the program opens while a test runs an
     /// action on this thread, so that no test waits on a window: a timer of this thread (it ticks
-    /// inside the dialog's own message loop) hands each new dialog to "antwort", or closes it.
-    /// Returns the texts of the message boxes that were shown.
+    /// inside the dialog's own message loop) answers message boxes with "meldung" and hands each
+    /// other new dialog to "antwort", or closes it. Returns the texts of the message boxes and
+    /// report previews that were shown, in order.
     /// </summary>
     public static class Dialoge
     {
-        public static List<string> Beantworten(Action aktion, Func<Form, bool> antwort = null)
+        public static List<string> Beantworten(Action aktion, Func<Form, bool> antwort = null, DialogResult meldung = DialogResult.OK)
         {
             var texte = new List<string>();
             var gesehen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -28,12 +30,11 @@ namespace SABS2.Tests
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         texte.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? f.Text);
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = meldung;
+                        continue;
                     }
-                    else if (antwort == null || !antwort(f))
-                    {
-                        f.Close();
-                    }
+                    if (f is PreviewForm) texte.Add(f.Controls.OfType<TextBox>().Single().Text);
+                    if (antwort == null || !antwort(f)) f.Close();
                 }
             };
             timer.Start();

@@ -15,22 +15,12 @@ namespace SABS2.Tests
         [Fact]
         public void Kursleiter_traegt_eine_Kursabsenz_ein()
         {
-            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var lehrer = new Lehrer { ASV_Id = "L" + id, Nachname = "Kurz", Vorname = "Karla", Kuerzel = "KZ", Geburtstag = new DateTime(1980, 1, 1) };
-            var kl = Program.ctx.Klassen.Create();
-            kl.KlassenID = id; kl.Klassenbezeichnung = "Q" + id.Substring(0, 4); kl.Jahrgangsstufe = "12";
-            var schueler = new Dictionary<string, Schueler>();
-            foreach (var n in new[] { "Adler", "Biber", "Cetin" })
-            {
-                var s = Program.ctx.Schuelers.Create();
-                s.ASV_id = id + n; s.Nachname = n; s.Vorname = "Kim"; s.Geburtstag = new DateTime(2007, 1, 1); s.Klasse = kl;
-                schueler[n] = s;
-            }
+            var schueler = Start.Klasse(null, null, "Adler", "Biber", "Cetin").SchuelerinKlasse.ToDictionary(s => s.Nachname);
+            string id = schueler["Adler"].Klasse.KlassenID;
+            var lehrer = new Lehrer { ASV_Id = "K" + id, Nachname = "Kurz", Vorname = "Karla", Kuerzel = "KZ", Geburtstag = new DateTime(1980, 1, 1) };
             var kurs = new Kurs { Kursbezeichung = "ma" + id.Substring(0, 4), Kursleiter = lehrer, SchuelerinKurs = new List<Schueler> { schueler["Adler"], schueler["Biber"] } };
             var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2036, 5, 5), Stunden = "34" };
             var user = new User { Username = "k" + id, PWHash = pwhash.getpwhash("x"), Lehrer = lehrer };
-            Program.ctx.Klassen.Add(kl);
-            Program.ctx.Schuelers.AddRange(schueler.Values);
             Program.ctx.Kurse.Add(kurs);
             Program.ctx.Kurstermine.Add(termin);
             Program.ctx.Users.Add(user);

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using PerpetuumSoft.Reporting.View;
 using SABS2.Entities;
 using SABS2.Forms;
 using Xunit;
@@ -12,21 +11,6 @@ namespace SABS2.Tests
     /// <summary>Lunch and after-school care (MIBE): bookings, the overview and invoices, through the program's forms.</summary>
     public class MibeTests : IClassFixture<TestDb>
     {
-        static Klasse Klasse_anlegen(string id)
-        {
-            var kl = Program.ctx.Klassen.Create();
-            kl.KlassenID = id; kl.Klassenbezeichnung = "M" + id.Substring(0, 4); kl.Jahrgangsstufe = "5";
-            foreach (var n in new[] { "Adler", "Biber" })
-            {
-                var s = Program.ctx.Schuelers.Create();
-                s.ASV_id = id + n; s.Nachname = n; s.Vorname = "Kim"; s.Geburtstag = new DateTime(2014, 1, 1); s.Klasse = kl;
-                Program.ctx.Schuelers.Add(s);
-            }
-            Program.ctx.Klassen.Add(kl);
-            Program.ctx.SaveChanges();
-            return kl;
-        }
-
         /// <summary>Books the given pupils of the class through Frm_MIBE_Sammelbuchungen, filling the booking dialog;
         /// returns the texts of the message boxes.</summary>
         static System.Collections.Generic.List<string> Sammelbuchung(Klasse kl, string[] namen, DateTime ab, DateTime bis)
@@ -57,8 +41,8 @@ namespace SABS2.Tests
         [Fact]
         public void Sammelbuchung_Uebersicht_Aenderung_Loeschen_und_Rechnung()
         {
-            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
-            Klasse kl = Klasse_anlegen(id);
+            Klasse kl = Start.Klasse(null, null, "Adler", "Biber");
+            string id = kl.KlassenID;
             DateTime montag = new DateTime(2036, 3, 3), dienstag = montag.AddDays(1);
             Assert.Empty(Sammelbuchung(kl, new[] { "Adler", "Biber" }, new DateTime(2036, 3, 1), new DateTime(2036, 3, 31)));
 
@@ -101,12 +85,7 @@ namespace SABS2.Tests
                 Dialoge.Feld<DateTimePicker>(r, "dtp_Monat").Value = new DateTime(2036, 3, 15);
                 Dialoge.Feld<NumericUpDown>(r, "nud_Preis_Essen").Value = 3.5m;
                 Dialoge.Feld<NumericUpDown>(r, "nud_Preis_Betreuung").Value = 2m;
-                string text = null;
-                Dialoge.Beantworten(() => Dialoge.Klick(r, "btn_Erstellen_Click"), f =>
-                {
-                    if (f is PreviewForm) text = f.Controls.OfType<TextBox>().Single().Text;
-                    return false;
-                });
+                string text = Dialoge.Beantworten(() => Dialoge.Klick(r, "btn_Erstellen_Click")).Last();
                 string adler = text.Split('\n').Single(z => z.Contains("Name=Adler Kim"));
                 Assert.StartsWith("  Absender=Schule am See; Text_oben=Liebe Eltern; Monat=" + new DateTime(2036, 3, 1).ToString("MMMM yyyy"), adler);
                 Assert.Contains("Essenstage=9; Betreuungstage=4; Betrag=", adler);

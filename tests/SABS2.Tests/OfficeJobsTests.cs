@@ -1,10 +1,8 @@
-extern alias DBSetup;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using PerpetuumSoft.Reporting.View;
 using SABS2.Entities;
@@ -16,79 +14,16 @@ namespace SABS2.Tests
     /// <summary>Release, day-row work, course and care reports, week-view excuse, teacher reports, WebApp start and setup support.</summary>
     public class OfficeJobsTests : IClassFixture<TestDb>
     {
-        static Klasse Klasse_anlegen(params string[] namen)
-        {
-            var o = Program.Option;
-            o.Montag = o.Dienstag = o.Mittwoch = o.Donnerstag = o.Freitag = true;
-            Program.AngemeldeterUser = Program.ctx.Users.Single(u => u.Username == "admin");
-            Program.GlobalData.Lizenz = Program.GlobalData.Lizenz ?? new SABS2.Code.Lizenzen.lizenz("Testschule", null, true, true);
-            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var kl = Program.ctx.Klassen.Create();
-            kl.KlassenID = id; kl.Klassenbezeichnung = "O" + id.Substring(0, 4); kl.Jahrgangsstufe = "11";
-            kl.Klassenleiter = new Lehrer { ASV_Id = "L" + id, Nachname = "Lind", Vorname = "Lea", Kuerzel = "LI" };
-            foreach (var n in namen)
-            {
-                var s = Program.ctx.Schuelers.Create();
-                s.ASV_id = id + n; s.Nachname = n; s.Vorname = "Kim"; s.Geburtstag = new DateTime(2008, 1, 1); s.Klasse = kl;
-                Program.ctx.Schuelers.Add(s);
-            }
-            Program.ctx.Klassen.Add(kl);
-            Program.ctx.SaveChanges();
-            return kl;
-        }
+        public OfficeJobsTests() => Start.Admin();
 
         static Absenz Absenz(Schueler s, DateTime tag, Absenzenart art, string bemerkung, params int[] stunden)
         {
-            var a = new Absenz { Schueler = s, datum_krank = tag, datum_bis = tag, DatumInfo = tag, Art = art, Bemerkung = bemerkung, Bearbeitet_durch_id = Program.AngemeldeterUser.User_id };
-            foreach (int i in stunden) typeof(Absenz).GetProperty("s" + i).SetValue(a, true);
+            var a = Start.Abs(tag, art, stunden);
+            a.Schueler = s; a.Bemerkung = bemerkung;
             Program.ctx.Absenzen.Add(a);
             Program.ctx.SaveChanges();
             return a;
         }
-
-        static MainForm Hauptform(DateTime tag, params Schueler[] auswahl)
-        {
-            var mf = new MainForm();
-            mf.BindingContext = new BindingContext();
-            Dialoge.Feld<DateTimePicker>(mf, "dtp_Anzeige").Value = tag;
-            Dialoge.Feld<BindingSource>(mf, "bs_schueler").DataSource = auswahl.ToList();
-            var lb = Dialoge.Feld<ListBox>(mf, "lb_schueler");
-            for (int i = 0; i < lb.Items.Count; i++) lb.SetSelected(i, true);
-            return mf;
-        }
-
-        static object Aufruf(object f, string methode, params object[] args) =>
-            f.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(f, args);
-
-        /// <summary>Runs the action; message boxes get "meldung", previews are read and closed, other windows go to "antwort"
-        /// (or are closed). Returns the texts of the message boxes and previews in order.</summary>
-        static List<string> Antworten(Action aktion, DialogResult meldung = DialogResult.OK, Func<Form, bool> antwort = null)
-        {
-            var texte = new List<string>();
-            var gesehen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            using (var t = new Timer { Interval = 100 })
-            {
-                t.Tick += (o, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (!f.Visible || !gesehen.Add(f)) continue;
-                        if (f.GetType().Name == "MessageBoxForm")
-                        {
-                            texte.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                            f.DialogResult = meldung;
-                        }
-                        else if (f is PreviewForm) { texte.Add(f.Controls.OfType<TextBox>().Single().Text); f.Close(); }
-                        else if (antwort == null || !antwort(f)) f.Close();
-                    }
-                };
-                t.Start();
-                aktion();
-            }
-            return texte;
-        }
-
-        static bool[] St(Absenz a) => Enumerable.Range(1, 12).Select(i => (bool)typeof(Absenz).GetProperty("s" + i).GetValue(a)).ToArray();
 
         static List<Absenz> Absenzen(Schueler s)
         {
@@ -99,16 +34,16 @@ namespace SABS2.Tests
         [Fact]
         public void Befreiung_ab_Uhrzeit_und_Formular_in_der_Vorschau()
         {
-            var s = Klasse_anlegen("Anna").SchuelerinKlasse.Single();
+            var s = Start.Klasse(null, null, "Anna").SchuelerinKlasse.Single();
             DateTime tag = new DateTime(2038, 1, 11);
             Program.Option.Bef_direkt_drucken = false;
-            using (var mf = Hauptform(tag, s))
+            using (var mf = Start.Hauptform(tag, s))
             {
                 Dialoge.Feld<TabControl>(mf, "tabControl1").SelectedIndex = 1;
                 Dialoge.Feld<MaskedTextBox>(mf, "mtb_befreitab").Text = "10:30";
                 Dialoge.Feld<TextBox>(mf, "tb_Befreiung").Text = "Arzttermin";
                 Dialoge.Feld<CheckBox>(mf, "chk_bef_zeit_uebernehmen").Checked = true;
-                Assert.Empty(Antworten(() => Dialoge.Klick(mf, "btn_befreiung_Click")));
+                Assert.Empty(Dialoge.Beantworten(() => Dialoge.Klick(mf, "btn_befreiung_Click")));
                 Assert.Equal(0, Dialoge.Feld<TabControl>(mf, "tabControl1").SelectedIndex);
                 Assert.Equal("", Dialoge.Feld<TextBox>(mf, "tb_Befreiung").Text);
 
@@ -116,7 +51,7 @@ namespace SABS2.Tests
                 Dialoge.Feld<MaskedTextBox>(mf, "mtb_befreitab").Text = "11:30";
                 Dialoge.Feld<TextBox>(mf, "tb_Befreiung").Text = "Fieber";
                 Dialoge.Feld<CheckBox>(mf, "chk_bef_zeit_uebernehmen").Checked = true;
-                string text = Assert.Single(Antworten(() => Aufruf(mf, "Befreiung_erfassen", true)));
+                string text = Assert.Single(Dialoge.Beantworten(() => Start.Aufruf(mf, "Befreiung_erfassen", true)));
                 Assert.Contains("Datenquelle b_daten:", text);
                 Assert.Contains("Grund=befreit ab: " + tag.AddHours(11.5).ToShortTimeString() + " Uhr / Fieber;", text);
                 Assert.Contains("Schulname=Testschule;", text);
@@ -127,21 +62,21 @@ namespace SABS2.Tests
             Assert.Equal(tag.AddHours(10.5), a[0].befreit_Ab);
             Assert.Equal("befreit ab: " + tag.AddHours(10.5).ToShortTimeString() + " Uhr" + Environment.NewLine + "Arzttermin", a[0].Bemerkung);
             // Lessons that start at or after 10:30 (the 4th starts then).
-            Assert.Equal(Enumerable.Range(1, 12).Select(i => i >= 4), St(a[0]));
-            Assert.Equal(Enumerable.Range(1, 12).Select(i => i >= 5), St(a[1]));
+            Assert.Equal(Enumerable.Range(1, 12).Select(i => i >= 4), Start.St(a[0]));
+            Assert.Equal(Enumerable.Range(1, 12).Select(i => i >= 5), Start.St(a[1]));
         }
 
         [Fact]
         public void Tageszeile_jetzt_gekommen_intern_abwesend_und_Details_loeschen()
         {
-            var s = Klasse_anlegen("Ben").SchuelerinKlasse.Single();
+            var s = Start.Klasse(null, null, "Ben").SchuelerinKlasse.Single();
             DateTime tag = new DateTime(2038, 1, 12);
             Absenz ks = Absenz(s, tag, Absenzenart.KS, "Bus", 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12);
             Absenz(s, tag, Absenzenart.befreit, "Arzt", 5, 6);
-            using (var mf = Hauptform(tag, s))
+            using (var mf = Start.Hauptform(tag, s))
             {
                 // Loading builds the grid's columns.
-                Antworten(() => Aufruf(mf, "MainForm_Load", mf, EventArgs.Empty));
+                Dialoge.Beantworten(() => Start.Aufruf(mf, "MainForm_Load", mf, EventArgs.Empty));
                 Dialoge.Feld<CheckBox>(mf, "checkBox1").Checked = false;
                 var dgv = Dialoge.Feld<DataGridView>(mf, "dgv_absenzen");
                 Assert.Equal(1, dgv.Rows.Count);
@@ -154,11 +89,11 @@ namespace SABS2.Tests
                 // "jetzt gekommen", answered "Nein": the absence stays, only lessons ended by now count.
                 dgv.Rows[0].Selected = true;
                 var jetzt = DateTime.Now;
-                Antworten(() => Dialoge.Klick(mf, "jetztGekommenToolStripMenuItem_Click"), DialogResult.No);
+                Dialoge.Beantworten(() => Dialoge.Klick(mf, "jetztGekommenToolStripMenuItem_Click"), null, DialogResult.No);
                 var neu = Absenzen(s).Single(a => a.Absenz_id == ks.Absenz_id);
                 Assert.Equal(Absenzenart.fehlt, neu.Art);
                 Assert.StartsWith("Bus" + Environment.NewLine + "jetzt gekommen: ", neu.Bemerkung);
-                Assert.Equal(Enumerable.Range(1, 12).Select(i => ((DateTime)typeof(Optionen).GetProperty("s" + i + "e").GetValue(Program.Option)).TimeOfDay <= jetzt.TimeOfDay), St(neu));
+                Assert.Equal(Enumerable.Range(1, 12).Select(i => ((DateTime)typeof(Optionen).GetProperty("s" + i + "e").GetValue(Program.Option)).TimeOfDay <= jetzt.TimeOfDay), Start.St(neu));
 
                 dgv.Rows[0].Selected = true;
                 Dialoge.Klick(mf, "toolStripMenuItem4_Click");
@@ -166,7 +101,7 @@ namespace SABS2.Tests
 
                 // "..." opens the details: reprint the release, then delete both entries; the last one takes the internal absence along.
                 var schritte = new List<object>();
-                var texte = Antworten(() => Aufruf(mf, "dgv_absenzen_CellContentClick", dgv, new DataGridViewCellEventArgs(dgv.Columns["Details"].Index, 0)), DialogResult.Yes, f =>
+                var texte = Dialoge.Beantworten(() => Start.Aufruf(mf, "dgv_absenzen_CellContentClick", dgv, new DataGridViewCellEventArgs(dgv.Columns["Details"].Index, 0)), f =>
                 {
                     if (!(f is Frm_Absenzendetails)) return false;
                     f.BeginInvoke((Action)(() =>
@@ -175,7 +110,7 @@ namespace SABS2.Tests
                         Action<Absenzenart> waehle = art => { d.ClearSelection(); d.Rows.Cast<DataGridViewRow>().Single(r => ((Absenz)r.DataBoundItem).Art == art).Selected = true; };
                         schritte.Add(d.Rows.Count);
                         waehle(Absenzenart.befreit);
-                        Aufruf(f, "cm_details_Opening", f, new CancelEventArgs());
+                        Start.Aufruf(f, "cm_details_Opening", f, new CancelEventArgs());
                         schritte.Add(Dialoge.Feld<ToolStripMenuItem>(f, "neuDruckenToolStripMenuItem").Enabled);
                         Dialoge.Klick(f, "neuDruckenToolStripMenuItem_Click");
                         waehle(Absenzenart.fehlt);
@@ -187,7 +122,7 @@ namespace SABS2.Tests
                         f.Close();
                     }));
                     return true;
-                });
+                }, DialogResult.Yes);
                 Assert.Equal(new object[] { 2, true, 1, 0 }, schritte);
                 // Both deletions were confirmed (the reprint goes to the printer).
                 Assert.Equal(2, texte.Count(t => t.StartsWith("Eintrag  wirklich komplett löschen?")));
@@ -199,20 +134,20 @@ namespace SABS2.Tests
         [Fact]
         public void Kursabsenzen_Oberstufe_nur_mit_Kurslizenz()
         {
-            var s = Klasse_anlegen("Cem").SchuelerinKlasse.Single();
+            var s = Start.Klasse(null, null, "Cem").SchuelerinKlasse.Single();
             var kurs = new Kurs { Kursbezeichung = "ph" + s.ASV_id.Substring(0, 4), SchuelerinKurs = new List<Schueler> { s } };
             var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2038, 1, 13), Stunden = "34" };
             Program.ctx.Kurse.Add(kurs);
             Program.ctx.Kurstermine.Add(termin);
             Absenz(s, termin.Datum, Absenzenart.fehlt, null, 3, 4).Kurstermin = termin;
             Program.ctx.SaveChanges();
-            using (var mf = Hauptform(termin.Datum, s))
+            using (var mf = Start.Hauptform(termin.Datum, s))
             {
-                Assert.Contains("keine Lizenz", Assert.Single(Antworten(() => Dialoge.Klick(mf, "Kursabsenzen_MenuItem_Click"))));
+                Assert.Contains("keine Lizenz", Assert.Single(Dialoge.Beantworten(() => Dialoge.Klick(mf, "Kursabsenzen_MenuItem_Click"))));
                 Program.GlobalData.Kursverwaltung = true;
                 try
                 {
-                    string text = Assert.Single(Antworten(() => Dialoge.Klick(mf, "Kursabsenzen_MenuItem_Click")));
+                    string text = Assert.Single(Dialoge.Beantworten(() => Dialoge.Klick(mf, "Kursabsenzen_MenuItem_Click")));
                     Assert.Contains("Parameter Kurse_leer = False" + Environment.NewLine + "Parameter Abs_leer = False", text);
                     Assert.Contains("Nachname=Cem;", text);
                     Assert.Contains("Datenquelle Abs (1 Zeilen):" + Environment.NewLine + "  " + termin.Datum.ToLongDateString() + " | " + kurs.Kursbezeichung + " | 34 | F", text);
@@ -224,7 +159,7 @@ namespace SABS2.Tests
         [Fact]
         public void Anwesenheitsliste_der_Betreuung_nach_Gruppe_mit_Abmeldung()
         {
-            var kl = Klasse_anlegen("Adler", "Biber", "Dachs");
+            var kl = Start.Klasse(null, null, "Adler", "Biber", "Dachs");
             DateTime montag = new DateTime(2038, 2, 1);
             int gruppe = 2;
             foreach (var s in kl.SchuelerinKlasse.Where(x => x.Nachname != "Dachs").OrderBy(x => x.Nachname))
@@ -232,8 +167,8 @@ namespace SABS2.Tests
             Program.ctx.SaveChanges();
             Absenz(kl.SchuelerinKlasse.Single(x => x.Nachname == "Adler"), montag, Absenzenart.fehlt, null, 7, 8);
             string text;
-            using (var mf = Hauptform(montag))
-                text = Assert.Single(Antworten(() => Dialoge.Klick(mf, "anwesenheitslistenToolStripMenuItem_Click")));
+            using (var mf = Start.Hauptform(montag))
+                text = Assert.Single(Dialoge.Beantworten(() => Dialoge.Klick(mf, "anwesenheitslistenToolStripMenuItem_Click")));
             string zeilen = "Datenquelle Liste (2 Zeilen):" + Environment.NewLine
                 + $"  Klasse={kl.Klassenbezeichnung} (Lind L.); Name=Biber Kim; Gruppe=1; abgemeldet=; Datum={montag.ToLongDateString()}" + Environment.NewLine
                 + $"  Klasse={kl.Klassenbezeichnung} (Lind L.); Name=Adler Kim; Gruppe=2; abgemeldet=X; Datum={montag.ToLongDateString()}";
@@ -243,7 +178,7 @@ namespace SABS2.Tests
         [Fact]
         public void Wochenansicht_Doppelklick_befreit_die_markierten_Stunden()
         {
-            var kl = Klasse_anlegen("Ida");
+            var kl = Start.Klasse(null, null, "Ida");
             var s = kl.SchuelerinKlasse.Single();
             using (var lz = new LZ_MainForm(kl, true, new List<Klasse>()))
             {
@@ -252,28 +187,27 @@ namespace SABS2.Tests
                 DateTime montag = (DateTime)grp.Tag;
                 Absenz(s, montag, Absenzenart.fehlt, null, 1, 2);
                 Dialoge.Klick(lz, "btn_heute_Click");
-                Func<Control, IEnumerable<Control>> alle = null;
-                alle = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(alle(k)));
-                var dgv = alle(grp).OfType<DataGridView>().Single();
+                var dgv = Start.Alle(grp).OfType<DataGridView>().Single();
                 Assert.Equal(1, dgv.Rows.Count);
-                Aufruf(lz, "DGV_Gen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 0));
+                Start.Aufruf(lz, "DGV_Gen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 0));
                 var neu = Absenzen(s).Last();
                 Assert.Equal(Absenzenart.befreit, neu.Art);
                 Assert.Equal(montag, neu.datum_krank);
-                Assert.Equal(Enumerable.Range(1, 12).Select(i => i <= 2), St(neu));
+                Assert.Equal(Enumerable.Range(1, 12).Select(i => i <= 2), Start.St(neu));
             }
         }
 
         [Fact]
         public void Lehrerberichte_aus_der_Wochenansicht()
         {
-            var kl = Klasse_anlegen("Jan", "Kai");
+            var kl = Start.Klasse(null, null, "Jan", "Kai");
             var jan = kl.SchuelerinKlasse.Single(x => x.Nachname == "Jan");
             DateTime tag = new DateTime(2038, 3, 1);
             Absenz(jan, tag, Absenzenart.Attest, null, 1);
             Absenz(kl.SchuelerinKlasse.Single(x => x.Nachname == "Kai"), tag.AddDays(1), Absenzenart.fehlt, null, 2);
             Func<Form, bool> zeitraum = f =>
             {
+                if (f is PreviewForm) return false;
                 Dialoge.Feld<DateTimePicker>(f, "dtp_von").Value = tag;
                 Dialoge.Feld<DateTimePicker>(f, "dtp_bis").Value = tag;
                 Dialoge.Feld<Button>(f, "btn_ok").PerformClick();
@@ -282,7 +216,7 @@ namespace SABS2.Tests
             using (var lz = new LZ_MainForm(kl, true, new List<Klasse>()))
             {
                 lz.BindingContext = new BindingContext();
-                Func<string, string> bericht = h => Assert.Single(Antworten(() => Dialoge.Klick(lz, h), DialogResult.OK, zeitraum));
+                Func<string, string> bericht = h => Assert.Single(Dialoge.Beantworten(() => Dialoge.Klick(lz, h), zeitraum));
                 Assert.Contains("Schuelerbericht_Detail" + Environment.NewLine, bericht("schülerberichtDetailiertToolStripMenuItem_Click"));
                 Assert.Contains("Nachname=Jan;", bericht("schülerberichtZusammegefasstToolStripMenuItem_Click"));
                 string text = bericht("klassenberichtToolStripMenuItem_Click");
@@ -315,16 +249,15 @@ namespace SABS2.Tests
             Program.GlobalData.Progpfad = ordner;
             try
             {
-                Klasse_anlegen();
-                using (var mf = Hauptform(DateTime.Today))
+                using (var mf = Start.Hauptform(DateTime.Today))
                 {
                     var item = Dialoge.Feld<ToolStripMenuItem>(mf, "webAppTestenToolStripMenuItem");
                     Assert.Equal("WebApp-Demo lokal herunterladen", item.Text);
-                    Assert.Equal(new[] { "Demoversion der WebApp heruntergeladen" }, Antworten(() => Dialoge.Klick(mf, "webAppTestenToolStripMenuItem_Click")));
+                    Assert.Equal(new[] { "Demoversion der WebApp heruntergeladen" }, Dialoge.Beantworten(() => Dialoge.Klick(mf, "webAppTestenToolStripMenuItem_Click")));
                     Assert.Equal(new[] { "InstallKlaZi", ordner }, File.ReadAllLines(Path.Combine(ordner, "aufruf.txt")));
                     Assert.True(item.Enabled);
                     // With the web app in place the menu offers to start it.
-                    Aufruf(mf, "KlaZiTesten");
+                    Start.Aufruf(mf, "KlaZiTesten");
                     Assert.Equal("WebApp-Demo starten", item.Text);
                 }
             }
@@ -339,14 +272,8 @@ namespace SABS2.Tests
         [Fact]
         public void Setupprogramm_kopiert_Rollen_und_Datenbanken_fuer_den_Support()
         {
-            using (var f = new DBSetup::DraleLix.frm_DB_erstellen(false))
-            {
-                Dialoge.Feld<TextBox>(f, "tb_server").Text = Environment.GetEnvironmentVariable("SABS_TEST_PGHOST") ?? "localhost";
-                Dialoge.Feld<TextBox>(f, "tb_port").Text = Environment.GetEnvironmentVariable("SABS_TEST_PGPORT") ?? "5432";
-                Dialoge.Feld<TextBox>(f, "tb_user").Text = Environment.GetEnvironmentVariable("SABS_TEST_PGUSER") ?? "sabs_test";
-                Dialoge.Feld<TextBox>(f, "tb_passwort").Text = Environment.GetEnvironmentVariable("SABS_TEST_PGPASSWORD") ?? "sabs_test";
+            using (var f = DBSetupTests.Formular())
                 Dialoge.Klick(f, "button1_Click");
-            }
             string text = Clipboard.GetText();
             Assert.StartsWith("User:" + Environment.NewLine, text);
             Assert.Contains(Environment.NewLine + TestDb.Rolle + ", ", text);

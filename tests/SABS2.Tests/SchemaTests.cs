@@ -21,8 +21,6 @@ namespace SABS2.Tests
             return s;
         }
 
-        static Absenz Abs(DateTime tag, Absenzenart art) => new Absenz { datum_krank = tag, Art = art, DatumInfo = DateTime.Now, s1 = true };
-
         [Fact]
         public void Start_builds_the_schema_and_a_second_start_changes_nothing()
         {
@@ -61,12 +59,12 @@ namespace SABS2.Tests
                 alerter.Start();
                 try
                 {
-                    s.Absenzen_des_Schuelers.Add(Abs(DateTime.Today, Absenzenart.entschuldigt));
+                    s.Absenzen_des_Schuelers.Add(Start.Abs(DateTime.Today, Absenzenart.entschuldigt, 1));
                     Program.ctx.SaveChanges();
                     Assert.True(gesehen.Wait(10000));
                     Assert.Empty(Program.ctx.Klassenmeldungen.ToList());   // only Art 0 (fehlt) reports a class
 
-                    s.Absenzen_des_Schuelers.Add(Abs(DateTime.Today, Absenzenart.fehlt));
+                    s.Absenzen_des_Schuelers.Add(Start.Abs(DateTime.Today, Absenzenart.fehlt, 1));
                     Program.ctx.SaveChanges();
                     var m = Program.ctx.Klassenmeldungen.Single();
                     Assert.Equal(new object[] { "KA1", DateTime.Today, true }, new object[] { m.KlassenID, m.Datum, m.Automatisch });
@@ -82,10 +80,10 @@ namespace SABS2.Tests
             {
                 var s = NeuerSchueler("F1");
                 DateTime maerz = new DateTime(2024, 3, 4), sept = new DateTime(2023, 9, 12), intern = new DateTime(2023, 9, 13);
-                s.Absenzen_des_Schuelers.Add(Abs(maerz, Absenzenart.fehlt));
-                s.Absenzen_des_Schuelers.Add(Abs(maerz, Absenzenart.entschuldigt));
-                s.Absenzen_des_Schuelers.Add(Abs(sept, Absenzenart.fehlt));
-                s.Absenzen_des_Schuelers.Add(Abs(intern, Absenzenart.fehlt));
+                s.Absenzen_des_Schuelers.Add(Start.Abs(maerz, Absenzenart.fehlt, 1));
+                s.Absenzen_des_Schuelers.Add(Start.Abs(maerz, Absenzenart.entschuldigt, 1));
+                s.Absenzen_des_Schuelers.Add(Start.Abs(sept, Absenzenart.fehlt, 1));
+                s.Absenzen_des_Schuelers.Add(Start.Abs(intern, Absenzenart.fehlt, 1));
                 s.InterneAbwesenheiten.Add(new InternAbwesend { Tag = intern });
                 Program.ctx.SaveChanges();
 

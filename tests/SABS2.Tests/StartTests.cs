@@ -9,7 +9,6 @@ using NPG_ID_Sync.NPG_SABS2.Code;
 using SABS2.Entities;
 using SABS2.Forms;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace SABS2.Tests
 {
@@ -18,16 +17,26 @@ namespace SABS2.Tests
     {
         public static readonly DateTime Heute = DateTime.Today;
 
-        /// <summary>A class with the given teacher (or a new one) and pupils.</summary>
+        /// <summary>The admin logged in with a licence; school days Monday to Friday.</summary>
+        public static void Admin()
+        {
+            var o = Program.Option;
+            o.Montag = o.Dienstag = o.Mittwoch = o.Donnerstag = o.Freitag = true;
+            o.Samstag = o.Sonntag = false;
+            Program.AngemeldeterUser = Program.ctx.Users.Single(u => u.Username == "admin");
+            Program.GlobalData.Lizenz = Program.GlobalData.Lizenz ?? new SABS2.Code.Lizenzen.lizenz("Testschule", null, true, true);
+        }
+
+        /// <summary>A class (named after its id if bez is null) with the given teacher (or a new one) and pupils.</summary>
         public static Klasse Klasse(string bez, Lehrer leiter, params string[] namen)
         {
             string id = Guid.NewGuid().ToString("N").Substring(0, 8);
             var kl = Program.ctx.Klassen.Create();
-            kl.KlassenID = id; kl.Klassenbezeichnung = bez; kl.Jahrgangsstufe = "6"; kl.Klassenleiter = leiter ?? new Lehrer { ASV_Id = "L" + id, Nachname = "Lind", Vorname = "Lea", Kuerzel = "LI" };
+            kl.KlassenID = id; kl.Klassenbezeichnung = bez ?? "K" + id.Substring(0, 4); kl.Jahrgangsstufe = "7"; kl.Klassenleiter = leiter ?? new Lehrer { ASV_Id = "L" + id, Nachname = "Lind", Vorname = "Lea", Kuerzel = "LI" };
             foreach (var n in namen)
             {
                 var s = Program.ctx.Schuelers.Create();
-                s.ASV_id = id + n; s.Nachname = n; s.Vorname = "Eva"; s.Geburtstag = new DateTime(2012, 2, 2); s.Klasse = kl;
+                s.ASV_id = id + n; s.Nachname = n; s.Vorname = "Kim"; s.Geburtstag = new DateTime(2011, 1, 1); s.Klasse = kl;
                 Program.ctx.Schuelers.Add(s);
             }
             Program.ctx.Klassen.Add(kl);
@@ -35,11 +44,29 @@ namespace SABS2.Tests
             return kl;
         }
 
-        public static Absenz Abs(DateTime tag, Absenzenart art) => new Absenz
+        /// <summary>An absence on tag in the given lessons (all twelve if none are given), entered that day by the logged-in user.</summary>
+        public static Absenz Abs(DateTime tag, Absenzenart art, params int[] stunden)
         {
-            datum_krank = tag, Art = art, DatumInfo = DateTime.Now, Bearbeitet_durch_id = Program.AngemeldeterUser.User_id,
-            s1 = true, s2 = true, s3 = true, s4 = true, s5 = true, s6 = true, s7 = true, s8 = true, s9 = true, s10 = true, s11 = true, s12 = true
-        };
+            var a = new Absenz { datum_krank = tag, datum_bis = tag, Art = art, DatumInfo = tag, Bearbeitet_durch_id = Program.AngemeldeterUser?.User_id ?? 0 };
+            foreach (int i in stunden.Length == 0 ? Enumerable.Range(1, 12) : stunden) typeof(Absenz).GetProperty("s" + i).SetValue(a, true);
+            return a;
+        }
+
+        public static bool[] St(Absenz a) => Enumerable.Range(1, 12).Select(i => (bool)typeof(Absenz).GetProperty("s" + i).GetValue(a)).ToArray();
+
+        /// <summary>MainForm showing the given day with the given pupils selected, as a click in its lists leaves it.</summary>
+        public static MainForm Hauptform(DateTime tag, params Schueler[] auswahl)
+        {
+            var mf = new MainForm();
+            mf.BindingContext = new BindingContext();
+            Dialoge.Feld<DateTimePicker>(mf, "dtp_Anzeige").Value = tag;
+            Dialoge.Feld<BindingSource>(mf, "bs_schueler").DataSource = auswahl.ToList();
+            var lb = Dialoge.Feld<ListBox>(mf, "lb_schueler");
+            for (int i = 0; i < lb.Items.Count; i++) lb.SetSelected(i, true);
+            return mf;
+        }
+
+        public static IEnumerable<Control> Alle(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(Alle(k)));
 
         /// <summary>The window Program.Main opens for the logged-in user (Program.cs after the login), built by the same classes; null where Main only shows a message.</summary>
         public static Form Fenster()
@@ -61,20 +88,8 @@ namespace SABS2.Tests
         /// <summary>Shows the form as Application.Run would; the windows it opens on the way are closed.</summary>
         public static List<string> Zeigen(Form f) => Dialoge.Beantworten(() => { f.Show(); Application.DoEvents(); }, g => g == f);
 
-        /// <summary>Runs the action; every window it opens, message boxes included, is answered with r.</summary>
-        public static void Antwort(DialogResult r, Action aktion)
-        {
-            var gesehen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-            using (var t = new Timer { Interval = 100 })
-            {
-                t.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f.Visible && gesehen.Add(f)) f.DialogResult = r; };
-                t.Start();
-                aktion();
-            }
-        }
-
-        public static void Aufruf(object form, string methode, params object[] args) =>
-            form.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        public static object Aufruf(object form, string methode, params object[] args) =>
+            form.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
 
         public static List<T> Liste<T>(object form, string bs) => ((IEnumerable<T>)Dialoge.Feld<BindingSource>(form, bs).DataSource).ToList();
     }
@@ -150,10 +165,9 @@ namespace SABS2.Tests
     {
         public HauptfensterTests()
         {
-            var o = Program.Option = Program.ctx.Optionen.First();
-            o.Montag = o.Dienstag = o.Mittwoch = o.Donnerstag = o.Freitag = true;
+            Program.Option = Program.ctx.Optionen.First();
+            Start.Admin();
             Program.ctx.SaveChanges();
-            Program.AngemeldeterUser = Program.ctx.Users.Single(u => u.Username == "admin");
         }
 
         [Fact]
@@ -234,10 +248,10 @@ namespace SABS2.Tests
                 erneuern();
                 Assert.Equal(Start.Heute, Start.Liste<Tagesabsenz>(f, "bs_Absenzen").Single().Datum);
                 // With attest obligation it asks "Attest?": "No" records a plain excuse, the day stays open (yellow).
-                Start.Antwort(DialogResult.No, () => Start.Aufruf(f, "dgv_absenzen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 0)));
+                Dialoge.Beantworten(() => Start.Aufruf(f, "dgv_absenzen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 0)), null, DialogResult.No);
                 erneuern();
                 Assert.Single(Start.Liste<Tagesabsenz>(f, "bs_Absenzen"));
-                Start.Antwort(DialogResult.Yes, () => Start.Aufruf(f, "dgv_absenzen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 0)));
+                Dialoge.Beantworten(() => Start.Aufruf(f, "dgv_absenzen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 0)), null, DialogResult.Yes);
                 erneuern();
                 Assert.Empty(Start.Liste<Tagesabsenz>(f, "bs_Absenzen"));
                 Assert.Equal(Start.Heute, Start.Liste<Tagesabsenz>(f, "bs_entsch").Single().Datum);
@@ -261,7 +275,7 @@ namespace SABS2.Tests
                 dgv.ClearSelection();
                 dgv.Rows[0].Selected = dgv.Rows[2].Selected = true;
                 Dialoge.Feld<CheckBox>(f, "chk_sicherung").Checked = true;
-                Start.Antwort(DialogResult.Yes, () => Dialoge.Klick(f, "btn_löschen_Click"));
+                Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_löschen_Click"), null, DialogResult.Yes);
                 Assert.False(Dialoge.Feld<Button>(f, "btn_löschen").Enabled);
                 Assert.Equal(new[] { Start.Heute.AddDays(-2) }, Start.Liste<Absenz>(f, "bs_details").Select(a => a.datum_krank));
                 f.Close();

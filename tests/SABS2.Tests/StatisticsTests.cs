@@ -22,28 +22,9 @@ namespace SABS2.Tests
     {
         static readonly DateTime Mo = new DateTime(2024, 3, 4), Fr = Mo.AddDays(4);
 
-        static Klasse Klasse_anlegen(params string[] namen)
-        {
-            string id = Guid.NewGuid().ToString("N").Substring(0, 8);
-            var kl = Program.ctx.Klassen.Create();
-            kl.KlassenID = id; kl.Klassenbezeichnung = "S" + id.Substring(0, 4); kl.Jahrgangsstufe = "7";
-            kl.Klassenleiter = new Lehrer { ASV_Id = "L" + id, Nachname = "Lind", Vorname = "Lea", Kuerzel = "LI" };
-            foreach (var n in namen)
-            {
-                var s = Program.ctx.Schuelers.Create();
-                s.ASV_id = id + n; s.Nachname = n; s.Vorname = "Kim"; s.Geburtstag = new DateTime(2011, 1, 1); s.Klasse = kl;
-                Program.ctx.Schuelers.Add(s);
-            }
-            Program.ctx.Klassen.Add(kl);
-            Program.ctx.SaveChanges();
-            Program.AngemeldeterUser = Program.ctx.Users.Single(u => u.Username == "admin");
-            return kl;
-        }
+        public StatisticsTests() => Start.Admin();
 
-        static void Fehlt(Schueler s, DateTime tag)
-        {
-            Program.ctx.Absenzen.Add(new Absenz { Schueler = s, datum_krank = tag, datum_bis = tag, Art = Absenzenart.fehlt, s1 = true, DatumInfo = tag, befreit_Ab = tag });
-        }
+        static void Fehlt(Schueler s, DateTime tag) => Program.ctx.Absenzen.Add(Start.Abs(tag, Absenzenart.fehlt, 1)).Schueler = s;
 
         static void Spaet(Schueler s, DateTime zeit, int minuten, bool grund)
         {
@@ -64,7 +45,7 @@ namespace SABS2.Tests
         [Fact]
         public void Statistiken_zaehlen_Fehltage_und_Verspaetungen_einer_Klasse_im_Zeitraum()
         {
-            var kl = Klasse_anlegen("Anna", "Ben", "Carl");
+            var kl = Start.Klasse(null, null, "Anna", "Ben", "Carl");
             var anna = kl.SchuelerinKlasse.Single(s => s.Nachname == "Anna");
             var ben = kl.SchuelerinKlasse.Single(s => s.Nachname == "Ben");
             Fehlt(anna, Mo); Fehlt(anna, Mo);            // two entries on one day: one missing day
@@ -108,7 +89,7 @@ namespace SABS2.Tests
         [Fact]
         public void Nachricht_an_eine_Klasse_erscheint_in_den_Nachrichten_und_wird_dort_erledigt()
         {
-            var kl = Klasse_anlegen("Dora");
+            var kl = Start.Klasse(null, null, "Dora");
             string text = "Bitte Elternbrief einsammeln " + kl.KlassenID;
             using (var f = new Frm_Nachricht_erstellen(kl))
             {
@@ -143,7 +124,7 @@ namespace SABS2.Tests
         [Fact]
         public void Klassenbucheintrag_mit_Hausaufgabe_wird_gespeichert_und_wieder_angezeigt()
         {
-            var kl = Klasse_anlegen("Emil");
+            var kl = Start.Klasse(null, null, "Emil");
             Program.ctx.Unterrichte.Add(new Unterricht { Bezeichnung = "M7", Fach = new Fach { ID = 4711, Fachname = "Mathematik" }, Lehrkraft = kl.Klassenleiter, Klassen = new List<Klasse> { kl } });
             Program.ctx.SaveChanges();
             Action<Form> auswaehlen = f =>
