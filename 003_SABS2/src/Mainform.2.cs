@@ -547,8 +547,8 @@ namespace SABS2
                     Program.ctx.Absenzen.Add(abs);
 
                     #region Absenz s.o. wird auch als SE gemeldet
-                    // A second absence of kind "schriftlich" with the same lessons makes the leave
-                    // count as an excused absence as well.
+                    // A second absence of kind SE (written excuse) with the same lessons makes the
+                    // leave count as an excused absence as well.
                     if (gilt_als_SE == true) //SE
                     {
                         Absenz abs_s = new Absenz

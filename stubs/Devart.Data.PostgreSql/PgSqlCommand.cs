@@ -52,7 +52,6 @@ namespace Devart.Data.PostgreSql
         public string Name { get; set; }
         public object Owner { get; set; }
 
-        public new PgSqlParameter CreateParameter() { return new PgSqlParameter(); }
         protected override DbParameter CreateDbParameter() { return new PgSqlParameter(); }
         public override void Cancel() { cmd.Cancel(); }
         public override void Prepare() { Bind(); PgSqlException.Run(() => { cmd.Prepare(); return 0; }); }

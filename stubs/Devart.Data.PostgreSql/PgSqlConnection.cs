@@ -137,7 +137,6 @@ namespace Devart.Data.PostgreSql
         {
             return new PgSqlTransaction(this, PgSqlException.Run(() => Inner.BeginTransaction(isolationLevel)));
         }
-        public override void EnlistTransaction(System.Transactions.Transaction transaction) { Inner.EnlistTransaction(transaction); }
         protected override void Dispose(bool disposing) { if (disposing) Inner.Dispose(); base.Dispose(disposing); }
     }
 

@@ -6,15 +6,17 @@ namespace SABS2.Migrations
     public partial class Unterrichtsbezeichnung : DbMigration
     {
         /// <summary>
-        /// Nothing to do: the optional free-text lesson title Bezeichnung is already made by
-        /// Unterrichte, and its Down drops it with the table.
+        /// Adds an optional free-text lesson title. It is nullable, so existing lessons need no
+        /// value.
         /// </summary>
         public override void Up()
         {
+            AddColumn("dbo.Unterrichts", "Bezeichnung", c => c.String());
         }
         
         public override void Down()
         {
+            DropColumn("dbo.Unterrichts", "Bezeichnung");
         }
     }
 }

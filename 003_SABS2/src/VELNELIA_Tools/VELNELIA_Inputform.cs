@@ -18,7 +18,6 @@ namespace VELNELIA_Tools
         public string InputText
         {
             get { return txt_Eingabe.Text; }
-            set { txt_Eingabe.Text = value; }
         }
 
         public DialogResult ShowInputDialog()
