@@ -187,7 +187,7 @@ namespace SABS2
                         }
                         else
                         {
-                            GlobalData.SABSPGServer.DBPasswort = VELNELIA_Tools.StringCipher.Decrypt(GlobalData.SABSPGServer.DBPasswort, "<PASSWORD_DECRYPT_KEY>");
+                            GlobalData.SABSPGServer.DBPasswort = VELNELIA_Tools.StringCipher.Decrypt(GlobalData.SABSPGServer.DBPasswort, "<SETTINGS_CIPHER_KEY>");
                         }
                         try
                         {
