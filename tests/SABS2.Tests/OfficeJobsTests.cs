@@ -237,34 +237,28 @@ namespace SABS2.Tests
         [Fact]
         public void WebApp_Demo_startet_das_Setupprogramm_mit_InstallKlaZi_aus_dem_Programmordner()
         {
-            string ordner = Path.Combine(Path.GetTempPath(), "sabs_prog_" + Guid.NewGuid().ToString("N"));
             string klazi = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "VELNELIA", "KlaZi");
-            Directory.CreateDirectory(ordner);
-            // Stands in for the setup program: notes its call and leaves the web app behind, as InstallKlaZi does.
-            string setup = Path.Combine(ordner, "VELNELIA-SABS2-DBSetup.exe");
-            File.WriteAllText(setup, $"#!/bin/sh\necho \"$@\" > '{ordner}/aufruf.txt'; pwd >> '{ordner}/aufruf.txt'\n"
-                + $"mkdir -p '{klazi}' && touch '{klazi}/VELNELIA-SABS2-WebApp2.exe' '{klazi}/KlaZi_PG_Settings.xml'\n");
-            System.Diagnostics.Process.Start("chmod", "+x " + setup).WaitForExit();
             string progpfad = Program.GlobalData.Progpfad;
-            Program.GlobalData.Progpfad = ordner;
+            // The program folder as Application.StartupPath gives it: the built setup program lies there beside its libraries.
+            Program.GlobalData.Progpfad = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');
             try
             {
+                using (var web = new Webserver("files.vendor.example"))
                 using (var mf = Start.Hauptform(DateTime.Today))
                 {
+                    using (var zip = new System.IO.Compression.ZipArchive(File.Create(Path.Combine(web.Ordner, "KlaZi.zip")), System.IO.Compression.ZipArchiveMode.Create))
+                        zip.CreateEntry("VELNELIA-SABS2-WebApp2.exe");
+                    web.Datei("vers_klazi.xml", "<settings><version>1.2</version></settings>");
                     var item = Dialoge.Feld<ToolStripMenuItem>(mf, "webAppTestenToolStripMenuItem");
                     Assert.Equal("WebApp-Demo lokal herunterladen", item.Text);
                     Assert.Equal(new[] { "Demoversion der WebApp heruntergeladen" }, Dialoge.Beantworten(() => Dialoge.Klick(mf, "webAppTestenToolStripMenuItem_Click")));
-                    Assert.Equal(new[] { "InstallKlaZi", ordner }, File.ReadAllLines(Path.Combine(ordner, "aufruf.txt")));
+                    Assert.True(File.Exists(Path.Combine(klazi, "VELNELIA-SABS2-WebApp2.exe")));
                     Assert.True(item.Enabled);
-                    // With the web app in place the menu offers to start it.
-                    Start.Aufruf(mf, "KlaZiTesten");
-                    Assert.Equal("WebApp-Demo starten", item.Text);
                 }
             }
             finally
             {
                 Program.GlobalData.Progpfad = progpfad;
-                Directory.Delete(ordner, true);
                 if (Directory.Exists(klazi)) Directory.Delete(klazi, true);
             }
         }

@@ -158,6 +158,38 @@ namespace SABS2.Tests
                 }
             }
         }
+        [Fact]
+        public void Nach_der_Uebertragung_in_den_Notenmanager_erneuert_sich_MainForm_weiter_ueber_den_Alerter()
+        {
+            using (var db = new TestDb())
+            {
+                var s = Program.GlobalData.SABSPGServer;
+                Program.TriggerRecipient = new PgSqlAlerter(new PgSqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", s.DBUser, s.DBPasswort, s.server, s.port, s.Datenbank)), "event1,event2,trigger event");
+                Program.TriggerRecipient.Start();
+                Start.Admin();
+                var a = Start.Klasse("6a", null, "Zorn");
+                var mf = new MainForm();
+                try
+                {
+                    Start.Zeigen(mf);
+                    // Variante2: the alerter is stopped for the transfer and replaced afterwards.
+                    Assert.Equal(new[] { "Die Übertragung kann etwas dauern. Während dieser Zeit reagiert das Programm scheinbar nicht auf Eingaben.", "Übertragung beendet" }, Dialoge.Beantworten(() => Dialoge.Klick(mf, "fTToolStripMenuItem_Click")));
+                    var tag = Dialoge.Feld<BindingSource>(mf, "bs_absenzen");
+                    using (var ctx2 = new PGSqlContext())
+                    {
+                        ctx2.Schuelers.Single(x => x.ASV_id == a.KlassenID + "Zorn").Absenzen_des_Schuelers.Add(Start.Abs(Start.Heute, Absenzenart.fehlt));
+                        ctx2.SaveChanges();
+                    }
+                    for (var ende = DateTime.Now.AddSeconds(10); tag.Count == 0 && DateTime.Now < ende; Thread.Sleep(20)) Application.DoEvents();
+                    Assert.Equal("Zorn", ((Tagesabsenz)Assert.Single(tag)).Schueler.Nachname);
+                }
+                finally
+                {
+                    Dialoge.Feld<PgSqlAlerter>(mf, "recipient").Stop();
+                    mf.Close();
+                }
+            }
+        }
     }
 
     /// <summary>The main windows and the forms behind MainForm's menus, on rows the tests wrote.</summary>

@@ -9,12 +9,14 @@ namespace SABS2.Tests
     /// <summary>
     /// Serves a temporary folder on 127.0.0.1 (HTTP 80, HTTPS 443) through webserver.py, and points
     /// the given host names at this machine in the hosts file, so that the program's own addresses
-    /// reach it. The certificate is self-signed: the test process accepts it.
+    /// reach it. The certificate is self-signed for the first host name: the test process accepts it,
+    /// and Mono's user store trusts it while the server runs, for the program's other processes.
     /// </summary>
     public sealed class Webserver : IDisposable
     {
         public readonly string Ordner = Path.Combine(Path.GetTempPath(), "sabs_web_" + Guid.NewGuid().ToString("N"));
         readonly Process prozess;
+        readonly string vertraut;
 
         public Webserver(params string[] hostnamen)
         {
@@ -22,7 +24,11 @@ namespace SABS2.Tests
             string hosts = File.ReadAllText("/etc/hosts");
             foreach (string h in hostnamen.Where(h => !hosts.Contains(" " + h + "\n")))
                 File.AppendAllText("/etc/hosts", "127.0.0.1 " + h + "\n");
-            Starten("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=test -keyout {Ordner}/key.pem -out {Ordner}/cert.pem").WaitForExit();
+            Starten("openssl", $"req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN={hostnamen[0]} -addext subjectAltName=DNS:{hostnamen[0]} -keyout {Ordner}/key.pem -out {Ordner}/cert.pem").WaitForExit();
+            string trust = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ".mono", "new-certs", "Trust");
+            Directory.CreateDirectory(trust);
+            vertraut = Path.Combine(trust, Starten("openssl", $"x509 -hash -noout -in {Ordner}/cert.pem").StandardOutput.ReadLine() + ".0");
+            File.Copy(Path.Combine(Ordner, "cert.pem"), vertraut, true);
             prozess = Starten("python3", $"{AppDomain.CurrentDomain.BaseDirectory}/webserver.py {Ordner} 80 443 {Ordner}/cert.pem {Ordner}/key.pem");
             prozess.StandardOutput.ReadLine();
             ServicePointManager.ServerCertificateValidationCallback = (s, c, ch, e) => true;
@@ -41,6 +47,7 @@ namespace SABS2.Tests
         {
             prozess.Kill();
             prozess.WaitForExit();
+            File.Delete(vertraut);
             Directory.Delete(Ordner, true);
         }
     }
