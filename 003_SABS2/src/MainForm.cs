@@ -408,6 +408,9 @@ namespace SABS2
                 // that uses it in between will fail.
                 recipient = null;
 
+                // The import works on a fresh context: the pupils it deletes stay intact in the one
+                // the day grid was loaded from, which repaints while the dialog is open.
+                Program.context_erneuern();
                 FRM_Importdatei_waehlen frmImport = new FRM_Importdatei_waehlen(Program.ctx);
                 frmImport.ShowDialog();
 

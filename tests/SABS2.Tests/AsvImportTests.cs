@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Ionic.Zip;
+using SABS2.Entities;
 using Xunit;
 
 namespace SABS2.Tests
@@ -14,7 +15,7 @@ namespace SABS2.Tests
     public class AsvImportTests : IClassFixture<TestDb>
     {
         // A pupil: ASV id, surname, first name, street, contact, the lesson elements of the chosen subject.
-        static string Schuelerin(string asv, string name, string vorname, string strasse, string telefon, string ue) => $@"
+        internal static string Schuelerin(string asv, string name, string vorname, string strasse, string telefon, string ue) => $@"
 <schuelerin><lokales_differenzierungsmerkmal>{asv}</lokales_differenzierungsmerkmal><familienname>{name}</familienname><rufname>{vorname}</rufname><geburtsdatum>2008-03-01</geburtsdatum>
  <schueleranschriften>
   <schueleranschrift><hauptansprechpartner>true</hauptansprechpartner><anschrift_wessen>3</anschrift_wessen>
@@ -27,7 +28,7 @@ namespace SABS2.Tests
  <besuchte_faecher><besuchtes_fach><fach_id>21</fach_id><unterrichtselemente><unterrichtselement_id>{ue}</unterrichtselement_id></unterrichtselemente></besuchtes_fach></besuchte_faecher>
 </schuelerin>";
 
-        static string Klasse(string name, string jgst, string lehrkraft, string art, string schueler) => $@"
+        internal static string Klasse(string name, string jgst, string lehrkraft, string art, string schueler) => $@"
 <klasse><klassenname>{name}</klassenname><klassenart>00</klassenart>
  <klassenleitungen><klassenleitung><lehrkraft_id>{lehrkraft}</lehrkraft_id><klassenleitung_art>{art}</klassenleitung_art></klassenleitung></klassenleitungen>
  <klassengruppen><klassengruppe><jahrgangsstufe>{jgst}</jahrgangsstufe><schuelerliste>{schueler}</schuelerliste></klassengruppe></klassengruppen></klasse>";
@@ -36,7 +37,7 @@ namespace SABS2.Tests
         /// A Gymnasium (04) with the classes Q11 and 5a, two teachers, the subject M, the course 1m1 and the lesson 5a M.
         /// The grade key begins with the grade: the import links courses for grades above 10 read from its first two characters.
         /// </summary>
-        static string Export(string maier, string klassen) => $@"<?xml version=""1.0"" encoding=""utf-8""?>
+        internal static string Export(string maier, string klassen) => $@"<?xml version=""1.0"" encoding=""utf-8""?>
 <asv_export xmlns=""http://www.asv.bayern.de/import"" export_format=""notenverwaltung"">
 <schulen><schule><schulnummer>1234</schulnummer><schulart>04</schulart><amtliche_bezeichnung1>Testgymnasium</amtliche_bezeichnung1>
  <klassen>{klassen}</klassen>
@@ -54,7 +55,7 @@ namespace SABS2.Tests
 </lehrkraftdaten_nicht_schulbezogen_liste>
 </asv_export>";
 
-        static string Zip(string xml)
+        internal static string Zip(string xml)
         {
             string datei = Path.Combine(Path.GetTempPath(), "asv_" + Guid.NewGuid().ToString("N") + ".zip");
             using (var zip = new ZipFile { Password = "asv-geheim" })
@@ -66,25 +67,24 @@ namespace SABS2.Tests
         }
 
         /// <summary>Runs the import as btn_import_Click starts it, with the worker's DoWork and RunWorkerCompleted on this thread.</summary>
-        static List<string> Importieren(string datei, string passwort, bool loeschen)
+        internal static List<string> Importieren(string datei, string passwort, bool loeschen, FRM_Importdatei_waehlen form = null)
         {
-            using (var f = new FRM_Importdatei_waehlen(Program.ctx))
+            var f = form ?? new FRM_Importdatei_waehlen(Program.ctx);
+            Dialoge.Feld<TextBox>(f, "txt_datei").Text = datei;
+            Dialoge.Feld<TextBox>(f, "txt_pw").Text = passwort;
+            Dialoge.Feld<CheckBox>(f, "chk_Delete").Checked = loeschen;
+            var args = new DoWorkEventArgs(Dialoge.Feld<CheckBox>(f, "chk_Delete").Checked);
+            Func<string, MethodInfo> m = n => f.GetType().GetMethod(n, BindingFlags.NonPublic | BindingFlags.Instance);
+            var texte = Dialoge.Beantworten(() =>
             {
-                Dialoge.Feld<TextBox>(f, "txt_datei").Text = datei;
-                Dialoge.Feld<TextBox>(f, "txt_pw").Text = passwort;
-                Dialoge.Feld<CheckBox>(f, "chk_Delete").Checked = loeschen;
-                var args = new DoWorkEventArgs(Dialoge.Feld<CheckBox>(f, "chk_Delete").Checked);
-                Func<string, MethodInfo> m = n => f.GetType().GetMethod(n, BindingFlags.NonPublic | BindingFlags.Instance);
-                var texte = Dialoge.Beantworten(() =>
-                {
-                    Exception fehler = null;
-                    try { m("backgroundWorker1_DoWork").Invoke(f, new object[] { f, args }); }
-                    catch (TargetInvocationException ex) { fehler = ex.InnerException; }
-                    m("backgroundWorker1_RunWorkerCompleted").Invoke(f, new object[] { f, new RunWorkerCompletedEventArgs(null, fehler, args.Cancel) });
-                });
-                File.Delete(datei);
-                return texte;
-            }
+                Exception fehler = null;
+                try { m("backgroundWorker1_DoWork").Invoke(f, new object[] { f, args }); }
+                catch (TargetInvocationException ex) { fehler = ex.InnerException; }
+                m("backgroundWorker1_RunWorkerCompleted").Invoke(f, new object[] { f, new RunWorkerCompletedEventArgs(null, fehler, args.Cancel) });
+            });
+            File.Delete(datei);
+            if (form == null) f.Dispose();
+            return texte;
         }
 
         [Fact]
@@ -142,6 +142,42 @@ namespace SABS2.Tests
             Assert.Equal(schueler, Program.ctx.Schuelers.Count());
             Assert.Equal(lehrer, Program.ctx.Lehrers.Count(l => l.ASV_Id != "xxxxxxxxxxxx"));
             Assert.False(Program.ctx.Schuelers.Any(s => s.ASV_id == "S-X"));
+        }
+    }
+
+    public class AsvImportHauptfensterTests
+    {
+        [Fact]
+        public void Import_mit_alte_Schueler_loeschen_laesst_die_Tageszeilen_des_Hauptfensters_lesbar()
+        {
+            using (var db = new TestDb())
+            {
+                var s = Program.GlobalData.SABSPGServer;
+                Program.TriggerRecipient = new Devart.Data.PostgreSql.PgSqlAlerter(new Devart.Data.PostgreSql.PgSqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", s.DBUser, s.DBPasswort, s.server, s.port, s.Datenbank)), "event1,event2,trigger event");
+                Start.Admin();
+                var alt = Start.Klasse("8c", null, "Fischer");
+                var fischer = alt.SchuelerinKlasse.Single();
+                fischer.Absenzen_des_Schuelers.Add(Start.Abs(Start.Heute, Absenzenart.fehlt));
+                Program.ctx.SaveChanges();
+                string datei = AsvImportTests.Zip(AsvImportTests.Export("Maier", AsvImportTests.Klasse("5a", "05_G", "12", "S", AsvImportTests.Schuelerin("S-C", "Cetin", "Cem", "Ringstr.", "0911-3", "32"))));
+                using (var mf = Start.Hauptform(Start.Heute))
+                {
+                    Start.Aufruf(mf, "ABsenzen_erneuern");
+                    var tag = Dialoge.Feld<BindingSource>(mf, "bs_absenzen");
+                    List<string> klassen = null;
+                    Dialoge.Beantworten(() => Dialoge.Klick(mf, "aSVImportToolStripMenuItem_Click"), f =>
+                    {
+                        AsvImportTests.Importieren(datei, "asv-geheim", true, (FRM_Importdatei_waehlen)f);
+                        // The day grid repaints behind the dialog: its rows' values as painting reads them.
+                        klassen = tag.Cast<Tagesabsenz>().Select(t => t.Klasse + " " + t.Schueler.Nachname).ToList();
+                        return false;
+                    });
+                    Dialoge.Feld<Devart.Data.PostgreSql.PgSqlAlerter>(mf, "recipient").Stop();
+                    Assert.Equal(new[] { "8c Fischer" }, klassen);
+                    Assert.Empty(tag);
+                    Assert.False(Program.ctx.Schuelers.Any(x => x.ASV_id == fischer.ASV_id));
+                }
+            }
         }
     }
 }
