@@ -39,7 +39,7 @@ namespace PerpetuumSoft.Reporting
             return doc;
         }
 
-        /// <summary>A row's public properties of simple type (navigation properties are left out, so nothing is loaded).</summary>
+        /// <summary>A row's public properties of simple type or of a type with its own text (a ToString override).</summary>
         static string Row(object row)
         {
             if (row == null || Simple(row.GetType())) return Value(row);
@@ -47,7 +47,7 @@ namespace PerpetuumSoft.Reporting
             var values = new List<string>();
             foreach (var p in row.GetType().GetProperties())
             {
-                if (p.GetIndexParameters().Length > 0 || !p.CanRead || !Simple(p.PropertyType)) continue;
+                if (p.GetIndexParameters().Length > 0 || !p.CanRead || !(Simple(p.PropertyType) || OwnText(p.PropertyType))) continue;
                 string v;
                 try { v = Value(p.GetValue(row, null)); }
                 catch (Exception ex) { v = "#" + (ex.InnerException ?? ex).GetType().Name; }
@@ -60,6 +60,12 @@ namespace PerpetuumSoft.Reporting
         {
             t = Nullable.GetUnderlyingType(t) ?? t;
             return t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) || t == typeof(DateTime) || t == typeof(TimeSpan) || t == typeof(Guid);
+        }
+
+        static bool OwnText(Type t)
+        {
+            Type d = t.GetMethod("ToString", Type.EmptyTypes)?.DeclaringType;
+            return d != null && d != typeof(object) && d != typeof(ValueType);
         }
 
         /// <summary>One line per row: line breaks inside a value become " / ".</summary>

@@ -353,7 +353,7 @@ namespace SABS2.Tests
                 return true;
             };
             string nl = Environment.NewLine, klasse = "Klassenbericht" + nl + "Parameter Art = " + nl + "Datenquelle Absenzen (", fehlende = "Parameter Art = nur Schüler mit fehlenden Entschuldigungen" + nl + "Datenquelle Absenzen (";
-            string rabe = nl + "Datenquelle Schueler:" + nl + "  ASV_id=" + kl.KlassenID + "Rabe;";
+            string rabe = nl + "Datenquelle Schueler:" + nl + "  Klasse=5r (Lind L.); ASV_id=" + kl.KlassenID + "Rabe;";
             var erwartet = new Dictionary<string, string>
             {
                 ["tagesbericht1ToolStripMenuItem_Click"] = "Datenquelle TA (2 Zeilen):", ["tagesbericht2kurz1SeiteProKlasseToolStripMenuItem_Click"] = "Datenquelle TA (2 Zeilen):",
