@@ -9,6 +9,7 @@ using MailKit;
 using MailKit.Net.Imap;
 using MimeKit;
 using SABS2.ESIS;
+using SABS2.Entities;
 using Xunit;
 
 namespace SABS2.Tests
@@ -25,7 +26,7 @@ namespace SABS2.Tests
             dir = Path.Combine(Path.GetTempPath(), "sabs_dovecot_" + Guid.NewGuid().ToString("N").Substring(0, 8));
             Directory.CreateDirectory(Path.Combine(dir, "home"));
             Process.Start("chown", "nobody:nogroup " + Path.Combine(dir, "home")).WaitForExit();
-            File.WriteAllText(Path.Combine(dir, "passwd"), "esis1:{PLAIN}geheim\nesis2:{PLAIN}geheim\nesis3:{PLAIN}geheim\n");
+            File.WriteAllText(Path.Combine(dir, "passwd"), "esis1:{PLAIN}geheim\nesis2:{PLAIN}geheim\nesis3:{PLAIN}geheim\nesis4:{PLAIN}geheim\n");
             conf = Path.Combine(dir, "dovecot.conf");
             File.WriteAllText(conf, $@"base_dir = {dir}/run
 state_dir = {dir}/state
@@ -74,7 +75,7 @@ service imap-login {{
         }
     }
 
-    public class EsisTests : IClassFixture<DovecotFixture>
+    public class EsisTests : IClassFixture<DovecotFixture>, IClassFixture<TestDb>
     {
         const string EsisMail = "Krankmeldung über ESIS\nKlasse: 5a\nName: Muster\nVorname: Max\nKrank ab: 10.03.2025 07:31\nKrank bis: 11.03.2025\nOrt: Musterstadt\nMitteiler: Mutter\nMitteilung: Max hat Fieber.\nEs liegt eine meldepflichtige Krankheit vor.";
         readonly DovecotFixture dove;
@@ -90,7 +91,7 @@ service imap-login {{
             var a = Assert.Single(liste);
             Assert.Equal("5a Muster Max", a.ToString());
             Assert.Equal(new DateTime(2025, 3, 10, 7, 31, 0), a.Krankab);
-            Assert.Equal(new DateTime(2025, 3, 11), a.Krankbis);
+            Assert.Equal(new DateTime(2025, 3, 12).AddTicks(-1), a.Krankbis);
             Assert.Equal(new DateTimeOffset(2025, 3, 10, 7, 15, 0, TimeSpan.FromHours(1)).LocalDateTime, a.Datummeldung);
             Assert.Equal("Musterstadt", a.Ort);
             Assert.Equal("mutter@example.org", a.Esismail);
@@ -104,6 +105,24 @@ service imap-login {{
                 c.Inbox.Open(FolderAccess.ReadOnly);
                 Assert.Single(c.Inbox.Search(MailKit.Search.SearchQuery.NotSeen));
             }
+        }
+
+        [Fact]
+        public void Krankmeldungen_abrufen_bucht_den_letzten_Tag_auch_bei_Krank_ab_mit_Uhrzeit()
+        {
+            Program.ctx.Schuelers.Add(new Schueler { ASV_id = "E4", Nachname = "Muster", Vorname = "Max", Geburtstag = new DateTime(2015, 1, 1), Klasse = new Klasse { KlassenID = "E5a", Klassenbezeichnung = "5a" } });
+            Program.ctx.SaveChanges();
+            Program.Option = Program.ctx.Optionen.First();
+            Start.Admin();
+            var o = Program.Option;
+            o.ESIS_Enabled = true; o.ESIS_IMAP_Server = "127.0.0.1"; o.ESIS_IMAP_Port = dove.Port; o.ESIS_IMAP_User = "esis4"; o.ESIS_IMAP_PW = "geheim"; o.SSLMode = SecurityProtocol.None;
+            dove.Einlegen("esis4", "ESIS Krankmeldung", "Klasse: 5a\nName: Muster\nVorname: Max\nKrank ab: 15.12.2025 10:00\nKrank bis: 17.12.2025\nMitteilung: Fieber");
+            using (var mf = new MainForm())
+                Dialoge.Beantworten(() => Dialoge.Klick(mf, "krankmeldungenAbrufenToolStripMenuItem_Click"));
+            // Monday from the lesson of 10:00 (the third) on, Tuesday and the last day whole.
+            using (var ctx = new PGSqlContext())
+                Assert.Equal(new[] { "15.12. 10", "16.12. 12", "17.12. 12" }, ctx.Absenzen.Where(a => a.Info == "ESIS").OrderBy(a => a.datum_krank).ToList()
+                    .Select(a => a.datum_krank.ToString("dd.MM. ") + Start.St(a).Count(s => s)));
         }
 
         [Fact]

@@ -60,5 +60,34 @@ namespace SABS2.Tests
                 Assert.Contains(cb.Items.Cast<Lehrer>(), l => l.ASV_Id == lehrer.ASV_Id);
             }
         }
+
+        [Fact]
+        public void Zweite_Kursabsenz_nach_erneuertem_Kontext()
+        {
+            Klasse kl = Start.Klasse(null, null, "Adler", "Biber");
+            var kurs = new Kurs { Kursbezeichung = "d" + kl.KlassenID.Substring(0, 4), Kursleiter = kl.Klassenleiter, SchuelerinKurs = kl.SchuelerinKlasse.ToList() };
+            var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2036, 5, 6), Stunden = "1" };
+            Program.ctx.Kurse.Add(kurs);
+            Program.ctx.Kurstermine.Add(termin);
+            Program.ctx.SaveChanges();
+            Start.Admin();
+            using (var f = new Frm_Kurse(kurs.Kursleiter.ASV_Id, false))
+            {
+                f.Show();
+                Dialoge.Feld<ListBox>(f, "lb_Kurse").SelectedItem = kurs;
+                Dialoge.Feld<ListBox>(f, "lb_Termine").SelectedItem = termin;
+                var lb = Dialoge.Feld<ListBox>(f, "lb_Schueler");
+                for (int i = 0; i < 2; i++)
+                {
+                    lb.ClearSelected();
+                    lb.SetSelected(i, true);
+                    Dialoge.Klick(f, "btn_Absenz_Click");
+                    // The save's trigger makes MainForm.recipient_Alert renew the context.
+                    Program.context_erneuern();
+                }
+                Assert.Equal(new object[] { "Adler Kim", "Biber Kim" }, Dialoge.Feld<ListBox>(f, "lb_Abwesend").Items.Cast<object>());
+                f.Close();
+            }
+        }
     }
 }

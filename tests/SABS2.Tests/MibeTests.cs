@@ -97,5 +97,28 @@ namespace SABS2.Tests
                 Assert.Contains("keine Buchungen", Assert.Single(Dialoge.Beantworten(() => Dialoge.Klick(r, "btn_Erstellen_Click"))));
             }
         }
+
+        [Fact]
+        public void Buchungen_nach_erneuertem_Kontext_werden_gespeichert()
+        {
+            Klasse kl = Start.Klasse(null, null, "Adler");
+            Func<decimal, Func<Form, bool>> gruppe = g => d => { Dialoge.Feld<NumericUpDown>(d, "nud_Gruppe").Value = g; Dialoge.Feld<Button>(d, "btn_OK").PerformClick(); return true; };
+            // Each window has loaded its pupils when the context is renewed, as MainForm.recipient_Alert does on another workstation's change.
+            using (var f = new Frm_MIBE_Sammelbuchungen())
+            {
+                f.Show();
+                Dialoge.Feld<ComboBox>(f, "cb_Klasse").SelectedItem = kl;
+                Dialoge.Feld<ListBox>(f, "lb_Schueler").SetSelected(0, true);
+                Program.context_erneuern();
+                Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_Buchen_Click"), gruppe(4));
+            }
+            using (var p = new Frm_MIBE_Buchungen_proSchueler(kl.SchuelerinKlasse.Single()))
+            {
+                Program.context_erneuern();
+                Dialoge.Beantworten(() => Dialoge.Klick(p, "btn_aendern_Click"), gruppe(5));
+            }
+            using (var ctx = new PGSqlContext())
+                Assert.Equal(5, ctx.MIBE_Buchungen.Single(b => b.Schueler.ASV_id == kl.KlassenID + "Adler").Gruppe);
+        }
     }
 }

@@ -73,9 +73,10 @@ namespace SABS2.Forms
             string st = termin.Stunden;
             foreach (Schueler schueler in lb_Schueler.SelectedItems.Cast<Schueler>().ToList())
             {
+                // Schüler und Termin neu aus Program.ctx, das seit dem Laden erneuert sein kann.
                 Absenz absenz = new Absenz
                 {
-                    Schueler = schueler, Kurstermin = termin, Art = Absenzenart.fehlt,
+                    Schueler = Program.ctx.Schuelers.Find(schueler.ASV_id), Kurstermin = Program.ctx.Kurstermine.Find(termin.Kurstermin_ID), Art = Absenzenart.fehlt,
                     datum_krank = termin.Datum.Date, datum_bis = termin.Datum.Date,
                     Bemerkung = termin.Kursbezeichnung, DatumInfo = DateTime.Now, Bearbeitet_durch_id = Program.AngemeldeterUser.User_id,
                     s1 = st.Contains("1"), s2 = st.Contains("2"), s3 = st.Contains("3"), s4 = st.Contains("4"), s5 = st.Contains("5"),

@@ -8,14 +8,15 @@ namespace SABS2.Forms
 {
     public partial class Frm_MIBE_Buchungen_proSchueler : Form
     {
-        private Schueler Schueler;
+        private string ASV_id;
+        private Schueler Schueler { get { return Program.ctx.Schuelers.Find(ASV_id); } }
 
         public Frm_MIBE_Buchungen_proSchueler(Schueler _Schueler)
         {
             InitializeComponent();
-            // Der Schüler wird aus dem gemeinsamen Kontext geholt, damit Änderungen dort gespeichert
-            // werden.
-            Schueler = Program.ctx.Schuelers.Single(s => s.ASV_id == _Schueler.ASV_id);
+            // Der Schüler wird bei jedem Zugriff aus dem gemeinsamen Kontext geholt, der nach einer
+            // Datenbankmeldung erneuert sein kann, damit Änderungen dort gespeichert werden.
+            ASV_id = _Schueler.ASV_id;
             this.Text = string.Format("MIBE-Buchungen von {0}", Schueler.VollerName);
             anzeigen();
         }
@@ -64,7 +65,10 @@ namespace SABS2.Forms
             if (bs_Buchungen.Current == null) return;
             MIBE_Buchung buchung = new Frm_MIBE_Buchungsdaten((MIBE_Buchung)bs_Buchungen.Current).Bearbeiten();
             if (buchung == null) return;
-            speichern(buchung, false);
+            // Die Werte gehen auf die Buchung im gemeinsamen Kontext über.
+            MIBE_Buchung aktuell = Program.ctx.MIBE_Buchungen.Find(buchung.MIBE_Bu_ID);
+            Program.ctx.Entry(aktuell).CurrentValues.SetValues(buchung);
+            speichern(aktuell, false);
         }
 
         private void btn_loeschen_Click(object sender, EventArgs e)
@@ -74,7 +78,7 @@ namespace SABS2.Forms
             {
                 return;
             }
-            Program.ctx.MIBE_Buchungen.Remove((MIBE_Buchung)bs_Buchungen.Current);
+            Program.ctx.MIBE_Buchungen.Remove(Program.ctx.MIBE_Buchungen.Find(((MIBE_Buchung)bs_Buchungen.Current).MIBE_Bu_ID));
             Program.ctx.SaveChanges();
             anzeigen();
         }

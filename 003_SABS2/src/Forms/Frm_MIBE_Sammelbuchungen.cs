@@ -32,7 +32,8 @@ namespace SABS2.Forms
             MIBE_Buchung vorlage = new Frm_MIBE_Buchungsdaten(new MIBE_Buchung()).Bearbeiten();
             if (vorlage == null) return;
             List<string> nicht_gebucht = new List<string>();
-            foreach (Schueler schueler in auswahl)
+            // Die Schüler aus dem gemeinsamen Kontext, der seit dem Laden erneuert sein kann.
+            foreach (Schueler schueler in auswahl.Select(a => Program.ctx.Schuelers.Find(a.ASV_id)))
             {
                 MIBE_Buchung buchung = new MIBE_Buchung
                 {

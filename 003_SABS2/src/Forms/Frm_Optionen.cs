@@ -51,7 +51,10 @@ namespace SABS2.Forms
             { "Beu_Unterschriftenfeld1", "Beurlaubung: Unterschriftenfeld 1" },
             { "Beu_Unterschriftenfeld2", "Beurlaubung: Unterschriftenfeld 2" },
             { "Beu_Unterschriftenfeld3", "Beurlaubung: Unterschriftenfeld 3" },
-            { "Schuelerbericht_Infotext", "Schülerbericht: Infotext (bis 1050 Zeichen)" } };
+            { "Schuelerbericht_Infotext", "Schülerbericht: Infotext (bis 1050 Zeichen)" },
+            { "Absender", "MIBE-Rechnung: Absender" },
+            { "Text_oben", "MIBE-Rechnung: Text oben" },
+            { "Text_unten", "MIBE-Rechnung: Text unten" } };
 
         private static readonly string[] Tage = { "Montag", "Dienstag", "Mittwoch", "Donnerstag", "Freitag", "Samstag", "Sonntag" };
 
