@@ -31,7 +31,7 @@ namespace SABS2.Forms
         private void txt_Suche_TextChanged(object sender, EventArgs e)
         {
             string t = txt_Suche.Text.Trim().ToLower();
-            // DataSource = null leert DisplayMember; es wird daher jedes Mal gesetzt.
+            // DataSource = null clears DisplayMember, so it is set again each time.
             lb_Treffer.DisplayMember = "VollerName_mit_Klasse";
             lb_Treffer.DataSource = t.Length < 2 ? null : Program.ctx.Schuelers.Where(s => s.Klasse != null && !s.Klasse.Ausblenden && (s.Nachname.ToLower().Contains(t) || s.Vorname.ToLower().Contains(t))).OrderBy(s => s.Nachname).ThenBy(s => s.Vorname).ToList();
         }
