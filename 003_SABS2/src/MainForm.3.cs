@@ -241,6 +241,9 @@ namespace SABS2
                 try
                 {
                     lb.SelectedIndices.Clear();
+                    // Mono's bound list selects the first pupil again when the clear moves its
+                    // position there; clearing once more leaves the clicked pupil alone.
+                    lb.SelectedIndices.Clear();
                     lb.SelectedIndex = lb.IndexFromPoint(new Point(e.X, e.Y));
                 }
                 catch (Exception ex)

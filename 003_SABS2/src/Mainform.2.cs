@@ -101,6 +101,8 @@ namespace SABS2
                 {
                     absenzen = absenzen.OrderBy(t => t.Schueler.Nachname + t.Schueler.Vorname).ToList();
                 }
+                // Mono's grid moves to the old position while binding; keep it inside the new list.
+                bs_absenzen.Position = Math.Min(bs_absenzen.Position, absenzen.Count - 1);
                 bs_absenzen.DataSource = absenzen;
                 bs_absenzen.ResetBindings(true);
 

@@ -100,6 +100,8 @@ namespace SABS2.Forms
         bs_schueler.ResetBindings(true);
 
 
+        // Mono's grid moves to the old position while binding; keep it inside the new list.
+        bs_Absenzen.Position = Math.Min(bs_Absenzen.Position, taliste_unentsch.Count - 1);
         bs_Absenzen.DataSource = taliste_unentsch;
         bs_Absenzen.ResetBindings(true);
 

@@ -38,6 +38,8 @@ namespace SABS2.Forms
             // by DatumInfo. The list is kept in a field so the grid rows stay bound to these
             // Absenz objects.
             taliste = sch.Absenzen_des_Schuelers.OrderBy(a => a.datum_krank).ThenBy(a=>a.DatumInfo).ToList();
+            // Mono's grid moves to the old position while binding; keep it inside the new list.
+            bs_details.Position = Math.Min(bs_details.Position, taliste.Count - 1);
             bs_details.DataSource = taliste;
             // ResetBindings(true) tells the grid that the data source's metadata may have changed
             // as well, so it rebuilds rather than only refreshing values.

@@ -74,6 +74,8 @@ namespace SABS2.Forms
                 // with class "a" gives "10a…", which sorts before "9b…" because the strings are
                 // compared character by character.
                 tagesliste2 = (from t in tagesliste orderby t.JGS + t.Klasse + t.Schueler.Nachname + t.Schueler.Vorname select t).ToList();
+                // Mono's grid moves to the old position while binding; keep it inside the new list.
+                bs_absenzen.Position = Math.Min(bs_absenzen.Position, tagesliste2.Count - 1);
                 bs_absenzen.DataSource = tagesliste2;
                 bs_absenzen.ResetBindings(true);
             }

@@ -133,6 +133,8 @@ namespace SABS2.Forms
                 lst = lst.OrderBy(m => m.SKlasse).ThenBy(m => m.SName).ThenBy(m => m.ab).ToList();
             }
             
+            // Mono's grid moves to the old position while binding; keep it inside the new list.
+            bs_Buchungen.Position = Math.Min(bs_Buchungen.Position, lst.Count - 1);
             bs_Buchungen.DataSource = lst;
             // The columns are built by hand in DGV_Buchungen_Generate_Columns. Turning
             // auto-generation off keeps the rebind from adding a column for every property.

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using SABS2.Entities;
+using SABS2.Forms;
+using Xunit;
+
+namespace SABS2.Tests
+{
+    /// <summary>
+    /// Grids and lists under Mono, driven as a click reaches them (the control's own mouse-down, which
+    /// also runs the form's handler): lists that get shorter under the current row, right-clicks.
+    /// </summary>
+    public class MonoListenTests : IClassFixture<TestDb>
+    {
+        public MonoListenTests() => Start.Admin();
+
+        /// <summary>A click with the given button on row r of a grid.</summary>
+        static void Klick(DataGridView g, int r, MouseButtons b = MouseButtons.Left)
+        {
+            var z = g.GetCellDisplayRectangle(g.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, r, false);
+            Maus(g, b, z.X + 2, z.Y + 2);
+        }
+
+        /// <summary>A click with the given button on item i of a list.</summary>
+        static void Klick(ListBox lb, int i, MouseButtons b = MouseButtons.Left)
+        {
+            var z = lb.GetItemRectangle(i);
+            Maus(lb, b, z.X + 2, z.Y + 2);
+        }
+
+        static void Maus(Control c, MouseButtons b, int x, int y)
+        {
+            var m = new MouseEventArgs(b, 1, x, y, 0);
+            Start.Aufruf(c, "OnMouseDown", m);
+            Start.Aufruf(c, "OnMouseUp", m);
+        }
+
+        static Schueler[] Fehlen(DateTime tag, Absenzenart art, params string[] namen)
+        {
+            var s = Start.Klasse(null, null, namen).SchuelerinKlasse.OrderBy(x => x.Nachname).ToArray();
+            foreach (var x in s) x.Absenzen_des_Schuelers.Add(Start.Abs(tag, art));
+            Program.ctx.SaveChanges();
+            return s;
+        }
+
+        [Fact] // Job 17: the last row deleted
+        public void Erweitertes_Loeschen_der_letzten_Zeile()
+        {
+            var s = Start.Klasse(null, null, "Adam").SchuelerinKlasse.Single();
+            for (int i = 3; i > 0; i--) s.Absenzen_des_Schuelers.Add(Start.Abs(Start.Heute.AddDays(-i), Absenzenart.fehlt));
+            Program.ctx.SaveChanges();
+            using (var f = new Frm_erweitertes_loeschen(s))
+            {
+                Start.Zeigen(f);
+                Klick(Dialoge.Feld<DataGridView>(f, "dgv_Details"), 2);
+                Dialoge.Feld<CheckBox>(f, "chk_sicherung").Checked = true;
+                Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_löschen_Click"), null, DialogResult.Yes);
+                Assert.Equal(new[] { Start.Heute.AddDays(-3), Start.Heute.AddDays(-2) }, Start.Liste<Absenz>(f, "bs_details").Select(a => a.datum_krank));
+                f.Close();
+            }
+        }
+
+        [Fact] // Job 18: "alles OK" on the last pupil
+        public void Kontrolle_alles_ok_beim_letzten_Schueler()
+        {
+            DateTime tag = Start.Heute.AddDays(-30);
+            var s = Fehlen(tag, Absenzenart.fehlt, "Bach", "Cramer");
+            using (var f = new frm_Kontrolle(tag))
+            {
+                Start.Zeigen(f);
+                Klick(Dialoge.Feld<DataGridView>(f, "dgv_Schueler"), 1);
+                Dialoge.Klick(f, "btn_alles_ok_Click");
+                Assert.Equal(new[] { s[0].ASV_id }, Start.Liste<Tagesabsenz>(f, "bs_absenzen").Select(t => t.Schueler.ASV_id));
+                f.Close();
+            }
+            string id = s[1].ASV_id;
+            Assert.True(new PGSqlContext().Absenzen.Any(a => a.Schueler.ASV_id == id && a.Art == Absenzenart.Attest));
+        }
+
+        [Fact] // Job 19: the last open day excused by double-click (an attest, on attest duty)
+        public void Schnell_abhaken_des_letzten_offenen_Tages()
+        {
+            var s = Start.Klasse(null, null, "Dorn").SchuelerinKlasse.Single();
+            foreach (int d in new[] { 11, 12 }) s.Absenzen_des_Schuelers.Add(Start.Abs(new DateTime(2024, 3, d), Absenzenart.fehlt));
+            s.Attestpflicht.Add(new Attestpflicht { ab = new DateTime(2024, 3, 1) });
+            Program.ctx.SaveChanges();
+            using (var f = new Frm_Absenzen_Entschuldigen(s.Klasse))
+            {
+                Start.Zeigen(f);
+                Klick(Dialoge.Feld<DataGridView>(f, "dgv_schueler"), 0);
+                Dialoge.Klick(f, "dataGridView1_Click");
+                var dgv = Dialoge.Feld<DataGridView>(f, "dgv_absenzen");
+                Klick(dgv, 1);
+                Dialoge.Beantworten(() => Start.Aufruf(f, "dgv_absenzen_CellDoubleClick", dgv, new DataGridViewCellEventArgs(1, 1)), null, DialogResult.Yes);
+                // The database alert refreshes the form, as a click on the pupil does.
+                Dialoge.Klick(f, "dataGridView1_Click");
+                Assert.Equal(new[] { new DateTime(2024, 3, 12) }, Start.Liste<Tagesabsenz>(f, "bs_entsch").Select(t => t.Datum));
+                f.Close();
+            }
+        }
+
+        [Fact] // Jobs 30, 33: the last booking deleted in the overview and in the pupil's bookings
+        public void MIBE_letzte_Buchung_loeschen()
+        {
+            var kl = Start.Klasse(null, null, "Egger", "Falk");
+            var s = kl.SchuelerinKlasse.OrderBy(x => x.Nachname).ToArray();
+            foreach (var x in new[] { s[0], s[0], s[1] })
+                x.MIBE_Buchungen_des_Schuelers.Add(new MIBE_Buchung { ab = new DateTime(2037, x.MIBE_Buchungen_des_Schuelers.Count + 1, 1), bis = new DateTime(2037, x.MIBE_Buchungen_des_Schuelers.Count + 1, 20), Mo_Art = Buchungsart.Essen });
+            Program.ctx.SaveChanges();
+            int alle = Program.ctx.MIBE_Buchungen.Count();
+            using (var f = new Frm_MIBE_Buchungsuebersicht())
+            {
+                Start.Zeigen(f);
+                Klick(Dialoge.Feld<DataGridView>(f, "dgv_Buchungen"), alle - 1);
+                Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_loeschen_Click"), null, DialogResult.Yes);
+                Assert.Equal(alle - 1, Start.Liste<MIBE_Buchung>(f, "bs_Buchungen").Count);
+                f.Close();
+            }
+            using (var f = new Frm_MIBE_Buchungen_proSchueler(s[0]))
+            {
+                Start.Zeigen(f);
+                Klick(Dialoge.Feld<DataGridView>(f, "dgv_Buchungen"), 1);
+                Dialoge.Beantworten(() => Dialoge.Klick(f, "btn_loeschen_Click"), null, DialogResult.Yes);
+                Assert.Equal(new[] { new DateTime(2037, 1, 1) }, Start.Liste<MIBE_Buchung>(f, "bs_Buchungen").Select(b => b.ab));
+                f.Close();
+            }
+        }
+
+        [Fact] // Job 12: "jetzt gekommen" on the grid's last row
+        public void Jetzt_gekommen_in_der_letzten_Zeile()
+        {
+            Program.Option.s1a = Start.Heute;
+            var s = Fehlen(Start.Heute, Absenzenart.KS, "Zander", "Zobel");
+            using (var mf = new MainForm())
+            {
+                Start.Zeigen(mf);
+                var dgv = Dialoge.Feld<DataGridView>(mf, "dgv_absenzen");
+                int n = dgv.Rows.Count;
+                // A click on the row, then a right-click on its header (on a cell Mono's grid keeps only the cell selected).
+                Klick(dgv, n - 1);
+                var z = dgv.GetRowDisplayRectangle(n - 1, false);
+                Maus(dgv, MouseButtons.Right, z.X + 2, z.Y + 2);
+                Dialoge.Beantworten(() => Dialoge.Klick(mf, "jetztGekommenToolStripMenuItem_Click"), null, DialogResult.Yes);
+                Start.Aufruf(mf, "ABsenzen_erneuern");
+                Assert.Equal(n - 1, dgv.Rows.Count);
+                Assert.Contains(Start.Liste<Verspaetung>(mf, "bs_spaet"), v => v.Schueler.ASV_id == s[1].ASV_id);
+                mf.Close();
+            }
+        }
+
+        /// <summary>MainForm on the given class, its pupil list shown.</summary>
+        static MainForm Klasse_zeigen(Klasse kl)
+        {
+            var mf = new MainForm();
+            Start.Zeigen(mf);
+            var lb = Dialoge.Feld<ListBox>(mf, "lb_Klassen");
+            lb.SelectedIndex = lb.Items.Cast<Klasse>().ToList().FindIndex(k => k.KlassenID == kl.KlassenID);
+            Start.Aufruf(mf, "bs_klassen_CurrentChanged", null, EventArgs.Empty);
+            return mf;
+        }
+
+        [Fact] // Job 9: a right-click on another pupil, then "ins Sanzimmer"
+        public void Rechtsklick_waehlt_nur_den_geklickten_Schueler()
+        {
+            Program.Option.Samstag = Program.Option.Sonntag = true;
+            var kl = Start.Klasse(null, null, "Berger", "Fischer", "Gruber");
+            using (var mf = Klasse_zeigen(kl))
+            {
+                var lb = Dialoge.Feld<ListBox>(mf, "lb_schueler");
+                Klick(lb, 1);
+                Klick(lb, 2, MouseButtons.Right);
+                Dialoge.Klick(mf, "insSanzimmerToolStripMenuItem_Click");
+                mf.Close();
+            }
+            Assert.Equal(new[] { "Gruber" }, new PGSqlContext().Sanzimmer.Where(x => x.Schueler.Klasse.KlassenID == kl.KlassenID).Select(x => x.Schueler.Nachname));
+        }
+
+        [Fact] // Jobs 9, 10: "Befreiung" from the sick-room list selects that pupil for the release
+        public void Befreiung_aus_dem_Sanzimmer_waehlt_den_Schueler()
+        {
+            var a = Start.Klasse(null, null, "Hahn", "Igel");
+            var b = Start.Klasse(null, null, "Jung", "Kranz");
+            var kranz = b.SchuelerinKlasse.Single(x => x.Nachname == "Kranz");
+            Program.ctx.Sanzimmer.Add(new Sanzimmer { Schueler = kranz, ab = DateTime.Now, Resultat = SanResultat.im_Sanzimmer });
+            Program.ctx.SaveChanges();
+            using (var mf = Klasse_zeigen(a))
+            {
+                var lb = Dialoge.Feld<ListBox>(mf, "lb_schueler");
+                Klick(lb, 1);
+                Start.Aufruf(mf, "ABsenzen_erneuern");
+                Dialoge.Klick(mf, "befreiungToolStripMenuItem_Click");
+                Assert.Equal(new[] { "Kranz" }, lb.SelectedItems.Cast<Schueler>().Select(x => x.Nachname));
+                mf.Close();
+            }
+        }
+    }
+}
