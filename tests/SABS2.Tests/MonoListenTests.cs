@@ -195,5 +195,25 @@ namespace SABS2.Tests
                 mf.Close();
             }
         }
+
+        [Fact] // Job 57: the week view's day-row menu "intern abwesend" after a right-click on a row
+        public void Wochenansicht_intern_abwesend_per_Rechtsklick()
+        {
+            var s = Fehlen(Start.Heute, Absenzenart.fehlt, "Lang", "Moser");
+            using (var lz = new LZ_MainForm(s[0].Klasse, true, new List<Klasse>()))
+            {
+                Start.Zeigen(lz);
+                var dgv = Dialoge.Feld<DataGridView>(lz, "dgv_" + new[] { "Sonntag", "Montag", "Dienstag", "Mittwoch", "Donnerstag", "Freitag", "Samstag" }[(int)Start.Heute.DayOfWeek]);
+                Klick(dgv, 1, MouseButtons.Right);
+                var cm = Dialoge.Feld<ContextMenuStrip>(lz, "cm_Absenzen");
+                // The context menu a right-click opens (WM_CONTEXTMENU), on the grid.
+                Start.Aufruf(dgv, "WndProc", Message.Create(dgv.Handle, 0x7B, dgv.Handle, (IntPtr)(-1)));
+                Dialoge.Feld<ToolStripMenuItem>(lz, "internAbwesendUmschaltenToolStripMenuItem").PerformClick();
+                cm.Close();
+                lz.Close();
+            }
+            string id = s[1].ASV_id;
+            Assert.True(new PGSqlContext().InternAbwesend.Any(i => i.Schueler.ASV_id == id));
+        }
     }
 }

@@ -158,7 +158,8 @@ namespace SABS2.Forms
         private void DG_MouseDown(object sender, MouseEventArgs e)
         {
             // A right-click selects the row under the pointer, so the shared context menu acts on
-            // SelectedRows[0] of that grid.
+            // SelectedRows[0] of that grid (Mono's grid then keeps only the clicked cell selected,
+            // so the menu falls back to the current row, the clicked one).
             if (e.Button == MouseButtons.Right)
             {
                 try
@@ -1273,10 +1274,11 @@ namespace SABS2.Forms
 
             try
             {
-                if (dgv.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv.SelectedRows.Count > 0 ? dgv.SelectedRows[0] : dgv.CurrentRow;
+                if (zeile != null)
                 {
 
-                    Tagesabsenz TA = (Tagesabsenz)dgv.SelectedRows[0].DataBoundItem;
+                    Tagesabsenz TA = (Tagesabsenz)zeile.DataBoundItem;
 
                     // This toggles: an existing internal absence for the student and day is
                     // removed, and otherwise one is added. Single throws if several entries exist
