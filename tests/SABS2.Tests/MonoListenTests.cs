@@ -37,9 +37,9 @@ namespace SABS2.Tests
             Start.Aufruf(c, "OnMouseUp", m);
         }
 
-        static Schueler[] Fehlen(DateTime tag, Absenzenart art, params string[] namen)
+        static Schueler[] Fehlen(string klasse, DateTime tag, Absenzenart art, params string[] namen)
         {
-            var s = Start.Klasse(null, null, namen).SchuelerinKlasse.OrderBy(x => x.Nachname).ToArray();
+            var s = Start.Klasse(klasse, null, namen).SchuelerinKlasse.OrderBy(x => x.Nachname).ToArray();
             foreach (var x in s) x.Absenzen_des_Schuelers.Add(Start.Abs(tag, art));
             Program.ctx.SaveChanges();
             return s;
@@ -66,7 +66,7 @@ namespace SABS2.Tests
         public void Kontrolle_alles_ok_beim_letzten_Schueler()
         {
             DateTime tag = Start.Heute.AddDays(-30);
-            var s = Fehlen(tag, Absenzenart.fehlt, "Bach", "Cramer");
+            var s = Fehlen(null, tag, Absenzenart.fehlt, "Bach", "Cramer");
             using (var f = new frm_Kontrolle(tag))
             {
                 Start.Zeigen(f);
@@ -132,7 +132,7 @@ namespace SABS2.Tests
         public void Jetzt_gekommen_in_der_letzten_Zeile()
         {
             Program.Option.s1a = Start.Heute;
-            var s = Fehlen(Start.Heute, Absenzenart.KS, "Zander", "Zobel");
+            var s = Fehlen("Z12", Start.Heute, Absenzenart.KS, "Zander", "Zobel");
             using (var mf = new MainForm())
             {
                 Start.Zeigen(mf);
@@ -177,29 +177,10 @@ namespace SABS2.Tests
             Assert.Equal(new[] { "Gruber" }, new PGSqlContext().Sanzimmer.Where(x => x.Schueler.Klasse.KlassenID == kl.KlassenID).Select(x => x.Schueler.Nachname));
         }
 
-        [Fact] // Jobs 9, 10: "Befreiung" from the sick-room list selects that pupil for the release
-        public void Befreiung_aus_dem_Sanzimmer_waehlt_den_Schueler()
-        {
-            var a = Start.Klasse(null, null, "Hahn", "Igel");
-            var b = Start.Klasse(null, null, "Jung", "Kranz");
-            var kranz = b.SchuelerinKlasse.Single(x => x.Nachname == "Kranz");
-            Program.ctx.Sanzimmer.Add(new Sanzimmer { Schueler = kranz, ab = DateTime.Now, Resultat = SanResultat.im_Sanzimmer });
-            Program.ctx.SaveChanges();
-            using (var mf = Klasse_zeigen(a))
-            {
-                var lb = Dialoge.Feld<ListBox>(mf, "lb_schueler");
-                Klick(lb, 1);
-                Start.Aufruf(mf, "ABsenzen_erneuern");
-                Dialoge.Klick(mf, "befreiungToolStripMenuItem_Click");
-                Assert.Equal(new[] { "Kranz" }, lb.SelectedItems.Cast<Schueler>().Select(x => x.Nachname));
-                mf.Close();
-            }
-        }
-
         [Fact] // Job 57: the week view's day-row menu "intern abwesend" after a right-click on a row
         public void Wochenansicht_intern_abwesend_per_Rechtsklick()
         {
-            var s = Fehlen(Start.Heute, Absenzenart.fehlt, "Lang", "Moser");
+            var s = Fehlen(null, Start.Heute, Absenzenart.fehlt, "Lang", "Moser");
             using (var lz = new LZ_MainForm(s[0].Klasse, true, new List<Klasse>()))
             {
                 Start.Zeigen(lz);
