@@ -717,9 +717,10 @@ namespace SABS2
             try
             {
 
-                if (dgv_absenzen.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv_absenzen.SelectedRows.Count > 0 ? dgv_absenzen.SelectedRows[0] : dgv_absenzen.CurrentRow;
+                if (zeile != null)
                 {
-                    Frm_Schuelerdaten schueler = new Frm_Schuelerdaten(((Tagesabsenz)(dgv_absenzen.SelectedRows[0].DataBoundItem)).Schueler);
+                    Frm_Schuelerdaten schueler = new Frm_Schuelerdaten(((Tagesabsenz)(zeile.DataBoundItem)).Schueler);
                     schueler.ShowDialog();
                 }
             }
@@ -743,8 +744,8 @@ namespace SABS2
 
                     DataGridView grid = (DataGridView)sender;
                     // A right click selects the single row under the cursor, so the context menu
-                    // entries act on SelectedRows[0]. A click outside a cell leaves nothing
-                    // selected, and those handlers then do nothing.
+                    // entries act on SelectedRows[0]. Mono's grid then keeps only the clicked cell
+                    // selected, so the entries fall back to the current row, the clicked one.
                     grid.ClearSelection();
                     var hit = grid.HitTest(e.X, e.Y);
 
@@ -846,9 +847,10 @@ namespace SABS2
         {
             try
             {
-                if (dgv_absenzen.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv_absenzen.SelectedRows.Count > 0 ? dgv_absenzen.SelectedRows[0] : dgv_absenzen.CurrentRow;
+                if (zeile != null)
                 {
-                    Tagesabsenz t = (Tagesabsenz)dgv_absenzen.SelectedRows[0].DataBoundItem;
+                    Tagesabsenz t = (Tagesabsenz)zeile.DataBoundItem;
                     frm_Berichte frm = new frm_Berichte();
                     frm.Schuelerbericht_anzeigen_Detail(t.Schueler);
                 }
@@ -864,9 +866,10 @@ namespace SABS2
         {
             try
             {
-                if (dgv_absenzen.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv_absenzen.SelectedRows.Count > 0 ? dgv_absenzen.SelectedRows[0] : dgv_absenzen.CurrentRow;
+                if (zeile != null)
                 {
-                    Tagesabsenz t = (Tagesabsenz)dgv_absenzen.SelectedRows[0].DataBoundItem;
+                    Tagesabsenz t = (Tagesabsenz)zeile.DataBoundItem;
                     frm_Berichte frm = new frm_Berichte();
                     frm.Schuelerbericht_anzeigen_Ergebnis(t.Schueler);
                 }

@@ -243,9 +243,10 @@ namespace SABS2
         {
             try
             {
-                if (dgv_absenzen.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv_absenzen.SelectedRows.Count > 0 ? dgv_absenzen.SelectedRows[0] : dgv_absenzen.CurrentRow;
+                if (zeile != null)
                 {
-                    Tagesabsenz TA = (Tagesabsenz)dgv_absenzen.SelectedRows[0].DataBoundItem;
+                    Tagesabsenz TA = (Tagesabsenz)zeile.DataBoundItem;
                     DialogResult dr = System.Windows.Forms.MessageBox.Show("Soll die Absenz in eine Verspätung umgewandelt werden? Dies ist nur zu empfehlen, wenn es sich um wenige Minuten handelt. Wenn Sie auf 'Nein' klicken, so bleibt die Absenz erhalten und nur die folgenden Stunden werden wieder auf anwesend gesetzt.", "Umwandeln?", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                     if (dr == System.Windows.Forms.DialogResult.Yes)
                     {
@@ -409,9 +410,10 @@ namespace SABS2
         {
             try
             {
-                if (dgv_absenzen.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv_absenzen.SelectedRows.Count > 0 ? dgv_absenzen.SelectedRows[0] : dgv_absenzen.CurrentRow;
+                if (zeile != null)
                 {
-                    Tagesabsenz TA = (Tagesabsenz)dgv_absenzen.SelectedRows[0].DataBoundItem;
+                    Tagesabsenz TA = (Tagesabsenz)zeile.DataBoundItem;
                     if (TA.InternAbwesend)
                     {
                         // Single needs exactly one InternAbwesend row for this pupil and day.
@@ -682,9 +684,10 @@ namespace SABS2
         {
             try
             {
-                if (dgv_absenzen.SelectedRows.Count > 0)
+                DataGridViewRow zeile = dgv_absenzen.SelectedRows.Count > 0 ? dgv_absenzen.SelectedRows[0] : dgv_absenzen.CurrentRow;
+                if (zeile != null)
                 {
-                    Tagesabsenz TA = (Tagesabsenz)dgv_absenzen.SelectedRows[0].DataBoundItem;
+                    Tagesabsenz TA = (Tagesabsenz)zeile.DataBoundItem;
                     // An info entry holds only a note for that pupil and day. It is added only if
                     // the input dialog ends with OK.
                     Absenz temp = new Absenz();

@@ -138,10 +138,8 @@ namespace SABS2.Tests
                 Start.Zeigen(mf);
                 var dgv = Dialoge.Feld<DataGridView>(mf, "dgv_absenzen");
                 int n = dgv.Rows.Count;
-                // A click on the row, then a right-click on its header (on a cell Mono's grid keeps only the cell selected).
-                Klick(dgv, n - 1);
-                var z = dgv.GetRowDisplayRectangle(n - 1, false);
-                Maus(dgv, MouseButtons.Right, z.X + 2, z.Y + 2);
+                // A right-click on a cell of the row (Mono's grid keeps only that cell selected).
+                Klick(dgv, n - 1, MouseButtons.Right);
                 Dialoge.Beantworten(() => Dialoge.Klick(mf, "jetztGekommenToolStripMenuItem_Click"), null, DialogResult.Yes);
                 Start.Aufruf(mf, "ABsenzen_erneuern");
                 Assert.Equal(n - 1, dgv.Rows.Count);
