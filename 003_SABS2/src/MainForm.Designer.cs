@@ -1768,6 +1768,8 @@ namespace SABS2
             this.lb_san.DataSource = this.bs_san;
             this.lb_san.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lb_san.FormattingEnabled = true;
+            // Mono scrolls a list of whole rows past its only row when it is first shown on its tab, and ends painting it.
+            this.lb_san.IntegralHeight = false;
             this.lb_san.Location = new System.Drawing.Point(0, 0);
             this.lb_san.Name = "lb_san";
             this.lb_san.Size = new System.Drawing.Size(281, 13);

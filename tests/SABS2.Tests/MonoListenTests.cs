@@ -159,7 +159,7 @@ namespace SABS2.Tests
             return mf;
         }
 
-        [Fact] // Job 9: a right-click on another pupil, then "ins Sanzimmer"
+        [Fact] // Job 9: a right-click on another pupil, then "ins Sanzimmer", then the sick-room tab
         public void Rechtsklick_waehlt_nur_den_geklickten_Schueler()
         {
             Program.Option.Samstag = Program.Option.Sonntag = true;
@@ -170,6 +170,11 @@ namespace SABS2.Tests
                 Klick(lb, 1);
                 Klick(lb, 2, MouseButtons.Right);
                 Dialoge.Klick(mf, "insSanzimmerToolStripMenuItem_Click");
+                // The sick-room tab, first shown with the stay in its list (refreshed as the database alert does).
+                Start.Aufruf(mf, "ABsenzen_erneuern");
+                Dialoge.Feld<TabControl>(mf, "tabControl2").SelectedTab = Dialoge.Feld<TabPage>(mf, "tab_san");
+                Application.DoEvents();
+                Assert.Equal(0, Dialoge.Feld<ListBox>(mf, "lb_san").TopIndex);
                 mf.Close();
             }
             Assert.Equal(new[] { "Gruber" }, new PGSqlContext().Sanzimmer.Where(x => x.Schueler.Klasse.KlassenID == kl.KlassenID).Select(x => x.Schueler.Nachname));
