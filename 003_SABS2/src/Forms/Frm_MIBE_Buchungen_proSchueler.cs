@@ -23,7 +23,7 @@ namespace SABS2.Forms
 
         private void anzeigen()
         {
-            // Mono's grid moves to the old position while binding; keep it inside the new list.
+            // Monos Raster springt beim Binden auf die alte Position; sie wird in die neue Liste gelegt.
             bs_Buchungen.Position = Math.Min(bs_Buchungen.Position, Schueler.MIBE_Buchungen_des_Schuelers.Count - 1);
             bs_Buchungen.DataSource = Schueler.MIBE_Buchungen_des_Schuelers.OrderBy(b => b.ab).ToList();
             bs_Buchungen.ResetBindings(true);
