@@ -677,7 +677,7 @@ namespace SABS2
             MessageBox.Show("Übertragung der Fehltage beendet");
             // A new alerter is created on the listed events with the same server settings,
             // replacing the one stopped before the transfer.
-            recipient = new PgSqlAlerter(new PgSqlConnection($"user id={Program.GlobalData.SABSPGServer.DBUser};password={Program.GlobalData.SABSPGServer.DBPasswort};host={Program.GlobalData.SABSPGServer.server};port={Program.GlobalData.SABSPGServer.port};database={Program.GlobalData.SABSPGServer.Datenbank};Schema=velnelia_sabs2;character set=utf8"), "event1,event2,trigger event");
+            recipient = Program.TriggerRecipient = new PgSqlAlerter(new PgSqlConnection($"user id={Program.GlobalData.SABSPGServer.DBUser};password={Program.GlobalData.SABSPGServer.DBPasswort};host={Program.GlobalData.SABSPGServer.server};port={Program.GlobalData.SABSPGServer.port};database={Program.GlobalData.SABSPGServer.Datenbank};Schema=velnelia_sabs2;character set=utf8"), "event1,event2,trigger event");
             recipient.Start();
             recipient.Alert += new PgSqlAlerterAlertEventHandler(recipient_Alert);
             recipient.Stopped += new PgSqlAlerterStoppedEventHandler(recipient_Stopped);

@@ -95,7 +95,7 @@ namespace SABS2
             Klassenauflistung_erneuern();
 
             //Datenbankabfrageaenderungserkennung wieder aktivieren
-            recipient = new PgSqlAlerter(new PgSqlConnection(string.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", Program.GlobalData.SABSPGServer.DBUser, Program.GlobalData.SABSPGServer.DBPasswort, Program.GlobalData.SABSPGServer.server, Program.GlobalData.SABSPGServer.port, Program.GlobalData.SABSPGServer.Datenbank)), "event1,event2,trigger event");
+            recipient = Program.TriggerRecipient = new PgSqlAlerter(new PgSqlConnection(string.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", Program.GlobalData.SABSPGServer.DBUser, Program.GlobalData.SABSPGServer.DBPasswort, Program.GlobalData.SABSPGServer.server, Program.GlobalData.SABSPGServer.port, Program.GlobalData.SABSPGServer.Datenbank)), "event1,event2,trigger event");
             recipient.Start();
             recipient.Alert += new PgSqlAlerterAlertEventHandler(recipient_Alert);
             recipient.Stopped += new PgSqlAlerterStoppedEventHandler(recipient_Stopped);

@@ -419,7 +419,7 @@ namespace SABS2
 
                 // The old alerter is discarded, so a new one is built from the current server
                 // settings. It listens on event1, event2 and trigger event.
-                recipient = new PgSqlAlerter(new PgSqlConnection(string.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", Program.GlobalData.SABSPGServer.DBUser, Program.GlobalData.SABSPGServer.DBPasswort, Program.GlobalData.SABSPGServer.server, Program.GlobalData.SABSPGServer.port, Program.GlobalData.SABSPGServer.Datenbank)), "event1,event2,trigger event");
+                recipient = Program.TriggerRecipient = new PgSqlAlerter(new PgSqlConnection(string.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", Program.GlobalData.SABSPGServer.DBUser, Program.GlobalData.SABSPGServer.DBPasswort, Program.GlobalData.SABSPGServer.server, Program.GlobalData.SABSPGServer.port, Program.GlobalData.SABSPGServer.Datenbank)), "event1,event2,trigger event");
                 recipient.Start();
                 // Handlers belong to an alerter instance, so they must be attached again to the
                 // new one. They are attached after Start, so a signal arriving in that short gap

@@ -174,6 +174,8 @@ namespace SABS2.Tests
                     Start.Zeigen(mf);
                     // Variante2: the alerter is stopped for the transfer and replaced afterwards.
                     Assert.Equal(new[] { "Die Übertragung kann etwas dauern. Während dieser Zeit reagiert das Programm scheinbar nicht auf Eingaben.", "Übertragung beendet" }, Dialoge.Beantworten(() => Dialoge.Klick(mf, "fTToolStripMenuItem_Click")));
+                    // Windows opened later (week view, excuses, absences) listen on the program's alerter: the new one.
+                    Assert.Same(Dialoge.Feld<PgSqlAlerter>(mf, "recipient"), Program.TriggerRecipient);
                     var tag = Dialoge.Feld<BindingSource>(mf, "bs_absenzen");
                     using (var ctx2 = new PGSqlContext())
                     {
