@@ -152,8 +152,7 @@ namespace SABS2.Tests
         {
             using (var db = new TestDb())
             {
-                var s = Program.GlobalData.SABSPGServer;
-                Program.TriggerRecipient = new Devart.Data.PostgreSql.PgSqlAlerter(new Devart.Data.PostgreSql.PgSqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", s.DBUser, s.DBPasswort, s.server, s.port, s.Datenbank)), "event1,event2,trigger event");
+                Program.TriggerRecipient = Start.Alerter();
                 Start.Admin();
                 var alt = Start.Klasse("8c", null, "Fischer");
                 var fischer = alt.SchuelerinKlasse.Single();

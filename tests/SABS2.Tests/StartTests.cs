@@ -88,6 +88,13 @@ namespace SABS2.Tests
         /// <summary>Shows the form as Application.Run would; the windows it opens on the way are closed.</summary>
         public static List<string> Zeigen(Form f) => Dialoge.Beantworten(() => { f.Show(); Application.DoEvents(); }, g => g == f);
 
+        /// <summary>The alerter Program.Main builds on the settings' connection, not yet started.</summary>
+        public static PgSqlAlerter Alerter()
+        {
+            var s = Program.GlobalData.SABSPGServer;
+            return new PgSqlAlerter(new PgSqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", s.DBUser, s.DBPasswort, s.server, s.port, s.Datenbank)), "event1,event2,trigger event");
+        }
+
         public static object Aufruf(object form, string methode, params object[] args) =>
             form.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(form, args);
 
@@ -103,7 +110,7 @@ namespace SABS2.Tests
             {
                 var s = Program.GlobalData.SABSPGServer;
                 // As Program.Main: the alerter on a connection of its own, started before the login.
-                Program.TriggerRecipient = new PgSqlAlerter(new PgSqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", s.DBUser, s.DBPasswort, s.server, s.port, s.Datenbank)), "event1,event2,trigger event");
+                Program.TriggerRecipient = Start.Alerter();
                 Program.TriggerRecipient.Start();
                 MainForm mf = null;
                 try
@@ -163,8 +170,7 @@ namespace SABS2.Tests
         {
             using (var db = new TestDb())
             {
-                var s = Program.GlobalData.SABSPGServer;
-                Program.TriggerRecipient = new PgSqlAlerter(new PgSqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Schema=velnelia_sabs2;character set=utf8", s.DBUser, s.DBPasswort, s.server, s.port, s.Datenbank)), "event1,event2,trigger event");
+                Program.TriggerRecipient = Start.Alerter();
                 Program.TriggerRecipient.Start();
                 Start.Admin();
                 var a = Start.Klasse("6a", null, "Zorn");

@@ -24,8 +24,9 @@ namespace SABS2.Forms
         private void anzeigen()
         {
             // Monos Raster springt beim Binden auf die alte Position; sie wird in die neue Liste gelegt.
-            bs_Buchungen.Position = Math.Min(bs_Buchungen.Position, Schueler.MIBE_Buchungen_des_Schuelers.Count - 1);
-            bs_Buchungen.DataSource = Schueler.MIBE_Buchungen_des_Schuelers.OrderBy(b => b.ab).ToList();
+            var buchungen = Schueler.MIBE_Buchungen_des_Schuelers.OrderBy(b => b.ab).ToList();
+            bs_Buchungen.Position = Math.Min(bs_Buchungen.Position, buchungen.Count - 1);
+            bs_Buchungen.DataSource = buchungen;
             bs_Buchungen.ResetBindings(true);
         }
 
