@@ -1344,9 +1344,9 @@ namespace SABS2
                     auflistung = Environment.NewLine + Environment.NewLine +
                         "Folgende Daten konnten nicht importiert werden:" + Environment.NewLine + auflistung;
                 }
-                // The message box is shown from the worker thread. It lists every skipped teacher
-                // and pupil.
-                MessageBox.Show("Import abgeschlossen" + auflistung);
+                // RunWorkerCompleted shows this on the window thread. It lists every skipped
+                // teacher and pupil.
+                e.Result = "Import abgeschlossen" + auflistung;
             }
             catch (Exception ex)
             {
@@ -1375,6 +1375,8 @@ namespace SABS2
             {
                 logger.Error("Cancel beim Import:");
             }
+            else if (e.Result != null)
+                MessageBox.Show((string)e.Result);
         }
 
         private void chk_Faecher_CheckedChanged(object sender, EventArgs e)

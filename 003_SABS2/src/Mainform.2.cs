@@ -27,6 +27,10 @@ namespace SABS2
                 List<Klasse> klassen = Program.ctx.Klassen.Where(k => k.Ausblenden == false).OrderBy(t => t.Schule.Schulnummer + t.Jahrgangsstufe + t.Klassenbezeichnung).ToList();
                 bs_klassen.DataSource = klassen;
                 bs_klassen.ResetBindings(true);
+                // Mono's list loses its selection with the old list and leaves the pupils of the old
+                // context: select the current class again and show its pupils, as .NET does.
+                lb_Klassen.SelectedItem = bs_klassen.Current;
+                bs_klassen_CurrentChanged(bs_klassen, EventArgs.Empty);
             }
             catch (Exception ex)
             {

@@ -80,7 +80,7 @@ namespace SABS2.Tests
                 Exception fehler = null;
                 try { m("backgroundWorker1_DoWork").Invoke(f, new object[] { f, args }); }
                 catch (TargetInvocationException ex) { fehler = ex.InnerException; }
-                m("backgroundWorker1_RunWorkerCompleted").Invoke(f, new object[] { f, new RunWorkerCompletedEventArgs(null, fehler, args.Cancel) });
+                m("backgroundWorker1_RunWorkerCompleted").Invoke(f, new object[] { f, new RunWorkerCompletedEventArgs(args.Result, fehler, args.Cancel) });
             });
             File.Delete(datei);
             if (form == null) f.Dispose();

@@ -117,8 +117,19 @@ namespace SABS2.Tests
                 Program.context_erneuern();
                 Dialoge.Beantworten(() => Dialoge.Klick(p, "btn_aendern_Click"), gruppe(5));
             }
-            using (var ctx = new PGSqlContext())
-                Assert.Equal(5, ctx.MIBE_Buchungen.Single(b => b.Schueler.ASV_id == kl.KlassenID + "Adler").Gruppe);
+            Func<int> gespeichert = () => { using (var ctx = new PGSqlContext()) return ctx.MIBE_Buchungen.Single(b => b.Schueler.ASV_id == kl.KlassenID + "Adler").Gruppe; };
+            Assert.Equal(5, gespeichert());
+            using (var ue = new Frm_MIBE_Buchungsuebersicht())
+            {
+                ue.Show();
+                var dgv = Dialoge.Feld<DataGridView>(ue, "dgv_Buchungen");
+                dgv.ClearSelection();
+                dgv.Rows.Cast<DataGridViewRow>().Single(r => ((MIBE_Buchung)r.DataBoundItem).Schueler.ASV_id == kl.KlassenID + "Adler").Selected = true;
+                Program.context_erneuern();
+                Dialoge.Beantworten(() => Dialoge.Klick(ue, "btn_Sammelaenderung_Click"), gruppe(6));
+                ue.Close();
+            }
+            Assert.Equal(6, gespeichert());
         }
     }
 }

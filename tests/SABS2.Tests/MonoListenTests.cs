@@ -148,6 +148,23 @@ namespace SABS2.Tests
             }
         }
 
+        [Fact] // Job 12: the day row's details, the second entry of the day deleted
+        public void Absenzendetails_letzten_Eintrag_loeschen()
+        {
+            var s = Start.Klasse(null, null, "Haas").SchuelerinKlasse.Single();
+            s.Absenzen_des_Schuelers.Add(Start.Abs(Start.Heute, Absenzenart.fehlt, 1, 2));
+            s.Absenzen_des_Schuelers.Add(Start.Abs(Start.Heute, Absenzenart.fehlt, 3, 4));
+            Program.ctx.SaveChanges();
+            using (var f = new Frm_Absenzendetails(s, Start.Heute))
+            {
+                Start.Zeigen(f);
+                Klick(Dialoge.Feld<DataGridView>(f, "dgv_Absenzendetail"), 1, MouseButtons.Right);
+                Dialoge.Beantworten(() => Dialoge.Klick(f, "eintragLöschenToolStripMenuItem_Click"), null, DialogResult.Yes);
+                Assert.Single(Start.Liste<Absenz>(f, "bs_AbsenzenDetail"));
+                f.Close();
+            }
+        }
+
         /// <summary>MainForm on the given class, its pupil list shown.</summary>
         static MainForm Klasse_zeigen(Klasse kl)
         {
@@ -178,6 +195,27 @@ namespace SABS2.Tests
                 mf.Close();
             }
             Assert.Equal(new[] { "Gruber" }, new PGSqlContext().Sanzimmer.Where(x => x.Schueler.Klasse.KlassenID == kl.KlassenID).Select(x => x.Schueler.Nachname));
+        }
+
+        [Fact] // The class list refreshed, as the database alert does after every save: a pupil deleted meanwhile is gone
+        public void Schuelerliste_nach_erneuerter_Klassenliste()
+        {
+            Start.Klasse(null, null, "Kurz");
+            var kl = Start.Klasse(null, null, "Ilg", "Jahn");
+            using (var mf = Klasse_zeigen(kl))
+            {
+                var lb = Dialoge.Feld<ListBox>(mf, "lb_Klassen");
+                int i = lb.SelectedIndex;
+                using (var ctx2 = new PGSqlContext())
+                {
+                    ctx2.Schuelers.Remove(ctx2.Schuelers.Single(x => x.ASV_id == kl.KlassenID + "Jahn"));
+                    ctx2.SaveChanges();
+                }
+                Start.Aufruf(mf, "Klassenauflistung_erneuern");
+                Assert.Equal(i, lb.SelectedIndex);
+                Assert.Equal(new[] { "Ilg" }, Dialoge.Feld<ListBox>(mf, "lb_schueler").Items.Cast<Schueler>().Select(x => x.Nachname));
+                mf.Close();
+            }
         }
 
         [Fact] // Job 57: the week view's day-row menu "intern abwesend" after a right-click on a row

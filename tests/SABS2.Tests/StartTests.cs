@@ -200,6 +200,46 @@ namespace SABS2.Tests
         }
     }
 
+    public class AlerterFensterTests
+    {
+        [Fact] // Job 64: "Absenzen anzeigen" refreshes live after "Entschuldigungen erfassen" was open and closed
+        public void Nach_Entschuldigungen_erfassen_erneuert_sich_Absenzen_anzeigen_ueber_den_Alerter()
+        {
+            using (var db = new TestDb())
+            {
+                Program.TriggerRecipient = Start.Alerter();
+                Program.TriggerRecipient.Start();
+                Start.Admin();
+                var s = Start.Klasse("6a", null, "Zorn").SchuelerinKlasse.Single();
+                var mf = new MainForm();
+                try
+                {
+                    // MainForm on the class; its menu opens "Entschuldigungen erfassen", closed with its button.
+                    Start.Zeigen(mf);
+                    Dialoge.Beantworten(() => Dialoge.Klick(mf, "entschuldigungenErfassenToolStripMenuItem_Click"), f => { Dialoge.Feld<Button>(f, "btn_close").PerformClick(); return true; });
+                    using (var f = new Frm_Absenzen_Anzeigen(s))
+                    {
+                        Start.Zeigen(f);
+                        var liste = Dialoge.Feld<BindingSource>(f, "bs_Absenzen");
+                        using (var ctx2 = new PGSqlContext())
+                        {
+                            ctx2.Schuelers.Single(x => x.ASV_id == s.ASV_id).Absenzen_des_Schuelers.Add(Start.Abs(new DateTime(2024, 3, 11), Absenzenart.fehlt));
+                            ctx2.SaveChanges();
+                        }
+                        for (var ende = DateTime.Now.AddSeconds(10); liste.Count == 0 && DateTime.Now < ende; Thread.Sleep(20)) Application.DoEvents();
+                        Assert.Single(liste);
+                        Dialoge.Klick(f, "btn_close_Click");
+                    }
+                }
+                finally
+                {
+                    Program.TriggerRecipient.Stop();
+                    mf.Close();
+                }
+            }
+        }
+    }
+
     /// <summary>The main windows and the forms behind MainForm's menus, on rows the tests wrote.</summary>
     public class HauptfensterTests : IClassFixture<TestDb>
     {

@@ -197,6 +197,7 @@ namespace SABS2.Forms
 
     private void btn_close_Click(object sender, EventArgs e)
     {
+      Program.TriggerRecipient.Alert -= new PgSqlAlerterAlertEventHandler(recipient_Alert);
       Close();
     }
 

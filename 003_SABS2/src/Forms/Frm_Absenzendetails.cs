@@ -419,6 +419,8 @@ namespace SABS2.Forms
                 // The detail list is a new List instance, so the binding source must be pointed at
                 // it again; the result list below is refilled in place and keeps its binding.
                 Absenzendetailliste = Schueler.GetAbsenzenEinesTages(Datum);
+                // Mono's grid moves to the old position while binding; keep it inside the new list.
+                bs_AbsenzenDetail.Position = Math.Min(bs_AbsenzenDetail.Position, Absenzendetailliste.Count - 1);
                 bs_AbsenzenDetail.DataSource = Absenzendetailliste;
                 // Clearing before adding keeps the result grid at exactly one row, the combined
                 // result for the day.

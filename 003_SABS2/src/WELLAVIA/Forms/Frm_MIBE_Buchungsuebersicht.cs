@@ -189,7 +189,7 @@ namespace SABS2.Forms
                 // Re-fetches each booking by its ID from the shared context so the edit lands on
                 // the tracked entity rather than on the grid's bound object. Single throws if the
                 // ID is no longer present.
-                MIBE_Buchung zu_aendern = Program.ctx.MIBE_Buchungen.Single(b => b.MIBE_Bu_ID == _buchung.MIBE_Bu_ID);
+                MIBE_Buchung zu_aendern = Program.ctx.MIBE_Buchungen.Include("Schueler").Single(b => b.MIBE_Bu_ID == _buchung.MIBE_Bu_ID);
                 zu_aendern.ab = buchung.ab;
                 zu_aendern.bis = buchung.bis;
                 zu_aendern.Gruppe = buchung.Gruppe;
