@@ -254,6 +254,7 @@ namespace ASV_NV_Export
                 }
             }
 
+            [System.Xml.Serialization.XmlElementAttribute("geburtsland")]
             public string Geburtsland {
                 get {
                     return this.geburtslandField;
@@ -263,6 +264,7 @@ namespace ASV_NV_Export
                 }
             }
 
+            [System.Xml.Serialization.XmlElementAttribute("geburtsname")]
             public string Geburtsname {
                 get {
                     return this.geburtsnameField;
@@ -272,6 +274,7 @@ namespace ASV_NV_Export
                 }
             }
 
+            [System.Xml.Serialization.XmlElementAttribute("anredetext")]
             public string Anredetext {
                 get {
                     return this.anredetextField;
