@@ -24,7 +24,7 @@ namespace SABS2.Code
                     PSQLCon.Port = int.Parse(Program.GlobalData.SABSPGServer.port);
                     PSQLCon.UserId = Program.GlobalData.SABSPGServer.DBUser;
                     PSQLCon.Password = Program.GlobalData.SABSPGServer.DBPasswort;
-                    PSQLCon.SslOptions.Mode = SslMode.Disable;
+                    PSQLCon.SslOptions.Mode = SslMode.Prefer;
                     if (null != Program.GlobalData.SABSPGServer.Datenbank)
                     {
                         PSQLCon.Database = Program.GlobalData.SABSPGServer.Datenbank;
