@@ -38,53 +38,61 @@ namespace SABS2.Code
                 objconnection.Database = Program.GlobalData.SABSPGServer.Datenbank;
             }
             objconnection.Open();
-
-            //get all Users from NPG
-            List<User> UsersNPG;
-            UsersNPG = Program.ctx.Users.ToList();
-
-            string strcmd = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
-            PgSqlCommand objcommand = new PgSqlCommand(strcmd, objconnection);
-            objcommand.Parameters.Clear();
-
-            //check whats there already....
-            strcmd = "select * from  velnelia_sabs2_id.\"AspNetUsers\"";
-            objcommand.CommandText = strcmd;
-            PgSqlDataReader objdatareader = objcommand.ExecuteReader();
-            // Prints only the first column of each existing row to the console.
-            while (objdatareader.Read())
+            try
             {
-                Console.WriteLine(objdatareader.GetName(0).ToString() + " " + objdatareader.GetString(0));
-            }
+                //get all Users from NPG
+                List<User> UsersNPG;
+                UsersNPG = Program.ctx.Users.ToList();
 
-
-            foreach (User objUser in UsersNPG)
-            {
-                // The same command object is reused for every user, so the parameters are cleared
-                // to stop earlier values from piling up.
+                string strcmd = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
+                PgSqlCommand objcommand = new PgSqlCommand(strcmd, objconnection);
                 objcommand.Parameters.Clear();
-                objcommand.CommandType = System.Data.CommandType.Text;
-                objcommand.UnpreparedExecute = true;
-                strcmd = "INSERT INTO velnelia_sabs2_id.\"AspNetUsers\" ( \"Id\" , \"UserName\", \"PasswordHash\", \"SecurityStamp\", \"ConcurrencyStamp\" ) VALUES ( @Id,@UserName,@PasswordHash,@SecurityStamp,@ConcurrencyStamp )";
+                objcommand.ExecuteNonQuery();
+
+                //check whats there already....
+                strcmd = "select * from  velnelia_sabs2_id.\"AspNetUsers\"";
                 objcommand.CommandText = strcmd;
-                // The numeric User_id is stored in its string form as the Id.
-                objcommand.Parameters.Add(new PgSqlParameter("Id", objUser.User_id.ToString()));
-                objcommand.Parameters.Add(new PgSqlParameter("UserName", objUser.Username));
-                objcommand.Parameters.Add(new PgSqlParameter("PasswordHash", objUser.PWHash));
-                // Both stamps are new GUIDs on every run, so each sync gives a user different
-                // stamps even when nothing else changed.
-                objcommand.Parameters.Add(new PgSqlParameter("SecurityStamp", Guid.NewGuid()));
-                objcommand.Parameters.Add(new PgSqlParameter("ConcurrencyStamp", Guid.NewGuid()));
-                try
+                PgSqlDataReader objdatareader = objcommand.ExecuteReader();
+                // Prints only the first column of each existing row to the console.
+                while (objdatareader.Read())
                 {
-                    // A failing insert, such as one with an Id that is already present, ends the
-                    // sync. Users inserted before it stay in the table and the rest are skipped.
-                    objcommand.ExecuteNonQuery();
+                    Console.WriteLine(objdatareader.GetName(0).ToString() + " " + objdatareader.GetString(0));
                 }
-                catch(Exception err)
+                objdatareader.Close();
+
+
+                foreach (User objUser in UsersNPG)
                 {
-                    throw err;
+                    // The same command object is reused for every user, so the parameters are cleared
+                    // to stop earlier values from piling up.
+                    objcommand.Parameters.Clear();
+                    objcommand.CommandType = System.Data.CommandType.Text;
+                    objcommand.UnpreparedExecute = true;
+                    strcmd = "INSERT INTO velnelia_sabs2_id.\"AspNetUsers\" ( \"Id\" , \"UserName\", \"PasswordHash\", \"SecurityStamp\", \"ConcurrencyStamp\" ) VALUES ( @Id,@UserName,@PasswordHash,@SecurityStamp,@ConcurrencyStamp )";
+                    objcommand.CommandText = strcmd;
+                    // The numeric User_id is stored in its string form as the Id.
+                    objcommand.Parameters.Add(new PgSqlParameter("Id", objUser.User_id.ToString()));
+                    objcommand.Parameters.Add(new PgSqlParameter("UserName", objUser.Username));
+                    objcommand.Parameters.Add(new PgSqlParameter("PasswordHash", objUser.PWHash));
+                    // Both stamps are new GUIDs on every run, so each sync gives a user different
+                    // stamps even when nothing else changed.
+                    objcommand.Parameters.Add(new PgSqlParameter("SecurityStamp", Guid.NewGuid()));
+                    objcommand.Parameters.Add(new PgSqlParameter("ConcurrencyStamp", Guid.NewGuid()));
+                    try
+                    {
+                        // A failing insert, such as one with an Id that is already present, ends the
+                        // sync. Users inserted before it stay in the table and the rest are skipped.
+                        objcommand.ExecuteNonQuery();
+                    }
+                    catch(Exception err)
+                    {
+                        throw err;
+                    }
                 }
+            }
+            finally
+            {
+                objconnection.Close();
             }
 
 
