@@ -40,6 +40,15 @@ namespace SABS2
         }
 
         /// <summary>
+        /// Drops every pending change from the context after a failed save.
+        /// </summary>
+        private void aenderungen_verwerfen()
+        {
+            foreach (var entry in ctx.ChangeTracker.Entries().Where(en => en.State != EntityState.Unchanged && en.State != EntityState.Detached).ToList())
+                entry.State = EntityState.Detached;
+        }
+
+        /// <summary>
         /// The import only starts when both a file path and a password are entered. The "delete
         /// pupils" checkbox is read here on the UI thread and handed to the worker as its argument,
         /// so DoWork reads it from e.Argument and never from the control.
@@ -227,10 +236,13 @@ namespace SABS2
                             logger.Info(infotext);
 
                             //zunächst die Unterrichtsklassen löschen
-                            ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"UnterrichtKlasses\"");
-                            ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"UnterrichtSchuelers\"");
-                            ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"Unterrichts\"");
-                            ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"Faches\"");
+                            if (s == asv_exp.schulen[0])
+                            {
+                                ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"UnterrichtKlasses\"");
+                                ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"UnterrichtSchuelers\"");
+                                ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"Unterrichts\"");
+                                ctx.Database.ExecuteSqlCommand("delete FROM velnelia_sabs2.\"Faches\"");
+                            }
                             ctx.SaveChanges();
                             foreach (var f in s.faecher)
                             {
@@ -339,6 +351,7 @@ namespace SABS2
                     catch (Exception ex)
                     {
                         logger.Fatal("Importfehler beim Speichern: " + ex.ToString());
+                        aenderungen_verwerfen();
                         this.backgroundWorker1.ReportProgress(progress, "Importfehler beim Speichern: " + ex.ToString());
                     }
 
@@ -1176,6 +1189,7 @@ namespace SABS2
                             catch(Exception ex)
                             {
                                 logger.Error("Fehler beim Schüler löschen: " + s.ToString() + Environment.NewLine + ex.ToString());
+                                aenderungen_verwerfen();
                             }
                         }
                     }
@@ -1202,9 +1216,9 @@ namespace SABS2
                         
                             try
                             {
-                                // Access rights are matched by class name, so rights for a class
-                                // with the same name at another school are removed too.
-                                var zugriffsrecht = ctx.Zugriffsrecht.Where(z => z.Klasse.Klassenbezeichnung == item.Klassenbezeichnung);
+                                // Access rights are matched by class id, so only rights for this
+                                // class are removed.
+                                var zugriffsrecht = ctx.Zugriffsrecht.Where(z => z.Klasse.KlassenID == item.KlassenID);
                                 if (zugriffsrecht != null && zugriffsrecht.Count() > 0)
                                     ctx.Zugriffsrecht.RemoveRange(zugriffsrecht);
                                 ctx.Klassen.Remove(item);
