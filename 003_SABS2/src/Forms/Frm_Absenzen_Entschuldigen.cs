@@ -600,7 +600,16 @@ namespace SABS2.Forms
 
         // No explicit refresh follows. The grids update when the resulting database alert reaches
         // recipient_Alert.
-        Program.ctx.SaveChanges();
+        try
+        {
+          Program.ctx.SaveChanges();
+        }
+        catch (Exception)
+        {
+          Program.ctx.Absenzen.Remove(ab);
+          MessageBox.Show("Die Entschuldigung konnte nicht gespeichert werden.", "Fehler", MessageBoxButtons.OK, MessageBoxIcon.Error);
+          throw;
+        }
 
 
       }
