@@ -95,6 +95,7 @@ namespace SABS2.Forms
             // Database alerts trigger a refresh of the whole week. The handler checks alert_pause,
             // so a dialog that writes many rows does not cause a refresh for each one.
             Program.TriggerRecipient.Alert += new PgSqlAlerterAlertEventHandler(recipient_Alert);
+            this.FormClosed += (s, args) => Program.TriggerRecipient.Alert -= new PgSqlAlerterAlertEventHandler(recipient_Alert);
 
             Schüler_anzeigen();
 
@@ -249,6 +250,7 @@ namespace SABS2.Forms
             }
             catch (Exception ex)
             {
+                Program.ctx.Verspaetungen.Remove(newVerspaetung);
                 MessageBox.Show("Fehler beim Einfügen der Verspätung" + Environment.NewLine + ex.ToString());
             }
 
@@ -1013,8 +1015,8 @@ namespace SABS2.Forms
                 lb.SelectedIndices.Clear();
                 lb.SelectedIndex = lb.IndexFromPoint(new Point(e.X, e.Y));
                 
-                // An empty list returns before a drag is started with a null item.
-                if (lb.Items.Count == 0)
+                // An empty list or a click below the last item returns before a drag is started with a null item.
+                if (lb.Items.Count == 0 || lb.SelectedItem == null)
                 {
                     return;
                 }
