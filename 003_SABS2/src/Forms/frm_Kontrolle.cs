@@ -874,6 +874,7 @@ namespace SABS2.Forms
         private void btn_nicht_erreicht_Click(object sender, EventArgs e)
         {
             Schueler s;
+            if (bs_absenzen.Current == null) return;
             s = ((Tagesabsenz)bs_absenzen.Current).Schueler;
             {
                 Nachforschung n = new Nachforschung();
@@ -916,6 +917,7 @@ namespace SABS2.Forms
         private void btn_alles_ok_Click(object sender, EventArgs e)
         {
             Schueler s;
+            if (bs_absenzen.Current == null) return;
             s = ((Tagesabsenz)bs_absenzen.Current).Schueler;
             {
                 Nachforschung n = new Nachforschung();
@@ -968,6 +970,7 @@ namespace SABS2.Forms
         private void btn_Vortag_Click(object sender, EventArgs e)
         {
             Schueler s;
+            if (bs_absenzen.Current == null) return;
             s = ((Tagesabsenz)bs_absenzen.Current).Schueler;
             {
                 Nachforschung n = new Nachforschung();
