@@ -290,7 +290,7 @@ namespace SABS2
                 int abfrage = 0;
                 int zugeordnet = 0;
                 var esisabsenzen = esiss.absenzenherunterladenimap(Program.Option.ESIS_IMAP_Server, Program.Option.ESIS_IMAP_User, Program.Option.ESIS_IMAP_PW, Program.Option.ESIS_IMAP_Port, Program.Option.SSLMode);
-                abfrage = esisabsenzen.Count;
+                abfrage = esisabsenzen?.Count ?? 0;
                 if (esisabsenzen != null)
                 {
                     foreach (var abs in esisabsenzen)
@@ -483,7 +483,7 @@ namespace SABS2
 
                             // One absence row is built per calendar day, from the start day to the
                             // end day. Each row carries the overall end date in datum_bis.
-                            for (DateTime esdt = abs.Krankab; esdt <= abs.Krankbis; esdt = esdt.AddDays(1))
+                            for (DateTime esdt = abs.Krankab; esdt.Date <= abs.Krankbis.Date; esdt = esdt.AddDays(1))
                             {
                                 Absenz esisdbainsert = new Absenz();
                                 esisdbainsert.Art = Absenzenart.fehlt;
@@ -624,7 +624,6 @@ namespace SABS2
         {
             // The database alerter is stopped for the whole transfer. It is only rebuilt and
             // started again in the completed handler.
-            recipient.Stop();
             try
             {
                 // The transfer ends here only when the check returns false. If the check throws,
@@ -662,6 +661,7 @@ namespace SABS2
                 bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bw_RunWorkerCompleted);
 
 
+                recipient.Stop();
                 bw.RunWorkerAsync();
 
             }
@@ -743,6 +743,10 @@ namespace SABS2
                     {
                         try
                         {
+                            if (!export1.aktiv)
+                            {
+                                continue;
+                            }
                             // Each school is exported either to PostgreSQL or to a Jet database,
                             // chosen by its PG flag, and only while it is active.
                             if (export1.PG && export1.aktiv)
@@ -846,6 +850,10 @@ namespace SABS2
                     {
                         try
                         {
+                            if (!export1.aktiv)
+                            {
+                                continue;
+                            }
                             if (export1.PG && export1.aktiv)
                             {
                                 try
