@@ -266,6 +266,7 @@ txt_bemerkung.Text = string.Empty;
 
         private void datenDesAltenSchuljahrsBereinigenToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            bool verbindung_geoeffnet = false;
             try
             {
                 //Ein wenig Sicherheit reinbauen
@@ -295,6 +296,7 @@ txt_bemerkung.Text = string.Empty;
                        // run on one open connection. Each later step checks the state again and
                        // reopens it if it has been closed in between.
                        Program.ctx.Database.Connection.Open();
+                       verbindung_geoeffnet = true;
                         // alert_pause stays true while the purge runs. It is set back to false
                         // only after every step has succeeded. Each failure path and the outer
                         // catch leave it true.
@@ -570,6 +572,11 @@ txt_bemerkung.Text = string.Empty;
                 logger.Fatal("Mainform:" + Environment.NewLine + ex.ToString());
                 alert_pause = true;
                 throw ex;
+            }
+            finally
+            {
+                if (verbindung_geoeffnet && Program.ctx.Database.Connection.State == ConnectionState.Open)
+                { Program.ctx.Database.Connection.Close(); }
             }
         }
 
