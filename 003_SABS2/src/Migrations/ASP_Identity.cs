@@ -210,9 +210,8 @@ namespace SABS2.Migrations
             conn1.SslOptions.SslMode = SslMode.Prefer;
             conn1.Database = Program.GlobalData.SABSPGServer.Datenbank;
             conn1.Open();
-            // A plain DROP SCHEMA without CASCADE fails while the schema still holds the identity
-            // tables.
-            PgSqlCommand cmd1 = new PgSqlCommand("drop Schema velnelia_sabs2_id ");
+            // CASCADE drops the identity tables together with the schema.
+            PgSqlCommand cmd1 = new PgSqlCommand("drop Schema velnelia_sabs2_id CASCADE");
             cmd1.Connection = conn1;
             cmd1.ExecuteNonQuery();
 
