@@ -8,7 +8,7 @@ namespace SABS2.Migrations
         private static NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// After any update of a web login row, the function copies its password hash into the
+        /// After an update that changes a web login row's password hash, the function copies it into the
         /// Users row with the same user name and clears the must-change flag. Rows with no matching
         /// user name are left untouched.
         /// </summary>
@@ -18,7 +18,8 @@ namespace SABS2.Migrations
             {
                 Sql("CREATE OR REPLACE FUNCTION velnelia_sabs2_id.\"PWChange\"() RETURNS trigger AS " +
                     " $BODY$ BEGIN update  velnelia_sabs2.\"Users\" set \"PWHash\"=NEW.\"PasswordHash\", " +
-                    " \"PWmustChange\"=false where \"Username\"=NEW.\"UserName\"; RETURN NEW; END; " +
+                    " \"PWmustChange\"=false where \"Username\"=NEW.\"UserName\" " +
+                    " and NEW.\"PasswordHash\" IS DISTINCT FROM OLD.\"PasswordHash\"; RETURN NEW; END; " +
                     "  $BODY$ LANGUAGE \"plpgsql\" VOLATILE;");
 
                 Sql("CREATE TRIGGER \"PWChangeTrigger\" AFTER UPDATE ON velnelia_sabs2_id.\"AspNetUsers\"" +
