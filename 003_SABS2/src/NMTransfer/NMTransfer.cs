@@ -26,7 +26,7 @@ namespace SABS2.NMTransfer
             bool erg = false;
             int anzahl = Program.ctx.Schulen.Count();
             if (anzahl == 0) { erg = false; }
-            else if (anzahl == 1) { erg = Program.ctx.NMDBS.First().aktiv; }
+            else if (anzahl == 1) { erg = Program.ctx.NMDBS.Select(n => n.aktiv).FirstOrDefault(); }
             else if (anzahl > 1) { erg = Program.ctx.NMDBS.Any(n => n.aktiv); }
 
             return erg;
@@ -48,7 +48,7 @@ namespace SABS2.NMTransfer
                 return false;
             }
             else if (anzahl == 1)
-            { erg = Program.ctx.NMDBS.First().aktiv; }
+            { erg = Program.ctx.NMDBS.Select(n => n.aktiv).FirstOrDefault(); }
             else if (anzahl > 1) { erg = Program.ctx.NMDBS.Any(n => n.aktiv); }
             if (Meldungen_Anzeigen && erg==false)
             { MessageBox.Show("Für eine oder mehrere der angelegten Schulen ist keine Notenmanager-Datenbank konfiguriert. Ihr Administrator kann das in den Optionen einstellen."); }
