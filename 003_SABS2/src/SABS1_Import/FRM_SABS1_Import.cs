@@ -306,9 +306,8 @@ namespace SABS2.SABS1_Import
                             {
                                 sanzimmer.Resultat = SanResultat.im_Sanzimmer;
                             }
-                            // Nothing is saved here; these entries are written by the first
-                            // SaveChanges in the absence loop below. If that loop has no rows, no
-                            // SaveChanges is called.
+                            // Nothing is saved here; these entries are written by the
+                            // SaveChanges that follows once all readers are closed.
                             schueler.Sanzimmeraufenthalte_des_Schuelers.Add(sanzimmer);
                         }
                     }
@@ -329,6 +328,15 @@ namespace SABS2.SABS1_Import
             rdr_sanz.Close();
 
             conn.Close();
+
+            try
+            {
+                Program.ctx.SaveChanges();
+            }
+            catch (Exception exc)
+            {
+                logger.Error(exc.ToString()); MessageBox.Show(exc.ToString());
+            }
 
             // Sorting by day makes the dates shown in the progress label rise steadily.
             absL = absL.OrderBy(o => o.datum_krank).ToList();
@@ -481,8 +489,7 @@ namespace SABS2.SABS1_Import
                         }
                     }
 
-                    // This block reads befreit_ab.Value with no HasValue check, so a befreit row
-                    // with an empty befreit_ab throws outside any try and ends the worker.
+                    // An empty befreit_ab counts as midnight below, so every lesson is marked.
                     if (abs.befreit == true)
                     {
                         Absenz a = new Absenz();
@@ -498,18 +505,18 @@ namespace SABS2.SABS1_Import
                         // A lesson is marked when its configured start time is at or after the
                         // time of day in befreit_ab. Only times are compared; the dates are
                         // ignored.
-                        a.s1 = Program.Option.s1a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s2 = Program.Option.s2a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s3 = Program.Option.s3a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s4 = Program.Option.s4a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s5 = Program.Option.s5a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s6 = Program.Option.s6a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s7 = Program.Option.s7a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s8 = Program.Option.s8a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s9 = Program.Option.s9a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s10 = Program.Option.s10a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s11 = Program.Option.s11a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
-                        a.s12 = Program.Option.s12a.TimeOfDay >= abs.befreit_ab.Value.TimeOfDay;
+                        a.s1 = Program.Option.s1a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s2 = Program.Option.s2a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s3 = Program.Option.s3a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s4 = Program.Option.s4a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s5 = Program.Option.s5a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s6 = Program.Option.s6a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s7 = Program.Option.s7a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s8 = Program.Option.s8a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s9 = Program.Option.s9a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s10 = Program.Option.s10a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s11 = Program.Option.s11a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
+                        a.s12 = Program.Option.s12a.TimeOfDay >= abs.befreit_ab.GetValueOrDefault().TimeOfDay;
                         try
                         {
                             Program.ctx.Absenzen.Add(a);
@@ -522,8 +529,7 @@ namespace SABS2.SABS1_Import
                 }
                 try
                 {
-                    // Saving after each legacy row writes all pending additions, including the
-                    // late arrivals and sick-room visits from above on the first pass.
+                    // Saving after each legacy row writes all pending additions.
                     Program.ctx.SaveChanges();
                 }
                 catch (Exception exc)
