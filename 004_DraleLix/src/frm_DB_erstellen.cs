@@ -158,6 +158,7 @@ namespace DraleLix
                 btn_create_db.Enabled = false;
                 textBox1.Text += Environment.NewLine + "Datenbank existiert bereits.";
                 dbexisitiert = true;
+                pgSqlConnection1.Close();
             }
             catch (PgSqlException pgsqlex)
             {
@@ -194,6 +195,11 @@ namespace DraleLix
                                 // doesn't exist
                                 btn_create_db.Enabled = true;
                             }
+                        }
+                        else
+                        {
+                            // doesn't exist
+                            btn_create_db.Enabled = true;
                         }
                     }
 
@@ -263,6 +269,7 @@ namespace DraleLix
             }
             catch (PgSqlException pgsqlex)
             {
+                pgSqlConnection1.Close();
                 MessageBox.Show(pgsqlex.ToString());
                 return;
             }
@@ -329,7 +336,7 @@ namespace DraleLix
 
         /// <summary>
         /// This copies every pg_roles row and every database name to the clipboard for support.
-        /// GetString is called on each column of each row.
+        /// Each column of a role is written as text, an empty one as nothing.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
@@ -348,7 +355,7 @@ namespace DraleLix
                 {
                     int count = reader.FieldCount;//	Returns the number of columns in the current row.
                     for (int i = 0; i < count; i++)
-                        txt += reader.GetString(i) + ", ";
+                        txt += Convert.ToString(reader.GetValue(i)) + ", ";
                     txt += Environment.NewLine;
                 }
             }
@@ -357,6 +364,7 @@ namespace DraleLix
 
             pgSqlConnection1.Database = "postgres";
             pgSqlCommand1.CommandText = "SELECT datname FROM pg_database";
+            reader.Close();
             reader = pgSqlCommand1.ExecuteReader();
             if (reader.HasRows)
             {
