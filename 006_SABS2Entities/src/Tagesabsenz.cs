@@ -253,17 +253,17 @@ namespace SABS2.Entities
 
 
 				if (s1.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s2.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s3.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s4.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s5.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s6.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s7.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s8.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s9.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s10.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s11.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
-				if (s12.Farbe == Color.Red | s1.Farbe == Color.White) ergebnis = false;
+				if (s2.Farbe == Color.Red | s2.Farbe == Color.White) ergebnis = false;
+				if (s3.Farbe == Color.Red | s3.Farbe == Color.White) ergebnis = false;
+				if (s4.Farbe == Color.Red | s4.Farbe == Color.White) ergebnis = false;
+				if (s5.Farbe == Color.Red | s5.Farbe == Color.White) ergebnis = false;
+				if (s6.Farbe == Color.Red | s6.Farbe == Color.White) ergebnis = false;
+				if (s7.Farbe == Color.Red | s7.Farbe == Color.White) ergebnis = false;
+				if (s8.Farbe == Color.Red | s8.Farbe == Color.White) ergebnis = false;
+				if (s9.Farbe == Color.Red | s9.Farbe == Color.White) ergebnis = false;
+				if (s10.Farbe == Color.Red | s10.Farbe == Color.White) ergebnis = false;
+				if (s11.Farbe == Color.Red | s11.Farbe == Color.White) ergebnis = false;
+				if (s12.Farbe == Color.Red | s12.Farbe == Color.White) ergebnis = false;
 
 
 
