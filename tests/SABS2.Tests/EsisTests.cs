@@ -91,7 +91,7 @@ service imap-login {{
             var a = Assert.Single(liste);
             Assert.Equal("5a Muster Max", a.ToString());
             Assert.Equal(new DateTime(2025, 3, 10, 7, 31, 0), a.Krankab);
-            Assert.Equal(new DateTime(2025, 3, 12).AddTicks(-1), a.Krankbis);
+            Assert.Equal(new DateTime(2025, 3, 11), a.Krankbis);
             Assert.Equal(new DateTimeOffset(2025, 3, 10, 7, 15, 0, TimeSpan.FromHours(1)).LocalDateTime, a.Datummeldung);
             Assert.Equal("Musterstadt", a.Ort);
             Assert.Equal("mutter@example.org", a.Esismail);

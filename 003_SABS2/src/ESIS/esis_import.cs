@@ -95,9 +95,6 @@ namespace SABS2.ESIS
                 Mitteiler = felder.TryGetValue("Mitteiler", out wert) ? wert : "",
             };
             abs.Mitteilerart = abs.Mitteiler == "Mutter" ? 0 : abs.Mitteiler == "Vater" ? 1 : 2;
-            // Krank bis ohne Uhrzeit gilt bis zum Ende des Tages: die Buchung zählt die Tage ab der
-            // Uhrzeit von Krank ab und bucht so auch den letzten Tag ganz.
-            if (abs.Krankbis == abs.Krankbis.Date) abs.Krankbis = abs.Krankbis.AddDays(1).AddTicks(-1);
             return abs;
         }
     }
