@@ -131,6 +131,23 @@ namespace SABS2.Tests
         }
 
         [Fact]
+        public void Import_zweier_Schulen_behaelt_die_Faecher_der_ersten()
+        {
+            string zweite = "<schule><schulnummer>5678</schulnummer><schulart>02</schulart><amtliche_bezeichnung1>Zweite Schule</amtliche_bezeichnung1>" +
+                "<klassen></klassen><lehrkraefte></lehrkraefte><unterrichtselemente></unterrichtselemente><faecher><fach><xml_id>22</xml_id><kurzform>D</kurzform></fach></faecher></schule>";
+            string a5 = Schuelerin("S-C", "Cetin", "Cem", "Ringstr.", "0911-3", "32");
+            string datei = Zip(Export("Maier", Klasse("5a", "05_G", "12", "S", a5)).Replace("</schule></schulen>", "</schule>" + zweite + "</schulen>"));
+            Assert.Equal(new[] { "Import abgeschlossen" }, Importieren(datei, "asv-geheim", false));
+
+            Program.context_erneuern();
+            Assert.Equal(new[] { "D", "M" }, Program.ctx.Faecher.Select(f => f.Fachname).OrderBy(x => x));
+            Assert.Equal("M", Program.ctx.Unterrichte.Single().Fach.Fachname);
+            // The other tests of this database export the first school alone.
+            Program.ctx.Schulen.Remove(Program.ctx.Schulen.Single(s => s.Schulnummer == 5678));
+            Program.ctx.SaveChanges();
+        }
+
+        [Fact]
         public void Falsches_Passwort_importiert_nichts()
         {
             string datei = Zip(Export("Maier", Klasse("Q11", "11_G", "11", "K", Schuelerin("S-X", "Xaver", "Xen", "Xweg", "0911-0", "31"))));

@@ -67,7 +67,13 @@ namespace SABS2.Tests
                 Assert.Contains("Rolle velnelia existiert bereits.", text);
                 Assert.Contains("Datenbank existiert bereits.", text);
                 Assert.Contains("Schema velnelia_sabs2 existiert bereits.", text);
-                f.Dispose(); g.Dispose();
+
+                // Without the schema the check offers to create it again.
+                TestDb.Superuser(name, "drop schema velnelia_sabs2 cascade");
+                var h = Formular(name, name, "Kennwort1", "Kennwort1");
+                Dialoge.Beantworten(() => Dialoge.Klick(h, "btn_con_test_Click"));
+                Assert.True(Dialoge.Feld<Button>(h, "btn_create_db").Enabled);
+                f.Dispose(); g.Dispose(); h.Dispose();
             }
             finally
             {

@@ -218,6 +218,20 @@ namespace SABS2.Tests
             }
         }
 
+        [Fact] // The week view's pupil list: a click below the last pupil starts no drag
+        public void Wochenansicht_Klick_unter_den_letzten_Schueler()
+        {
+            var s = Start.Klasse(null, null, "Lang").SchuelerinKlasse.Single();
+            using (var lz = new LZ_MainForm(s.Klasse, true, new List<Klasse>()))
+            {
+                Start.Zeigen(lz);
+                var lb = Dialoge.Feld<ListBox>(lz, "lb_schueler");
+                Maus(lb, MouseButtons.Left, 2, lb.GetItemRectangle(0).Bottom + 5);
+                Assert.Null(lb.SelectedItem);
+                lz.Close();
+            }
+        }
+
         [Fact] // Job 57: the week view's day-row menu "intern abwesend" after a right-click on a row
         public void Wochenansicht_intern_abwesend_per_Rechtsklick()
         {
