@@ -7,8 +7,8 @@ using Xunit;
 namespace SABS2.Tests
 {
     /// <summary>
-    /// The EF provider of the Devart replacement on the program's queries that no other test reaches. Issue 4's list
-    /// runs in the other tests: GetTagesliste (ReportTests), GetMibeSchueler (MibeTests), Get_/Add_/Remove_Klassenzugriff
+    /// The EF provider of the Devart replacement on the program's queries that no other test reaches. Its other queries
+    /// run in the other tests: GetTagesliste (ReportTests), GetMibeSchueler (MibeTests), Get_/Add_/Remove_Klassenzugriff
     /// (AdminFormsTests, through the user management), absences saved with their pupil and lazy collections (SchemaTests).
     /// </summary>
     public class EfProviderTests : IClassFixture<TestDb>, IClassFixture<DovecotFixture>

@@ -45,7 +45,7 @@ namespace SABS2.Tests
             return s;
         }
 
-        [Fact] // Job 17: the last row deleted
+        [Fact] // The last row deleted
         public void Erweitertes_Loeschen_der_letzten_Zeile()
         {
             var s = Start.Klasse(null, null, "Adam").SchuelerinKlasse.Single();
@@ -62,7 +62,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 18: "alles OK" on the last pupil
+        [Fact] // "alles OK" on the last pupil
         public void Kontrolle_alles_ok_beim_letzten_Schueler()
         {
             DateTime tag = Start.Heute.AddDays(-30);
@@ -79,7 +79,7 @@ namespace SABS2.Tests
             Assert.True(new PGSqlContext().Absenzen.Any(a => a.Schueler.ASV_id == id && a.Art == Absenzenart.Attest));
         }
 
-        [Fact] // Job 19: the last open day excused by double-click (an attest, on attest duty)
+        [Fact] // The last open day excused by double-click (an attest, on attest duty)
         public void Schnell_abhaken_des_letzten_offenen_Tages()
         {
             var s = Start.Klasse(null, null, "Dorn").SchuelerinKlasse.Single();
@@ -101,7 +101,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Jobs 30, 33: the last booking deleted in the overview and in the pupil's bookings
+        [Fact] // The last booking deleted in the overview and in the pupil's bookings
         public void MIBE_letzte_Buchung_loeschen()
         {
             var kl = Start.Klasse(null, null, "Egger", "Falk");
@@ -128,7 +128,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 12: "jetzt gekommen" on the grid's last row
+        [Fact] // "jetzt gekommen" on the grid's last row
         public void Jetzt_gekommen_in_der_letzten_Zeile()
         {
             Program.Option.s1a = Start.Heute;
@@ -148,7 +148,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 12: the day row's details, the second entry of the day deleted
+        [Fact] // The day row's details, the second entry of the day deleted
         public void Absenzendetails_letzten_Eintrag_loeschen()
         {
             var s = Start.Klasse(null, null, "Haas").SchuelerinKlasse.Single();
@@ -176,7 +176,7 @@ namespace SABS2.Tests
             return mf;
         }
 
-        [Fact] // Job 9: a right-click on another pupil, then "ins Sanzimmer", then the sick-room tab
+        [Fact] // A right-click on another pupil, then "ins Sanzimmer", then the sick-room tab
         public void Rechtsklick_waehlt_nur_den_geklickten_Schueler()
         {
             Program.Option.Samstag = Program.Option.Sonntag = true;
@@ -232,7 +232,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 57: the week view's day-row menu "intern abwesend" after a right-click on a row
+        [Fact] // The week view's day-row menu "intern abwesend" after a right-click on a row
         public void Wochenansicht_intern_abwesend_per_Rechtsklick()
         {
             var s = Fehlen(null, Start.Heute, Absenzenart.fehlt, "Lang", "Moser");

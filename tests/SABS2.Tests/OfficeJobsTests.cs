@@ -81,7 +81,7 @@ namespace SABS2.Tests
                 var dgv = Dialoge.Feld<DataGridView>(mf, "dgv_absenzen");
                 Assert.Equal(1, dgv.Rows.Count);
 
-                // Job 45: the grid follows the form's size.
+                // The grid follows the form's size.
                 mf.Width = 1100;
                 Dialoge.Klick(mf, "toolStripMenuItem5_Click");
                 Assert.Equal(Dialoge.Feld<Panel>(mf, "panel1").Width - 20, dgv.Width);

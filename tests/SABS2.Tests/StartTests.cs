@@ -202,7 +202,7 @@ namespace SABS2.Tests
 
     public class AlerterFensterTests
     {
-        [Fact] // Job 64: "Absenzen anzeigen" refreshes live after "Entschuldigungen erfassen" was open and closed
+        [Fact] // "Absenzen anzeigen" refreshes live after "Entschuldigungen erfassen" was open and closed
         public void Nach_Entschuldigungen_erfassen_erneuert_sich_Absenzen_anzeigen_ueber_den_Alerter()
         {
             using (var db = new TestDb())

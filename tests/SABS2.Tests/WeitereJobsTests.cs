@@ -37,7 +37,7 @@ namespace SABS2.Tests
             Start.Aufruf(mf, "bs_klassen_CurrentChanged", null, EventArgs.Empty);
         }
 
-        [Fact] // Jobs 6, 7, 8 (delete), 11 (one-day leave)
+        [Fact]
         public void Kommt_spaeter_Entschuldigungen_Beurlaubung_und_Verspaetung_loeschen()
         {
             var s = Start.Klasse(null, null, "Anna").SchuelerinKlasse.Single();
@@ -79,7 +79,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 9: ending a stay in the sick room from its list
+        [Fact] // Ending a stay in the sick room from its list
         public void Sanzimmer_Befreiung_Rettungsdienst_Unterricht_und_Loeschen()
         {
             var kl = Start.Klasse(null, null, "Berg", "Cem", "Dora", "Eli");
@@ -107,7 +107,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 13: another day, "Heute", only the chosen class, only those to check, grouping, hashtags
+        [Fact] // Another day, "Heute", only the chosen class, only those to check, grouping, hashtags
         public void Tagesliste_anderer_Tag_Klasse_zu_pruefen_Gruppierung_und_Hashtags()
         {
             var a = Start.Klasse("7a", null, "Zorn");
@@ -147,7 +147,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Jobs 21, 52, 53, 57: week view from the office; drop a pupil on a day, intern absent, other week, other class
+        [Fact] // Week view from the office; drop a pupil on a day, intern absent, other week, other class
         public void Wochenansicht_aus_dem_Sekretariat_Ziehen_intern_abwesend_Woche_und_Klasse()
         {
             var a = Start.Klasse("8a", null, "Frei");
@@ -212,7 +212,7 @@ namespace SABS2.Tests
             }
         }
 
-        [Fact] // Job 16: the edit paths of "Absenzen anzeigen"
+        [Fact] // The edit paths of "Absenzen anzeigen"
         public void Absenzen_anzeigen_ergaenzt_aendert_und_loescht()
         {
             var s = Start.Klasse(null, null, "Hans").SchuelerinKlasse.Single();
@@ -263,7 +263,7 @@ namespace SABS2.Tests
             Assert.Equal(Start.St(abs[0]), Start.St(abs[1]));
         }
 
-        [Fact] // Jobs 12 (Zusatzinfo), 15 (Schülerdaten), 18 ("war am Vortag entschuldigt"), 33 (MIBE bookings of one pupil)
+        [Fact] // Zusatzinfo, Schülerdaten, "war am Vortag entschuldigt", MIBE bookings of one pupil
         public void Zusatzinfo_Schuelerdaten_Vortag_und_Betreuungsbuchungen_eines_Schuelers()
         {
             var s = Start.Klasse("9z", null, "Ina").SchuelerinKlasse.Single();
@@ -333,7 +333,7 @@ namespace SABS2.Tests
             using (var ctx = new PGSqlContext()) Assert.False(ctx.MIBE_Buchungen.Any(x => x.Schueler.ASV_id == s.ASV_id));
         }
 
-        [Fact] // Jobs 24, 26, 27, 28, 44: the reports behind MainForm's menus, on the selected class, pupil and day
+        [Fact] // The reports behind MainForm's menus, on the selected class, pupil and day
         public void Berichte_aus_den_Menues_des_Hauptfensters()
         {
             var kl = Start.Klasse("5r", null, "Rabe", "Specht");
@@ -393,7 +393,7 @@ namespace SABS2.Tests
             Assert.Equal(3, Absenzen(kl.SchuelerinKlasse.Single(x => x.Nachname == "Rabe")).Count + Absenzen(specht).Count);
         }
 
-        [Fact] // Jobs 60, 62: settings file alone, then the classroom module's file from it
+        [Fact] // Settings file alone, then the classroom module's file from it
         public void Setup_schreibt_Settingsdatei_und_daraus_die_KlaZi_Datei()
         {
             string ordner = Path.Combine(Path.GetTempPath(), "sabs_settings_" + Guid.NewGuid().ToString("N"));
