@@ -4,7 +4,7 @@ namespace VELNELIA_Tools
 {
     /// <summary>
     /// Eingabedialog für eine Textzeile. Gehört zur Bibliothek VELNELIA_Tools des Herstellers, die
-    /// nicht im Quellbaum liegt; hier nach dem Aufrufer (MainForm.6.cs, Zusatzinfo) geschrieben.
+    /// nicht im Quellbaum liegt; hier nach dem Aufrufer (MainForm.Menues.cs, Zusatzinfo) geschrieben.
     /// </summary>
     public partial class VELNELIA_Inputform : Form
     {
