@@ -77,7 +77,7 @@ namespace DraleLix
             pgSqlConnection1.Port = int.Parse(tb_port.Text);
             pgSqlConnection1.UserId = tb_user.Text;
             pgSqlConnection1.Password = tb_passwort.Text;
-            bool andere_datenbank_testen = true;
+            bool schema_pruefen = true;
             try
             {
                 // SSL is required, so a server without SSL fails at Open and the check stops.
@@ -166,12 +166,12 @@ namespace DraleLix
                 // A missing database also means no schema, so the schema check is skipped.
                 if (pgsqlex.ErrorCode == "3D000")
                 {
-                    andere_datenbank_testen = false;
+                    schema_pruefen = false;
                     btn_create_db.Enabled = true;
                 }
             }
             //testSchema
-            if (andere_datenbank_testen)
+            if (schema_pruefen)
             {
                 try
                 {
@@ -283,13 +283,13 @@ namespace DraleLix
             // the web settings cannot be built from this file.
             sabssettings.DBPasswort = VELNELIA_Tools.StringCipher.Encrypt(txt_DBPW1.Text, "<SETTINGS_CIPHER_KEY>");
 
-            XmlSerializer writer = new XmlSerializer(typeof(sabs_PG_Server));
+            XmlSerializer serializer = new XmlSerializer(typeof(sabs_PG_Server));
             // StreamWriter overwrites any existing SABS_PG_Settings.xml.
-            using (TextWriter writer2 = new StreamWriter(Program.progpfad + "\\SABS_PG_Settings.xml"))
+            using (TextWriter writer = new StreamWriter(Program.progpfad + "\\SABS_PG_Settings.xml"))
             {
                 try
                 {
-                    writer.Serialize(writer2, sabssettings);
+                    serializer.Serialize(writer, sabssettings);
                 }
                 catch (Exception ex)
                 {
@@ -316,12 +316,12 @@ namespace DraleLix
             sabssettings.DBUser = txt_dbuser.Text;
             sabssettings.DBPasswort = VELNELIA_Tools.StringCipher.Encrypt(txt_DBPW1.Text, "<SETTINGS_CIPHER_KEY>");
 
-            XmlSerializer writer = new XmlSerializer(typeof(sabs_PG_Server));
-            using (TextWriter writer2 = new StreamWriter(Program.progpfad + "\\SABS_PG_Settings.xml"))
+            XmlSerializer serializer = new XmlSerializer(typeof(sabs_PG_Server));
+            using (TextWriter writer = new StreamWriter(Program.progpfad + "\\SABS_PG_Settings.xml"))
             {
                 try
                 {
-                    writer.Serialize(writer2, sabssettings);
+                    serializer.Serialize(writer, sabssettings);
                 }
                 catch (Exception ex)
                 {
@@ -426,7 +426,7 @@ namespace DraleLix
                 string secret = "<WEBAPP_SECRET>";
                 sabs_settings.DBPasswort = AesEncryption.EncryptWithPassword(sabs_settings.DBPasswort, secret);
 
-                XmlSerializer writer = new XmlSerializer(typeof(sabs_PG_Server));
+                XmlSerializer serializer = new XmlSerializer(typeof(sabs_PG_Server));
                 string klazi_xml;
                 if (!nurProgramData)
                 {
@@ -439,23 +439,23 @@ namespace DraleLix
                     // DirectoryNotFoundException is caught below and its message is shown.
                     klazi_xml = Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi_PG_Settings.xml";
                 }
-                using (TextWriter writer2 = new StreamWriter(klazi_xml))
+                using (TextWriter writer = new StreamWriter(klazi_xml))
                 {
                     try
                     {
                         string source = klazi_xml;
-                        string zielordner = (Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi\\KlaZi_PG_Settings.xml");
+                        string zieldatei = (Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi\\KlaZi_PG_Settings.xml");
 
-                        writer.Serialize(writer2, sabs_settings);
+                        serializer.Serialize(writer, sabs_settings);
                         // The writer must be closed before File.Copy. Until then the data may not
                         // be flushed and the file is still held open.
-                        writer2.Close();
+                        writer.Close();
                         if (!Directory.Exists((Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi\\")))
                         {
                             Directory.CreateDirectory((Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi\\"));
                         }
                         // The copy in the KlaZi folder overwrites any earlier one.
-                        File.Copy(source, zielordner, true);
+                        File.Copy(source, zieldatei, true);
                         if (!nurProgramData)
                         {
                             MessageBox.Show("Datei KlaZi_PG_Settings.xml wurde erstellt.");

@@ -186,7 +186,7 @@ namespace SABS2
                 // This is the denominator for the progress bar: every teacher entry plus every
                 // pupil over all schools. Teachers and pupils both raise "count", so one running
                 // percentage covers both phases.
-                int lehrkraefte = 0;
+                int gesamtzahl = 0;
                 foreach (asv_exportSchule s in asv_exp.schulen)
                 {
                     // Joins the general teacher data to each school's teacher entries by xml id. A
@@ -215,14 +215,14 @@ namespace SABS2
                     else
                         result = result.Concat(result2);
                     //alle Lehrer + Schüler
-                    lehrkraefte = lehrkraefte + s.lehrkraefte.Count();
+                    gesamtzahl = gesamtzahl + s.lehrkraefte.Count();
                     foreach (asv_exportSchuleKlasse klasse in s.klassen)
                     {
                         foreach (asv_exportSchuleKlasseKlassengruppe kg in klasse.klassengruppen)
                         {
                             // Pupils are counted per class group. That matches the pupil loop
                             // below, which raises "count" once per processed pupil.
-                            lehrkraefte = lehrkraefte + kg.schuelerliste.Count();
+                            gesamtzahl = gesamtzahl + kg.schuelerliste.Count();
                         }
                     }
 
@@ -332,7 +332,7 @@ namespace SABS2
                         count++;
 
                         // Example: 50 done out of 200 teachers and pupils gives 25 %.
-                        progress = (int)Math.Round(((double)count / lehrkraefte * 100),0);
+                        progress = (int)Math.Round(((double)count / gesamtzahl * 100),0);
                         this.backgroundWorker1.ReportProgress(progress, infotext);
 
                         
@@ -485,11 +485,11 @@ namespace SABS2
                                 try
                                 {
                                     String fid = ue.fach_id;
-                                    ASV_NV_Export.asv_exportSchuleFach IFach = s.faecher.Single(f => f.xml_id == fid);
+                                    ASV_NV_Export.asv_exportSchuleFach asv_Fach = s.faecher.Single(f => f.xml_id == fid);
                                     // The subject is matched by the numeric ID taken from the xml
                                     // id in the subject step. If it is not found, Fach stays null
                                     // and the lesson is still saved.
-                                    neuerU.Fach = ctx.Faecher.Single(f => f.ID.ToString() == IFach.xml_id);
+                                    neuerU.Fach = ctx.Faecher.Single(f => f.ID.ToString() == asv_Fach.xml_id);
                                 }
                                 catch (Exception ex)
                                 {
@@ -911,7 +911,7 @@ namespace SABS2
                                     // Capped at 90 % so the deletion and cleanup steps can move
                                     // the bar to 93, 96, 98 and 100. Example: 190 of 200 gives 95,
                                     // which is shown as 90.
-                                    progress = (int)Math.Round(((double)count / (lehrkraefte) * 100),0);
+                                    progress = (int)Math.Round(((double)count / (gesamtzahl) * 100),0);
                                     if (progress > 90) // da noch der Rest passiert bis 100%
                                     {
                                         progress = 90;
@@ -1021,17 +1021,17 @@ namespace SABS2
 
                                                                         if(ctx.Unterrichte.Count(k => k.xmlid == xml) == 1)
                                                                         {
-                                                                            SABS2.Entities.Unterricht kurs = ctx.Unterrichte.First(k => k.xmlid == xml);
+                                                                            SABS2.Entities.Unterricht unterricht = ctx.Unterrichte.First(k => k.xmlid == xml);
 
                                                                             if (neuerSchueler.Unterrichte == null)
                                                                                 neuerSchueler.Unterrichte = new List<Unterricht>();
 
-                                                                            neuerSchueler.Unterrichte.Add(kurs);
+                                                                            neuerSchueler.Unterrichte.Add(unterricht);
                                                                             if (neuerSchueler.Klasse.Unterrichte == null)
                                                                                 neuerSchueler.Klasse.Unterrichte = new List<Unterricht>();
-                                                                            if (neuerSchueler.Klasse.Unterrichte!=null && !neuerSchueler.Klasse.Unterrichte.Any(u => u.Unterricht_ID == kurs.Unterricht_ID))
+                                                                            if (neuerSchueler.Klasse.Unterrichte!=null && !neuerSchueler.Klasse.Unterrichte.Any(u => u.Unterricht_ID == unterricht.Unterricht_ID))
                                                                             {
-                                                                                neuerSchueler.Klasse.Unterrichte.Add(kurs);
+                                                                                neuerSchueler.Klasse.Unterrichte.Add(unterricht);
                                                                             }
                                                                             ctx.SaveChanges();
                                                                         }

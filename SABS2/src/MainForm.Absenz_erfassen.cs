@@ -582,13 +582,13 @@ namespace SABS2
 
             try
             {
-                DataGridView dtp = (DataGridView)sender;
+                DataGridView dgv = (DataGridView)sender;
                 // Only button-column clicks on data rows open the details. The header row has
                 // RowIndex -1. The dialog uses the date of the first absence in the Tagesabsenz,
                 // so an empty Absenzen list throws in First, and that is only logged.
-                if (dtp.Columns[e.ColumnIndex] is DataGridViewButtonColumn & e.RowIndex >= 0)
+                if (dgv.Columns[e.ColumnIndex] is DataGridViewButtonColumn & e.RowIndex >= 0)
                 {
-                    var t = (Tagesabsenz)dtp.Rows[e.RowIndex].DataBoundItem;
+                    var t = (Tagesabsenz)dgv.Rows[e.RowIndex].DataBoundItem;
                     var abs = t.Absenzen;
                     var f = new Frm_Absenzendetails(t.Schueler, t.Absenzen.First().datum_krank);
                     f.ShowDialog();
@@ -775,7 +775,7 @@ namespace SABS2
                 // record the outcome. Befreiung and Rettungsdienst also select the pupil's class
                 // and pupil and prefill the release tab; the release itself is only recorded when
                 // that tab's button is pressed.
-                var san = Program.ctx.Sanzimmer.Single(sabs_PG_Server => sabs_PG_Server.San_id == ((Sanzimmer)bs_san.Current).San_id);
+                var san = Program.ctx.Sanzimmer.Single(s => s.San_id == ((Sanzimmer)bs_san.Current).San_id);
                 san.bis = DateTime.Now;
                 san.Resultat = SanResultat.Befreit_Eltern;
 
@@ -803,7 +803,7 @@ namespace SABS2
             try
             {
                 if (bs_san.Count == 0) { return; }
-                var san = Program.ctx.Sanzimmer.Single(sabs_PG_Server => sabs_PG_Server.San_id == ((Sanzimmer)bs_san.Current).San_id);
+                var san = Program.ctx.Sanzimmer.Single(s => s.San_id == ((Sanzimmer)bs_san.Current).San_id);
                 san.bis = DateTime.Now;
                 san.Resultat = SanResultat.Befreit_RTW;
 
@@ -827,7 +827,7 @@ namespace SABS2
             try
             {
                 if (bs_san.Count == 0) { return; }
-                var san = Program.ctx.Sanzimmer.Single(sabs_PG_Server => sabs_PG_Server.San_id == ((Sanzimmer)bs_san.Current).San_id);
+                var san = Program.ctx.Sanzimmer.Single(s => s.San_id == ((Sanzimmer)bs_san.Current).San_id);
                 san.bis = DateTime.Now;
                 san.Resultat = SanResultat.zurueck_Unterricht;
 

@@ -151,9 +151,9 @@ namespace SABS2
                     lvi.Tag = item.Key;
                     // Counts students, not hashtag uses: a student with the same tag twice is
                     // listed once.
-                    var AnzahlSchuelerMitHashtag = absenzen.Where(t => t.Hashtags.Count(h => h.ToLowerInvariant() == item.Key.ToLowerInvariant()) > 0);
+                    var SchuelerMitHashtag = absenzen.Where(t => t.Hashtags.Count(h => h.ToLowerInvariant() == item.Key.ToLowerInvariant()) > 0);
                     List<string> SchuelerInListe = new List<string>();
-                    foreach (Tagesabsenz ab in AnzahlSchuelerMitHashtag)
+                    foreach (Tagesabsenz ab in SchuelerMitHashtag)
                     {
                         SchuelerInListe.Add(ab.Schueler.VollerName_mit_Klasse);
                         // The tooltip and text are rewritten on every pass, so only the final

@@ -41,14 +41,14 @@ namespace SABS2
 
                 // The list is owner-drawn, so this runs once for each visible row, and all
                 // colouring happens here.
-                ListBox zeilen = (ListBox)sender; // es wird für jede sichtbare Zeile einmal aufgerufen
+                ListBox lb = (ListBox)sender; // es wird für jede sichtbare Zeile einmal aufgerufen
                 // An empty list can still raise a draw event, and there is no item to fetch then.
-                if (zeilen.Items.Count == 0)
+                if (lb.Items.Count == 0)
                 {
                     return;
                 }
 
-                Schueler sch = (Schueler)zeilen.Items[e.Index] as Schueler;
+                Schueler sch = (Schueler)lb.Items[e.Index] as Schueler;
                 string text;
                 // Pupils aged 18 or over get the "[Ü18]" suffix after their normal display text.
                 if (sch.Alter >= 18) //im rechten Teil wird [Ü18] angehängt
@@ -702,7 +702,7 @@ namespace SABS2
                 // Framework context must not be used from two threads at once.
                 PGSqlContext ctx = new PGSqlContext();
                 bool exportOK = false;
-                int fehltage = 0;
+                int schueler_uebertragen = 0;
                 List<Klasse> klsList = new List<Klasse>();
                 try
                 {
@@ -779,8 +779,7 @@ namespace SABS2
                             {
                                 return;
                             }
-                            // fehltage counts pupils transferred, not days.
-                            fehltage++;
+                            schueler_uebertragen++;
                         }
                         catch (Exception ex)
                         {
@@ -792,7 +791,7 @@ namespace SABS2
                     int prc = (int)Math.Round((double)(processed / impstn), 0);
                     ((BackgroundWorker)sender).ReportProgress(prc);
                 }
-                MessageBox.Show($"Die Fehltage von {fehltage.ToString()} Schülern wurden übertragen");
+                MessageBox.Show($"Die Fehltage von {schueler_uebertragen.ToString()} Schülern wurden übertragen");
 
                 ((BackgroundWorker)sender).ReportProgress(1);
             }
@@ -813,7 +812,7 @@ namespace SABS2
             {
                 var ctx = Program.ctx;
                 bool exportOK = false;
-                int fehltage = 0;
+                int schueler_uebertragen = 0;
                 List<Klasse> klsList = new List<Klasse>();
                 try
                 {
@@ -884,7 +883,7 @@ namespace SABS2
                             {
                                 return;
                             }
-                            fehltage++;
+                            schueler_uebertragen++;
                         }
                         catch (Exception ex)
                         {
@@ -895,7 +894,7 @@ namespace SABS2
                     }
                     int prc = (int)Math.Round((double)(processed / impstn), 0);
                 }
-                MessageBox.Show($"Die Fehltage von {fehltage.ToString()} Schülern wurden übertragen");
+                MessageBox.Show($"Die Fehltage von {schueler_uebertragen.ToString()} Schülern wurden übertragen");
             }
             catch (Exception ex)
             {

@@ -38,7 +38,7 @@ namespace SABS2
             string schulnr = klasse.Schule.Schulnummer.ToString("0000");
                 NM_Datenbanken NMDB = Program.ctx.NMDBS.Single(n => n.Schulnummer == schulnr);
                 int count = klasse.SchuelerinKlasse.Count;
-                int pfad_fehler = 0;
+                int uebertragen = 0;
                 bool erfolg = false;
                 // Pupils are transferred one at a time. The first one that fails ends the whole
                 // run, so pupils after it are not transferred. Those before it stay written.
@@ -64,9 +64,7 @@ namespace SABS2
                                    return; // Fehlermeldung geht aus Routine
                                 }
                                 {
-                                    // This counts pupils written successfully, whatever the
-                                    // variable name says.
-                                    pfad_fehler++ ; //ein Eintrag in die NM-DB wurde erfolgreich vorgenommen
+                                    uebertragen++ ; //ein Eintrag in die NM-DB wurde erfolgreich vorgenommen
                                 }
                             }
                             catch (Exception ex)

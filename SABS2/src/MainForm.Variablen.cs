@@ -22,7 +22,7 @@ namespace SABS2
         /// Static and unsynchronized: one map shared by all instances; keys are unique, so adding a
         /// duplicate key throws.
         /// </summary>
-        private static Dictionary<string, bool> Meldungen2 = new Dictionary<string, bool>();
+        private static Dictionary<string, bool> Klassen_mit_Fehlenden_heute = new Dictionary<string, bool>();
         #endregion Variables
 
     }

@@ -357,8 +357,8 @@ namespace SABS2
         private void KlaZiTesten()
         {
 
-            var Kla_Zi_exe = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\VELNELIA\KlaZi\" + "VELNELIA-SABS2-WebApp2.exe";
-            bool KlaZi_exe = File.Exists(Kla_Zi_exe);
+            var KlaZi_exe_Pfad = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\VELNELIA\KlaZi\" + "VELNELIA-SABS2-WebApp2.exe";
+            bool KlaZi_exe = File.Exists(KlaZi_exe_Pfad);
             bool KlaZi_Settings = File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\VELNELIA\KlaZi\" + "KlaZi_PG_Settings.xml");
 
             var update_verfuegbar = Code.Updates.web_updatesuche.update_vorhanden_KlaZi_Demo();

@@ -136,18 +136,17 @@ namespace SABS2
             var schueler = Schuelers.Where(s => s.MIBE_Buchungen_des_Schuelers.Any(b => b.ab <= Datum.Date && b.bis >= Datum.Date)).ToList();
             foreach (var item in schueler)
             {
-                // gebucht starts true and turns false once any booking covering the date reports
-                // gebucht(Datum); only then is the pupil added, so the flag reads inverted to its
-                // name.
-                bool gebucht = true;
+                // nicht_gebucht starts true and turns false once any booking covering the date
+                // reports gebucht(Datum); only then is the pupil added.
+                bool nicht_gebucht = true;
                 foreach (var buchung in item.MIBE_Buchungen_des_Schuelers)
                 {
                     if(buchung.ab <= Datum.Date && buchung.bis >= Datum.Date && buchung.gebucht(Datum))
                     {
-                        gebucht = false;
+                        nicht_gebucht = false;
                     }
                 }
-                if (!gebucht)
+                if (!nicht_gebucht)
                 {
                     ret.Add(item);
                 }

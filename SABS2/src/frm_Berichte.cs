@@ -688,14 +688,14 @@ namespace SABS2
         /// <summary>
         /// Beurlaubungsbericht
         /// </summary>
-        /// <param name="Bef_Daten"></param>
+        /// <param name="Beu_Daten"></param>
         /// <param name="_preview"></param>
-        public void Beurlaubung_drucken(Beurlaubung Bef_Daten, bool _drucken, bool _preview)
+        public void Beurlaubung_drucken(Beurlaubung Beu_Daten, bool _drucken, bool _preview)
         {
             preview = _preview;
             drucken = _drucken;
             rpMan_Befreiung.DataSources.Clear();
-            rpMan_Befreiung.DataSources.Add("b_daten", (object)Bef_Daten);
+            rpMan_Befreiung.DataSources.Add("b_daten", (object)Beu_Daten);
             Beurlaubung_A4.RenderCompleted += Beurlaubung_A4_RenderCompleted;
             Beurlaubung_A4.Prepare();
         }

@@ -103,12 +103,12 @@ namespace SABS2.Entities
         {
             get
             {
-                string xxx = string.Empty;
+                string text = string.Empty;
                 if (Hausaufgaben != null)
                 {
-                    xxx = string.Join(", ", Hausaufgaben);
+                    text = string.Join(", ", Hausaufgaben);
                 } 
-                return xxx;
+                return text;
             }
         }
 

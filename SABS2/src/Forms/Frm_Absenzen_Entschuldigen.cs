@@ -204,16 +204,16 @@ namespace SABS2.Forms
 
     private void dgv_absenzen_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
-      DataGridView bsg = (DataGridView)sender;
+      DataGridView dgv = (DataGridView)sender;
 
       // wenn die Spalte ButtonColumn ist...
-      if (bsg.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
+      if (dgv.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
       {
         // A click on the header row reports RowIndex -1, which has no bound item.
         if (e.RowIndex >= 0)
         {
 
-          Tagesabsenz tabs = (Tagesabsenz)bsg.Rows[e.RowIndex].DataBoundItem;
+          Tagesabsenz tabs = (Tagesabsenz)dgv.Rows[e.RowIndex].DataBoundItem;
 
           // Die schueler.Abgesenzen-Liste ist bereits in der Datenbank-Versoin der 
           // Klasse enthalten; allerdings nicht in der Listenversion, die der Grid-View als Source dient
@@ -642,15 +642,15 @@ namespace SABS2.Forms
 
     private void dgv_entsch_CellContentClick(object sender, DataGridViewCellEventArgs e)
     {
-      DataGridView bsg = (DataGridView)sender;
+      DataGridView dgv = (DataGridView)sender;
 
       // wenn die Spalte ButtonColumn ist...
-      if (bsg.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
+      if (dgv.Columns[e.ColumnIndex] is DataGridViewButtonColumn)
       {
         if (e.RowIndex >= 0)
         {
 
-          Tagesabsenz tabs = (Tagesabsenz)bsg.Rows[e.RowIndex].DataBoundItem;
+          Tagesabsenz tabs = (Tagesabsenz)dgv.Rows[e.RowIndex].DataBoundItem;
           List<Absenz> abl = tabs.Absenzen; 
 
 

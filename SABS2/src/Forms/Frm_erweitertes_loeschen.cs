@@ -13,7 +13,7 @@ namespace SABS2.Forms
     {
        
         private Schueler Schueler = null;
-        private List<Absenz> taliste = null;
+        private List<Absenz> absenzliste = null;
 
         public Frm_erweitertes_loeschen(Schueler _Schueler)
         {
@@ -37,10 +37,10 @@ namespace SABS2.Forms
             // Entries are sorted by sick date, and entries with the same sick date are then sorted
             // by DatumInfo. The list is kept in a field so the grid rows stay bound to these
             // Absenz objects.
-            taliste = sch.Absenzen_des_Schuelers.OrderBy(a => a.datum_krank).ThenBy(a=>a.DatumInfo).ToList();
+            absenzliste = sch.Absenzen_des_Schuelers.OrderBy(a => a.datum_krank).ThenBy(a=>a.DatumInfo).ToList();
             // Mono's grid moves to the old position while binding; keep it inside the new list.
-            bs_details.Position = Math.Min(bs_details.Position, taliste.Count - 1);
-            bs_details.DataSource = taliste;
+            bs_details.Position = Math.Min(bs_details.Position, absenzliste.Count - 1);
+            bs_details.DataSource = absenzliste;
             // ResetBindings(true) tells the grid that the data source's metadata may have changed
             // as well, so it rebuilds rather than only refreshing values.
             bs_details.ResetBindings(true);

@@ -20,7 +20,7 @@ namespace SABS2.Forms
         private Klasse Klasse;
         private List<Klasse> Klassenzugriff = new List<Klasse>();
 
-        public LZ_MainForm(Klasse _Klasse, Boolean Icon, List<Klasse> _Klassenzugriff)
+        public LZ_MainForm(Klasse _Klasse, Boolean eigenes_Fenster, List<Klasse> _Klassenzugriff)
         {
             InitializeComponent();
             Klasse = _Klasse;
@@ -49,19 +49,19 @@ namespace SABS2.Forms
             {
 
                 // With courses present, users without a teacher record get the course view only
-                // when the form is embedded (Icon false). Teachers get it only in the standalone
+                // when the form is embedded (eigenes_Fenster false). Teachers get it only in the standalone
                 // window and only if they have courses.
-                if (Program.AngemeldeterUser.Lehrer == null & !Icon)
+                if (Program.AngemeldeterUser.Lehrer == null & !eigenes_Fenster)
                 {
                     kursansichtToolStripMenuItem.Enabled = true;
                 }
 
-                else if (Program.AngemeldeterUser.Lehrer == null & Icon)
+                else if (Program.AngemeldeterUser.Lehrer == null & eigenes_Fenster)
                 {
                     kursansichtToolStripMenuItem.Enabled = false;
                 }
 
-                else if (Program.AngemeldeterUser.Lehrer.UnterrichteteKurse != null & Icon) // Lehrer mit Kursen
+                else if (Program.AngemeldeterUser.Lehrer.UnterrichteteKurse != null & eigenes_Fenster) // Lehrer mit Kursen
                 {
                     if (Program.AngemeldeterUser.Lehrer.UnterrichteteKurse.Count > 0)
                     {
@@ -84,13 +84,13 @@ namespace SABS2.Forms
                 kursansichtToolStripMenuItem.Enabled = false;
             }
 
-            // Icon marks the standalone window: taskbar entry and file menu. The embedded form
+            // eigenes_Fenster marks the standalone window: taskbar entry and file menu. The embedded form
             // shows its own close button instead.
-            this.ShowIcon = Icon;
-            this.ShowInTaskbar = Icon;
+            this.ShowIcon = eigenes_Fenster;
+            this.ShowInTaskbar = eigenes_Fenster;
             this.ControlBox = true;
-            btn_close.Visible = !Icon;
-            dateiToolStripMenuItem.Visible = Icon;
+            btn_close.Visible = !eigenes_Fenster;
+            dateiToolStripMenuItem.Visible = eigenes_Fenster;
             
             // Database alerts trigger a refresh of the whole week. The handler checks alert_pause,
             // so a dialog that writes many rows does not cause a refresh for each one.

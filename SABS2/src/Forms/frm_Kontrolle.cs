@@ -60,9 +60,9 @@ namespace SABS2.Forms
             {
                 // Selects pupils who have any absence whose datum_krank equals Datum exactly. Any
                 // time-of-day part in Datum takes part in that comparison.
-                var tmp_Absenzen = Program.ctx.Schuelers.Where(s => s.Absenzen_des_Schuelers.Any(a => a.datum_krank == Datum)).ToList();
+                var schueler_mit_Absenz = Program.ctx.Schuelers.Where(s => s.Absenzen_des_Schuelers.Any(a => a.datum_krank == Datum)).ToList();
                 tagesliste.Clear();
-                foreach (Schueler s in tmp_Absenzen)
+                foreach (Schueler s in schueler_mit_Absenz)
                 {
                     tagesliste.Add(s.GetTagesabsenz(Datum));
                 }
