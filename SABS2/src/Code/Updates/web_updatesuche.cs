@@ -21,24 +21,23 @@ namespace SABS2.Code.Updates
 
                 Stream s = webClient.OpenRead("https://updates.example/vers_sabs2.xml");
 
-                XmlDocument html = new XmlDocument();
-                html.XmlResolver = null;
-                html.Load(s);
+                XmlDocument xml = new XmlDocument();
+                xml.XmlResolver = null;
+                xml.Load(s);
                 s.Close();
 
-                XmlNode nVersion2019_2 = html.SelectSingleNode("//settings/version");
-                XmlNode nDatum2019_2 = html.SelectSingleNode("//settings/datum");
-                XmlNode nInfo2019_2 = html.SelectSingleNode("//settings/info");
+                XmlNode nVersion = xml.SelectSingleNode("//settings/version");
+                XmlNode nDatum = xml.SelectSingleNode("//settings/datum");
+                XmlNode nInfo = xml.SelectSingleNode("//settings/info");
 
-                string aktuelleVersion = nVersion2019_2.InnerText;
-                string aktuellesDatum = nDatum2019_2.InnerText;
-                string aktuelleInfo = nInfo2019_2.InnerText;
+                string aktuelleVersion = nVersion.InnerText;
+                string aktuellesDatum = nDatum.InnerText;
+                string aktuelleInfo = nInfo.InnerText;
 
-                string installierteVersion2019_2 = installierteVersion;
 
 
                 bool updateVorhanden = false;
-                string[] installierteVersionFragmente = installierteVersion2019_2.Split(new string[] { "." }, StringSplitOptions.None);
+                string[] installierteVersionFragmente = installierteVersion.Split(new string[] { "." }, StringSplitOptions.None);
                 string[] aktuelleVersionFragmente = aktuelleVersion.Split(new string[] { "." }, StringSplitOptions.None);
 
                 string meldungText = "Es ist bereits die neueste Version installiert!";
@@ -81,24 +80,23 @@ namespace SABS2.Code.Updates
 
                 Stream s = webClient.OpenRead("http://updates.example/vers_sabs2.xml");
 
-                XmlDocument html = new XmlDocument();
-                html.XmlResolver = null;
-                html.Load(s);
+                XmlDocument xml = new XmlDocument();
+                xml.XmlResolver = null;
+                xml.Load(s);
                 s.Close();
 
-                XmlNode nVersion2019_2 = html.SelectSingleNode("//settings/version");
-                XmlNode nDatum2019_2 = html.SelectSingleNode("//settings/datum");
-                XmlNode nInfo2019_2 = html.SelectSingleNode("//settings/info");
+                XmlNode nVersion = xml.SelectSingleNode("//settings/version");
+                XmlNode nDatum = xml.SelectSingleNode("//settings/datum");
+                XmlNode nInfo = xml.SelectSingleNode("//settings/info");
 
-                string aktuelleVersion = nVersion2019_2.InnerText;
-                string aktuellesDatum = nDatum2019_2.InnerText;
-                string aktuelleInfo = nInfo2019_2.InnerText;
+                string aktuelleVersion = nVersion.InnerText;
+                string aktuellesDatum = nDatum.InnerText;
+                string aktuelleInfo = nInfo.InnerText;
 
-                string installierteVersion2019_2 = installierteVersion;
 
                 #region Versionssvergleich
                 bool updateVorhanden = false;
-                string[] installierteVersionFragmente = installierteVersion2019_2.Split(new string[] { "." }, StringSplitOptions.None);
+                string[] installierteVersionFragmente = installierteVersion.Split(new string[] { "." }, StringSplitOptions.None);
                 string[] aktuelleVersionFragmente = aktuelleVersion.Split(new string[] { "." }, StringSplitOptions.None);
 
                 // 1-Versionsfragment neuer?
@@ -115,12 +113,8 @@ namespace SABS2.Code.Updates
                         break;  // Update ist nicht aktueller als Installiertes
                     }
                 }
-                if (updateVorhanden)
-                {
-                    return true;
-                }
                 #endregion
-                return false;
+                return updateVorhanden;
             }
             catch (Exception ex)
             {
@@ -137,16 +131,16 @@ namespace SABS2.Code.Updates
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 WebClient webClient = new WebClient();
                 Stream s = webClient.OpenRead("http://updates.example/vers_klazi.xml");
-                XmlDocument html = new XmlDocument();
-                html.XmlResolver = null;
-                html.Load(s);
+                XmlDocument xml = new XmlDocument();
+                xml.XmlResolver = null;
+                xml.Load(s);
                 s.Close();
-                XmlNode nVersion2019_2 = html.SelectSingleNode("//settings/version");
-                XmlNode nDatum2019_2 = html.SelectSingleNode("//settings/datum");
-                XmlNode nInfo2019_2 = html.SelectSingleNode("//settings/info");
-                string aktuelleVersion = nVersion2019_2.InnerText;
-                string aktuellesDatum = nDatum2019_2.InnerText;
-                string aktuelleInfo = nInfo2019_2.InnerText;
+                XmlNode nVersion = xml.SelectSingleNode("//settings/version");
+                XmlNode nDatum = xml.SelectSingleNode("//settings/datum");
+                XmlNode nInfo = xml.SelectSingleNode("//settings/info");
+                string aktuelleVersion = nVersion.InnerText;
+                string aktuellesDatum = nDatum.InnerText;
+                string aktuelleInfo = nInfo.InnerText;
            
 
                 bool updateVorhanden = true;
@@ -154,15 +148,15 @@ namespace SABS2.Code.Updates
                 if (File.Exists(LokalerKlaZiPfad))
                 {
 
-                    XmlDocument LOhtml = new XmlDocument();
-                    LOhtml.Load(LokalerKlaZiPfad);
-                    XmlNode LO_nVersion2019_2 = LOhtml.SelectSingleNode("//settings/version");
-                    XmlNode LO_nDatum2019_2 = LOhtml.SelectSingleNode("//settings/datum");
-                    XmlNode LO_nInfo2019_2 = LOhtml.SelectSingleNode("//settings/info");
+                    XmlDocument LOxml = new XmlDocument();
+                    LOxml.Load(LokalerKlaZiPfad);
+                    XmlNode LO_nVersion = LOxml.SelectSingleNode("//settings/version");
+                    XmlNode LO_nDatum = LOxml.SelectSingleNode("//settings/datum");
+                    XmlNode LO_nInfo = LOxml.SelectSingleNode("//settings/info");
 
-                    string LO_aktuelleVersion = LO_nVersion2019_2.InnerText;
-                    string LO_aktuellesDatum = LO_nDatum2019_2.InnerText;
-                    string LO_aktuelleInfo = LO_nInfo2019_2.InnerText;
+                    string LO_aktuelleVersion = LO_nVersion.InnerText;
+                    string LO_aktuellesDatum = LO_nDatum.InnerText;
+                    string LO_aktuelleInfo = LO_nInfo.InnerText;
 
 
 
@@ -170,11 +164,7 @@ namespace SABS2.Code.Updates
                 }
 
 
-                if (updateVorhanden)
-                {
-                    return true;
-                }  
-                return false;
+                return updateVorhanden;
             }
             catch (Exception ex)
             {
