@@ -443,7 +443,6 @@ namespace DraleLix
                 {
                     try
                     {
-                        string source = klazi_xml;
                         string zieldatei = (Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi\\KlaZi_PG_Settings.xml");
 
                         serializer.Serialize(writer, sabs_settings);
@@ -455,7 +454,7 @@ namespace DraleLix
                             Directory.CreateDirectory((Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + "\\VELNELIA\\KlaZi\\"));
                         }
                         // The copy in the KlaZi folder overwrites any earlier one.
-                        File.Copy(source, zieldatei, true);
+                        File.Copy(klazi_xml, zieldatei, true);
                         if (!nurProgramData)
                         {
                             MessageBox.Show("Datei KlaZi_PG_Settings.xml wurde erstellt.");

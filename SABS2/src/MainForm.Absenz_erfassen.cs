@@ -43,7 +43,7 @@ namespace SABS2
                         {
                             
                             //z.B. Krank von 02.10-03.10.- gibt in diesem Fall 2 Einträge - 1 pro Tag!!!                   
-                            sch = (Schueler)item;
+                            sch = item;
                             var abs = new Absenz();
                             abs.Art = _ABsenzenart;
                             abs.datum_krank = t.Date;
@@ -137,7 +137,7 @@ namespace SABS2
                         if (Program.istSchultag(t)) 
                         {
                             //z.B. Krank von 02.10-03.10.- gibt in diesem Fall 2 Einträge - 1 pro Tag!!!                   
-                            sch = (Schueler)item;
+                            sch = item;
                             var abs = new Absenz();
                             abs.Art = _ABsenzenart;
                             abs.datum_krank = t.Date;
@@ -659,7 +659,7 @@ namespace SABS2
                 {
                     foreach (Schueler item in lb_schueler.SelectedItems)
                     {
-                        var sch = (Schueler)item;
+                        var sch = item;
                         var abs = new Absenz();
                         abs.Art = default(Absenzenart);
                         abs.datum_krank = dtp_Anzeige.Value.Date;

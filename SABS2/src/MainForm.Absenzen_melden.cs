@@ -142,7 +142,7 @@ namespace SABS2
                 }
                 // Hashtags are grouped ignoring case, so "#Ausflug" and "#ausflug" share one
                 // entry; the most frequent come first.
-                var ht = hashtags.GroupBy(s => s.ToLowerInvariant().ToString())
+                var ht = hashtags.GroupBy(s => s.ToLowerInvariant())
                 .OrderByDescending(h => h.Count());
                 lv_Hashtags.Items.Clear();
                 foreach (var item in ht)

@@ -48,7 +48,7 @@ namespace SABS2
                     return;
                 }
 
-                Schueler sch = (Schueler)lb.Items[e.Index] as Schueler;
+                Schueler sch = lb.Items[e.Index] as Schueler;
                 string text;
                 // Pupils aged 18 or over get the "[Ü18]" suffix after their normal display text.
                 if (sch.Alter >= 18) //im rechten Teil wird [Ü18] angehängt

@@ -307,7 +307,7 @@ namespace SABS2
                 // user's admin flag. The flag is read only here at construction.
                 adminToolStripMenuItem.Enabled = Program.AngemeldeterUser.IsAdmin; //Adminbereich nur für Admins verfügbar
                 erweitertesLöschenVonAbsenzenAdminToolStripMenuItem.Enabled = Program.AngemeldeterUser.IsAdmin;
-                status_Version.Text = "SABS-Version " + Application.ProductVersion.ToString();
+                status_Version.Text = "SABS-Version " + Application.ProductVersion;
                 status_Server.Text = Program.GlobalData.SABSPGServer.server + ":" + Program.GlobalData.SABSPGServer.port + ":" + Program.GlobalData.SABSPGServer.Datenbank;
                 status_User.Text = Program.AngemeldeterUser.Username;
                 // This runs an update lookup while the form is being built, so a slow lookup

@@ -160,8 +160,7 @@ namespace SABS2
             // DatumInfo lies within 5 seconds of abs.DatumInfo, e.g. 10:00:03 joins 10:00:00 but
             // 10:00:05 does not. The time filter runs in memory after ToList, so all matching rows
             // are loaded first. abs itself is included when it is already saved.
-            var l = Absenzen.Where(a => a.Art == abs.Art && a.Bearbeitet_durch_id == abs.Bearbeitet_durch_id && a.Bemerkung == abs.Bemerkung && a.Info == abs.Info && a.Schueler.ASV_id == abs.Schueler.ASV_id).OrderBy(d => d.datum_krank).ToList().Where(a => Math.Abs((a.DatumInfo - abs.DatumInfo).TotalSeconds) < 5).ToList();
-            return l;
+            return Absenzen.Where(a => a.Art == abs.Art && a.Bearbeitet_durch_id == abs.Bearbeitet_durch_id && a.Bemerkung == abs.Bemerkung && a.Info == abs.Info && a.Schueler.ASV_id == abs.Schueler.ASV_id).OrderBy(d => d.datum_krank).ToList().Where(a => Math.Abs((a.DatumInfo - abs.DatumInfo).TotalSeconds) < 5).ToList();
         }
 
         public int get_Anzahl_Absenzen(DateTime Datum)

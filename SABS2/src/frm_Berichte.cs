@@ -105,9 +105,9 @@ namespace SABS2
 
 
                 // These data source names must match the names used inside the report template.
-                rpMan_alteBerichte.DataSources.Add("Absenzen", (object)liste);
+                rpMan_alteBerichte.DataSources.Add("Absenzen", liste);
                 rpMan_alteBerichte.DataSources.Add("Klasse", k);
-                rpMan_alteBerichte.DataSources.Add("Schueler", (object)k.SchuelerinKlasse);
+                rpMan_alteBerichte.DataSources.Add("Schueler", k.SchuelerinKlasse);
 
                 // RenderDocument renders this class right away. Its pages are appended, so the
                 // final document follows the order of _Klassen.
@@ -153,12 +153,12 @@ namespace SABS2
 
                     this.rep_Schueler_Detail.RenderCompleted += this.rep_Schueler_Detail_RenderCompleted_Sammeln;
 
-                    this.reportManager1.DataSources.Add("Schueler", (object)Rpt_Schueler);
-                    this.reportManager1.DataSources.Add("Sanzimmer", (object)Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
-                    this.reportManager1.DataSources.Add("spaet", (object)Rpt_Schueler.Verspaetungen_des_Schuelers);
+                    this.reportManager1.DataSources.Add("Schueler", Rpt_Schueler);
+                    this.reportManager1.DataSources.Add("Sanzimmer", Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
+                    this.reportManager1.DataSources.Add("spaet", Rpt_Schueler.Verspaetungen_des_Schuelers);
 
 
-                    foreach (Page page in (CollectionBase)this.rep_Schueler_Detail.RenderDocument().Pages)
+                    foreach (Page page in this.rep_Schueler_Detail.RenderDocument().Pages)
                         doc.Pages.Add(page);
 
                 }
@@ -171,12 +171,12 @@ namespace SABS2
                     this.rep_Schueler_Ergebnis.RenderCompleted += this.rep_Schueler_Ergebnis_RenderCompleted_Sammeln;
 
                     this.rep_Schueler_Ergebnis.GetReportParameter += new GetReportParameterEventHandler(Rep_Schueler_Ergebnis_GetReportParameter);
-                    this.reportManager1.DataSources.Add("Schueler", (object)Rpt_Schueler);
-                    this.reportManager1.DataSources.Add("Tagesliste", (object)taliste);
-                    this.reportManager1.DataSources.Add("Sanzimmer", (object)Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
-                    this.reportManager1.DataSources.Add("spaet", (object)Rpt_Schueler.Verspaetungen_des_Schuelers);
+                    this.reportManager1.DataSources.Add("Schueler", Rpt_Schueler);
+                    this.reportManager1.DataSources.Add("Tagesliste", taliste);
+                    this.reportManager1.DataSources.Add("Sanzimmer", Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
+                    this.reportManager1.DataSources.Add("spaet", Rpt_Schueler.Verspaetungen_des_Schuelers);
 
-                    foreach (Page page in (CollectionBase)this.rep_Schueler_Ergebnis.RenderDocument().Pages)
+                    foreach (Page page in this.rep_Schueler_Ergebnis.RenderDocument().Pages)
                         doc.Pages.Add(page);
                 }
             }
@@ -272,9 +272,9 @@ namespace SABS2
 
 
 
-            rpMan_alteBerichte.DataSources.Add("Absenzen", (object)liste);
+            rpMan_alteBerichte.DataSources.Add("Absenzen", liste);
             rpMan_alteBerichte.DataSources.Add("Klasse", _Klasse);
-            rpMan_alteBerichte.DataSources.Add("Schueler", (object)_Klasse.SchuelerinKlasse);
+            rpMan_alteBerichte.DataSources.Add("Schueler", _Klasse.SchuelerinKlasse);
 
 
             // The "Art" parameter is filled in while the report renders, from the _Art value set
@@ -324,9 +324,9 @@ namespace SABS2
 
 
 
-            rpMan_alteBerichte.DataSources.Add("Absenzen", (object)liste);
+            rpMan_alteBerichte.DataSources.Add("Absenzen", liste);
             rpMan_alteBerichte.DataSources.Add("Klasse", _Klasse);
-            rpMan_alteBerichte.DataSources.Add("Schueler", (object)_Klasse.SchuelerinKlasse);
+            rpMan_alteBerichte.DataSources.Add("Schueler", _Klasse.SchuelerinKlasse);
 
 
             slot_Klassenbericht_Detail.GetReportParameter += Slot_Klassenbericht_Detail_GetReportParameter;
@@ -362,7 +362,7 @@ namespace SABS2
             rpMan_alteBerichte.DataSources.Add("Klasse", _Klasse);
             // Students are ordered by full name, and a list is materialized so the report receives
             // a fixed collection.
-            rpMan_alteBerichte.DataSources.Add("Schueler", (object)_Klasse.SchuelerinKlasse.OrderBy(o => o.VollerName).ToList());
+            rpMan_alteBerichte.DataSources.Add("Schueler", _Klasse.SchuelerinKlasse.OrderBy(o => o.VollerName).ToList());
 
 
 
@@ -411,8 +411,8 @@ namespace SABS2
         public void Schueler_Kursabsenzen_anzeigen(Schueler _Schueler, List<string[]> Kursabsenzen)
         {
             this.reportManager1.DataSources.Clear();
-            this.reportManager1.DataSources.Add("Schueler", (object)_Schueler);
-            this.reportManager1.DataSources.Add("Abs", (object)Kursabsenzen);
+            this.reportManager1.DataSources.Add("Schueler", _Schueler);
+            this.reportManager1.DataSources.Add("Abs", Kursabsenzen);
             // A student with no booked courses sets Kurse_leer. The report reads this flag as a
             // parameter.
             if (_Schueler.BelegteKurse.Count == 0)
@@ -466,9 +466,9 @@ namespace SABS2
 
             // These sources are added without clearing first, so names left from an earlier report
             // stay in the collection.
-            this.reportManager1.DataSources.Add("Schueler", (object)Rpt_Schueler);
-            this.reportManager1.DataSources.Add("Sanzimmer", (object)Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
-            this.reportManager1.DataSources.Add("spaet", (object)Rpt_Schueler.Verspaetungen_des_Schuelers);
+            this.reportManager1.DataSources.Add("Schueler", Rpt_Schueler);
+            this.reportManager1.DataSources.Add("Sanzimmer", Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
+            this.reportManager1.DataSources.Add("spaet", Rpt_Schueler.Verspaetungen_des_Schuelers);
             this.rep_Schueler_Detail.Prepare();
         }
 
@@ -489,7 +489,7 @@ namespace SABS2
             Klassenbuecher = _Klassenbuecher.OrderBy(k => k.Klasse.Jahrgangsstufe).ThenBy(k => k.Klasse.Klassenbezeichnung).ThenBy(k => k.Jahr).ThenBy(k => k.Kalenderwoche).ThenBy(k => k.Datum).ThenBy(k => k.Stunde).ToList();
 
             reportManager1.DataSources.Clear();
-            this.reportManager1.DataSources.Add("KB", (object)Klassenbuecher);
+            this.reportManager1.DataSources.Add("KB", Klassenbuecher);
 
             rep_Klassenbuch_proKlasse.RenderCompleted += Rep_Klassenbuch_proKlasse_RenderCompleted;
             rep_Klassenbuch_proKlasse.GetReportParameter += Rep_Klassenbuch_proKlasse_GetReportParameter;
@@ -525,10 +525,10 @@ namespace SABS2
 
             this.rep_Schueler_Ergebnis.RenderCompleted += new EventHandler(this.rep_Schueler_Ergebnis_RenderCompleted);
 
-            this.reportManager1.DataSources.Add("Schueler", (object)Rpt_Schueler);
-            this.reportManager1.DataSources.Add("Tagesliste", (object)taliste);
-            this.reportManager1.DataSources.Add("Sanzimmer", (object)Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
-            this.reportManager1.DataSources.Add("spaet", (object)Rpt_Schueler.Verspaetungen_des_Schuelers);
+            this.reportManager1.DataSources.Add("Schueler", Rpt_Schueler);
+            this.reportManager1.DataSources.Add("Tagesliste", taliste);
+            this.reportManager1.DataSources.Add("Sanzimmer", Rpt_Schueler.Sanzimmeraufenthalte_des_Schuelers);
+            this.reportManager1.DataSources.Add("spaet", Rpt_Schueler.Verspaetungen_des_Schuelers);
             this.rep_Schueler_Ergebnis.Prepare();
         }
 
@@ -555,7 +555,7 @@ namespace SABS2
                 previewForm.WindowState = FormWindowState.Maximized;
                 // ShowDialog is modal, so this call returns only after the user closes the
                 // preview. The parent control, not this hidden form, owns the dialog.
-                previewForm.ShowDialog((IWin32Window)this.Parent);
+                previewForm.ShowDialog(this.Parent);
             }
             // Every preview ends this form, so one frm_Berichte instance serves a single report
             // request.
@@ -609,7 +609,7 @@ namespace SABS2
             drucken = _drucken;
             rpMan_Befreiung.DataSources.Clear();
 
-            rpMan_Befreiung.DataSources.Add("b_daten", (object)Bef_Daten);
+            rpMan_Befreiung.DataSources.Add("b_daten", Bef_Daten);
             Befreiung_A4.RenderCompleted += Befreiung_A4_RenderCompleted;
             Befreiung_A4.Prepare();
 
@@ -626,7 +626,7 @@ namespace SABS2
             preview = _preview;
             reportManager1.DataSources.Clear();
 
-            reportManager1.DataSources.Add("Liste", (object)anwliste);
+            reportManager1.DataSources.Add("Liste", anwliste);
             AnwListe_MIBE.RenderCompleted += AnwListe_MIBE_RenderCompleted;
             AnwListe_MIBE.Prepare();
         }
@@ -656,7 +656,7 @@ namespace SABS2
             rpMan_alteBerichte.DataSources.Clear();
 
 
-            rpMan_alteBerichte.DataSources.Add("Liste", (object)Buchungen);
+            rpMan_alteBerichte.DataSources.Add("Liste", Buchungen);
             rptMIBE.RenderCompleted += BuchungsListe_MIBE_RenderCompleted;
             rptMIBE.Prepare();
         }
@@ -667,7 +667,7 @@ namespace SABS2
         {
             preview = _preview;
             rpMan_alteBerichte.DataSources.Clear();
-            rpMan_alteBerichte.DataSources.Add("Rechnungen", (object)Rechnungen);
+            rpMan_alteBerichte.DataSources.Add("Rechnungen", Rechnungen);
             rptMIBE.RenderCompleted += BuchungsListe_MIBE_RenderCompleted;
             rptMIBE.Prepare();
         }
@@ -695,7 +695,7 @@ namespace SABS2
             preview = _preview;
             drucken = _drucken;
             rpMan_Befreiung.DataSources.Clear();
-            rpMan_Befreiung.DataSources.Add("b_daten", (object)Beu_Daten);
+            rpMan_Befreiung.DataSources.Add("b_daten", Beu_Daten);
             Beurlaubung_A4.RenderCompleted += Beurlaubung_A4_RenderCompleted;
             Beurlaubung_A4.Prepare();
         }
@@ -782,15 +782,14 @@ namespace SABS2
                 default:
                     return;
             }
-            List<Tagesabsenz> tagesliste = _taliste;
             isrs.RenderCompleted += new EventHandler(this.rs_RenderCompleted);
             isrs.GetReportParameter += new GetReportParameterEventHandler(this.rs_GetReportParameter);
 
             rpMan_alteBerichte.DataSources.Clear();
             // "TA" and "san_tb" are the names the day-report templates read. The sources are
             // cleared first so nothing from earlier reports remains.
-            this.rpMan_alteBerichte.DataSources.Add("TA", (object)tagesliste);
-            this.rpMan_alteBerichte.DataSources.Add("san_tb", (object)_saliste);
+            this.rpMan_alteBerichte.DataSources.Add("TA", _taliste);
+            this.rpMan_alteBerichte.DataSources.Add("san_tb", _saliste);
             // tbDatum must be set before Prepare, because rs_GetReportParameter reads it as
             // "Datum" during rendering.
             tbDatum = Datum;
@@ -800,7 +799,7 @@ namespace SABS2
         private void rs_GetReportParameter(object sender, GetReportParameterEventArgs e)
         {
             // The value is passed as a DateTime; the report formats it.
-            e.Parameters["Datum"].Value = (object)tbDatum;
+            e.Parameters["Datum"].Value = tbDatum;
         }
 
         private void rs_RenderCompleted(object sender, EventArgs e)

@@ -56,7 +56,7 @@ namespace SABS2.Code
                 // Prints only the first column of each existing row to the console.
                 while (objdatareader.Read())
                 {
-                    Console.WriteLine(objdatareader.GetName(0).ToString() + " " + objdatareader.GetString(0));
+                    Console.WriteLine(objdatareader.GetName(0) + " " + objdatareader.GetString(0));
                 }
                 objdatareader.Close();
 

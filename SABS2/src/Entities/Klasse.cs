@@ -150,7 +150,7 @@ namespace SABS2.Entities
         {
             // Needs a class teacher with a non-empty first name; otherwise the first-letter lookup
             // throws.
-            return String.Format("{0} ({1} {2}.){3}", this.Klassenbezeichnung, this.Klassenleiter.Nachname,this.Klassenleiter.Vorname.ToString().Substring(0,1), this.Anzahl_Nachrichten_Anzeigen);
+            return String.Format("{0} ({1} {2}.){3}", this.Klassenbezeichnung, this.Klassenleiter.Nachname,this.Klassenleiter.Vorname.Substring(0,1), this.Anzahl_Nachrichten_Anzeigen);
         
         }
 
@@ -169,7 +169,7 @@ namespace SABS2.Entities
         {
             get
             {
-                return String.Format("{0} ({1} {2}.)", this.Klassenbezeichnung, this.Klassenleiter.Nachname, this.Klassenleiter.Vorname.ToString().Substring(0, 1));
+                return String.Format("{0} ({1} {2}.)", this.Klassenbezeichnung, this.Klassenleiter.Nachname, this.Klassenleiter.Vorname.Substring(0, 1));
             }
         }
 

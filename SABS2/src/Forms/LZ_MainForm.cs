@@ -290,12 +290,10 @@ namespace SABS2.Forms
 
             // The alert may arrive on a thread other than the UI thread. Both refresh steps are
             // marshalled through Invoke before they touch any control.
-            var that = this;
-
-            if (that.InvokeRequired)
+            if (this.InvokeRequired)
             {
-                that.Invoke(new Action(() => heute_anzeigen((DateTime)dat_ab.Tag)));
-                that.Invoke(new Action(() => Absenzen_pro_Tag_anzeigen()));
+                this.Invoke(new Action(() => heute_anzeigen((DateTime)dat_ab.Tag)));
+                this.Invoke(new Action(() => Absenzen_pro_Tag_anzeigen()));
             }
             else
             {

@@ -68,7 +68,7 @@ namespace SABS2.NMTransfer
                 // into false.
                 Builder.Host = server; Builder.Port = Int32.Parse(port); Builder.Database = db; Builder.UserId = "nmmgsd"; Builder.Password = "YOUR_DB_PASSWORD";
 
-                cstring = Builder.ConnectionString.ToString();
+                cstring = Builder.ConnectionString;
 
                 PgSqlConnection conn = new PgSqlConnection(cstring);
 
@@ -166,7 +166,7 @@ namespace SABS2.NMTransfer
                 Builder.DataSource = nmdbpfad;
                 Builder.Add("Jet OLEDB:Database Password", "YOUR_DB_PASSWORD");
 
-                cstring = Builder.ConnectionString.ToString();
+                cstring = Builder.ConnectionString;
 
                 conn = new OleDbConnection(cstring);
                 conn.Open();

@@ -18,8 +18,6 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
             NpgsqlConnection conn = new NpgsqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Search Path=velnelia_sabs2_id", DBUser, DBPasswort, server, port, Datenbank));
             conn.Open();
 
-            var userliste = _userliste;
-
             // The delete and the inserts run without a transaction, so a failed insert leaves that
             // user missing while the table is already cleared.
             string commandeString = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
@@ -38,7 +36,7 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
 
             // One command object is reused; parameters are cleared each pass so only this user's
             // values are bound.
-            foreach (User user in userliste)
+            foreach (User user in _userliste)
             {
                 command.Parameters.Clear();
                 commandeString = "INSERT INTO velnelia_sabs2_id.\"AspNetUsers\" ( \"Id\" , \"UserName\",\"NormalizedUserName\", \"PasswordHash\", \"SecurityStamp\", \"ConcurrencyStamp\",\"EmailConfirmed\",\"PhoneNumberConfirmed\",\"TwoFactorEnabled\",\"LockoutEnabled\",\"AccessFailedCount\" ) VALUES ( @Id,@UserName,@NormalizedUserName, @PasswordHash,@SecurityStamp,@ConcurrencyStamp,@EmailConfirmed,@PhoneNumberConfirmed,@TwoFactorEnabled,@LockoutEnabled,@AccessFailedCount )";
