@@ -618,7 +618,7 @@ namespace SABS2
 
         private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if(tabControl1.SelectedIndex == 1)
+            if(tabControl1.SelectedTab == tab_Befreiung)
             {
                 //Befreiung Tab
                 mtb_befreitab.Text = DateTime.Now.ToShortTimeString();
@@ -642,7 +642,7 @@ namespace SABS2
 
             chk_bef_zeit_uebernehmen.Checked = Program.Option.Bef_Zeit_uebernehmen;
             tb_Befreiung.Text = string.Empty;
-            tabControl1.SelectedIndex = 0; //Entschuldigungstab - Fehlzeittab
+            tabControl1.SelectedTab = tab_allgemein; //Entschuldigungstab - Fehlzeittab
             
                     
         }

@@ -226,7 +226,7 @@ namespace SABS2
             chk_Beu_10.Checked = true;
             chk_Beu_11.Checked = true;
             chk_Beu_12.Checked = true;
-            tabControl1.SelectedIndex = 0;
+            tabControl1.SelectedTab = tab_allgemein;
             chk_BEU_SE.Checked = Program.Option.gilt_als_SE;
         }
 

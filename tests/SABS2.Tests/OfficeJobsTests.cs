@@ -39,7 +39,7 @@ namespace SABS2.Tests
             Program.Option.Bef_direkt_drucken = false;
             using (var mf = Start.Hauptform(tag, s))
             {
-                Dialoge.Feld<TabControl>(mf, "tabControl1").SelectedIndex = 1;
+                Dialoge.Feld<TabControl>(mf, "tabControl1").SelectedTab = Dialoge.Feld<TabPage>(mf, "tab_Befreiung");
                 Dialoge.Feld<MaskedTextBox>(mf, "mtb_befreitab").Text = "10:30";
                 Dialoge.Feld<TextBox>(mf, "tb_Befreiung").Text = "Arzttermin";
                 Dialoge.Feld<CheckBox>(mf, "chk_bef_zeit_uebernehmen").Checked = true;

@@ -81,7 +81,7 @@ namespace SABS2.Entities
         {
             get
             {
-                if (Austrittsdatum != null && Austrittsdatum.Value.Date < DateTime.Now.Date && Austrittsdatum.Value.Date != new DateTime(1, 1, 1))
+                if (Austrittsdatum != null && Austrittsdatum.Value.Date < DateTime.Now.Date && Austrittsdatum.Value.Date != DateTime.MinValue)
                     return Color.Blue;
                 return Color.Black;
             }

@@ -196,10 +196,10 @@ namespace SABS2.Entities
 					if (Absenzen.Count > 0)
 					return Absenzen.First().datum_krank;
 					else
-						return new DateTime(1, 1, 1);
+						return DateTime.MinValue;
 				} else
 				{
-					return new DateTime(1, 1, 1);
+					return DateTime.MinValue;
 				}
 			}
 		}
@@ -418,7 +418,7 @@ namespace SABS2.Entities
 			{
 				// A datum_bis equal to the default date of year 1 means no end date and is
 				// ignored.
-				var liste = Absenzen.Where(a => a.datum_bis != new DateTime(1, 1, 1)).ToList();
+				var liste = Absenzen.Where(a => a.datum_bis != DateTime.MinValue).ToList();
 
 				if (liste.Count > 0)
 				{

@@ -971,7 +971,7 @@ namespace SABS2.Forms
 
             // The text is blue for students whose exit date lies in the past. A date of 1/1/1
             // counts as no exit.
-            if(s.Austrittsdatum != null && s.Austrittsdatum.Value.Date < DateTime.Now.Date && s.Austrittsdatum.Value.Date != new DateTime(1, 1, 1))
+            if(s.Austrittsdatum != null && s.Austrittsdatum.Value.Date < DateTime.Now.Date && s.Austrittsdatum.Value.Date != DateTime.MinValue)
             {
                 textColor = Color.Blue;
             }

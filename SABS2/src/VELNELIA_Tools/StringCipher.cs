@@ -57,7 +57,7 @@ namespace VELNELIA_Tools
 
         private static byte[] Zufallsbytes()
         {
-            byte[] randomBytes = new byte[32];
+            byte[] randomBytes = new byte[Keysize / 8];
             using (RNGCryptoServiceProvider rngCsp = new RNGCryptoServiceProvider())
             {
                 rngCsp.GetBytes(randomBytes);
