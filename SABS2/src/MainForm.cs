@@ -233,7 +233,7 @@ namespace SABS2
         private System.Windows.Forms.ListView lv_Hashtags;
 
 
-        #region AlterImport via Postgresql NOTIFY/ALERT
+        #region Alerter via Postgresql NOTIFY/ALERT
 
         /// <summary>
         /// Sends signals by name over the given connection. Only alerters registered for a matching

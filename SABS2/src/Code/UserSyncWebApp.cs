@@ -40,9 +40,9 @@ namespace SABS2.Code
             objconnection.Open();
             try
             {
-                //get all Users from NPG
-                List<User> UsersNPG;
-                UsersNPG = Program.ctx.Users.ToList();
+                //get all Users
+                List<User> alleUser;
+                alleUser = Program.ctx.Users.ToList();
 
                 string strcmd = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
                 PgSqlCommand objcommand = new PgSqlCommand(strcmd, objconnection);
@@ -61,7 +61,7 @@ namespace SABS2.Code
                 objdatareader.Close();
 
 
-                foreach (User objUser in UsersNPG)
+                foreach (User objUser in alleUser)
                 {
                     // The same command object is reused for every user, so the parameters are cleared
                     // to stop earlier values from piling up.

@@ -148,9 +148,9 @@ namespace SABS2.Entities
         public bool Doppelstunden { get; set; }
         #endregion
 
-        #region Boardingpass
+        #region Unterrichtstage
         /// <summary>
-        /// Weekday flags for the boarding pass; a day whose flag is false is not offered.
+        /// Weekday flags of the school days; a day whose flag is false is no school day (Program.istSchultag).
         /// </summary>
         public bool Montag { get; set; }
         public bool Dienstag { get; set; }
@@ -192,7 +192,7 @@ namespace SABS2.Entities
 
         #endregion
 
-        #region Opendata (für SchILD, befestigte Absenzen.pdf)
+        #region MIBE-Rechnung
         public string Absender { get; set; }
         public string Text_oben { get; set; }
         public string Text_unten { get; set; }

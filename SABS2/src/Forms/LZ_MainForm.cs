@@ -942,7 +942,7 @@ namespace SABS2.Forms
             }
         }
 
-        #region Timetables
+        #region Schülerliste
         private void lb_schueler_DrawItem(object sender, DrawItemEventArgs e)
         {
             // Drawing is skipped once closing has started.
