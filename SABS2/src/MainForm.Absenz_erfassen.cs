@@ -589,7 +589,6 @@ namespace SABS2
                 if (dgv.Columns[e.ColumnIndex] is DataGridViewButtonColumn & e.RowIndex >= 0)
                 {
                     var t = (Tagesabsenz)dgv.Rows[e.RowIndex].DataBoundItem;
-                    var abs = t.Absenzen;
                     var f = new Frm_Absenzendetails(t.Schueler, t.Absenzen.First().datum_krank);
                     f.ShowDialog();
 

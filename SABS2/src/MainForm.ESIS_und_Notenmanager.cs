@@ -295,8 +295,6 @@ namespace SABS2
                 {
                     foreach (var abs in esisabsenzen)
                     {
-                        var evschsuchen = Program.ctx.Schuelers.Where(s => s.Klasse.Klassenbezeichnung.ToLower() == abs.Schklasse.Trim().ToLower() | s.Klasse.Klassenbezeichnung.ToLower() == "0" + abs.Schklasse.Trim().ToLower() && s.Nachname.ToLower() == abs.Schname.Trim().ToLower() && s.Vorname.ToLower() == abs.Schvorname.Trim().ToLower()).ToList();
-
                         // Single below throws when there are zero or several matches. The count
                         // check makes unmatched or ambiguous notes get skipped, and they are not
                         // added to the assigned count.

@@ -37,7 +37,6 @@ namespace SABS2
             // number.
             string schulnr = klasse.Schule.Schulnummer.ToString("0000");
                 NM_Datenbanken NMDB = Program.ctx.NMDBS.Single(n => n.Schulnummer == schulnr);
-                int count = klasse.SchuelerinKlasse.Count;
                 int uebertragen = 0;
                 bool erfolg = false;
                 // Pupils are transferred one at a time. The first one that fails ends the whole
@@ -279,7 +278,6 @@ txt_bemerkung.Text = string.Empty;
                         // the year before. A run in March of year Y deletes everything dated
                         // before 15 August of Y-1. A run in September of Y deletes everything
                         // before 15 August of Y.
-                        ConnectionState x = Program.ctx.Database.Connection.State;
                          //Ältestes Datum ermitteln: Immer die 15.8., wenn August oder danach, sonst natürlich das DA im Jahr -1  
                         DateTime aeltestes_Datum;
                         if (DateTime.Now.Date.Month >= 8)

@@ -134,7 +134,6 @@ namespace SABS2.Forms
             if (dgv.Columns[e.ColumnIndex] is DataGridViewButtonColumn && e.RowIndex >= 0)
             { //clicked the button
                 var tabs = (Tagesabsenz)dgv.Rows[e.RowIndex].DataBoundItem;
-                var abs = tabs.Absenzen;
 
                 // The day is taken from the first absence of the row. A row with no absences would
                 // throw here.

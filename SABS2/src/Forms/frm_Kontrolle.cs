@@ -787,7 +787,6 @@ namespace SABS2.Forms
             if (gv.Columns[e.ColumnIndex] is DataGridViewButtonColumn && e.RowIndex >= 0)
             {
                 Tagesabsenz tg = (Tagesabsenz)gv.Rows[e.RowIndex].DataBoundItem;
-                var a = tg.Absenzen;
                 // Opens the details for the date of the first absence in that row. Rows without
                 // absences would fail at First().
                 Frm_Absenzendetails f = new Frm_Absenzendetails(tg.Schueler, tg.Absenzen.First().datum_krank);
