@@ -41,7 +41,7 @@ namespace SABS2.Forms
             this.dgv_Details.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_Details.Size = new System.Drawing.Size(758, 387);
             this.dgv_Details.TabIndex = 0;
-            this.dgv_Details.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_Absenzendetail_CellFormatting);
+            this.dgv_Details.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_Details_CellFormatting);
             // 
             // btn_close
             // 

@@ -46,7 +46,7 @@ namespace SABS2.Forms
             bs_details.ResetBindings(true);
         }
 
-        private void dgv_Absenzendetail_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void dgv_Details_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // Only the twelve lesson columns col_s1 to col_s12 are handled here; each of them is
             // bound to a bool property s1 to s12.

@@ -180,7 +180,7 @@ namespace SABS2.Forms
             this.dgv_Details.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dgv_Details.Size = new System.Drawing.Size(841, 153);
             this.dgv_Details.TabIndex = 4;
-            this.dgv_Details.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_Absenzendetail_CellFormatting);
+            this.dgv_Details.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dgv_Details_CellFormatting);
             // 
             // dgv_absenzen
             // 

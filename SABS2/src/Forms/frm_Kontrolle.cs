@@ -590,7 +590,7 @@ namespace SABS2.Forms
             }
         }
 
-        private void dgv_Absenzendetail_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        private void dgv_Details_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             // Applies only to the twelve lesson columns, whose bound values are bools.
             if (dgv_Details.Columns[e.ColumnIndex].Name == "col_s1" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s2" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s3" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s4" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s5" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s6" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s7" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s8" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s9" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s10" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s11" | dgv_Details.Columns[e.ColumnIndex].Name == "col_s12")
