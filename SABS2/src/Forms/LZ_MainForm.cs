@@ -49,8 +49,8 @@ namespace SABS2.Forms
             {
 
                 // With courses present, users without a teacher record get the course view only
-                // when the form is embedded (eigenes_Fenster false). Teachers get it only in the standalone
-                // window and only if they have courses.
+                // when the form is embedded (eigenes_Fenster false). Teachers get it only in the
+                // standalone window and only if they have courses.
                 if (Program.AngemeldeterUser.Lehrer == null & !eigenes_Fenster)
                 {
                     kursansichtToolStripMenuItem.Enabled = true;
@@ -84,8 +84,8 @@ namespace SABS2.Forms
                 kursansichtToolStripMenuItem.Enabled = false;
             }
 
-            // eigenes_Fenster marks the standalone window: taskbar entry and file menu. The embedded form
-            // shows its own close button instead.
+            // eigenes_Fenster marks the standalone window: taskbar entry and file menu. The
+            // embedded form shows its own close button instead.
             this.ShowIcon = eigenes_Fenster;
             this.ShowInTaskbar = eigenes_Fenster;
             this.ControlBox = true;
@@ -1013,7 +1013,8 @@ namespace SABS2.Forms
                 lb.SelectedIndices.Clear();
                 lb.SelectedIndex = lb.IndexFromPoint(new Point(e.X, e.Y));
                 
-                // An empty list or a click below the last item returns before a drag is started with a null item.
+                // An empty list or a click below the last item returns before a drag is started
+                // with a null item.
                 if (lb.Items.Count == 0 || lb.SelectedItem == null)
                 {
                     return;

@@ -8,9 +8,9 @@ namespace SABS2.Migrations
         private static NLog.Logger logger = NLog.LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// After an update that changes a web login row's password hash, the function copies it into the
-        /// Users row with the same user name and clears the must-change flag. Rows with no matching
-        /// user name are left untouched.
+        /// After an update that changes a web login row's password hash, the function copies it
+        /// into the Users row with the same user name and clears the must-change flag. Rows with no
+        /// matching user name are left untouched.
         /// </summary>
         public override void Up()
         {
