@@ -11,17 +11,17 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
         private static Logger logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// Replaces all rows of "AspNetUsers" with the given list.
+        /// Replaces all rows of "AspNetUsers" with the given list, in one transaction: if the delete
+        /// or any insert fails, the table keeps its rows and the exception goes to the caller.
         /// </summary>
         public static void sync(List<User> _userliste, string DBUser, string DBPasswort, string server, string port, string Datenbank)
         {
-            NpgsqlConnection conn = new NpgsqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Search Path=velnelia_sabs2_id", DBUser, DBPasswort, server, port, Datenbank));
+            using NpgsqlConnection conn = new NpgsqlConnection(String.Format("user id={0};password={1};host={2};port={3};database={4};Search Path=velnelia_sabs2_id", DBUser, DBPasswort, server, port, Datenbank));
             conn.Open();
+            NpgsqlTransaction transaktion = conn.BeginTransaction();
 
-            // The delete and the inserts run without a transaction, so a failed insert leaves that
-            // user missing while the table is already cleared.
             string commandeString = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
-            var command = new NpgsqlCommand(commandeString, conn);
+            using var command = new NpgsqlCommand(commandeString, conn, transaktion);
             command.Parameters.Clear();
             try
             {
@@ -29,9 +29,8 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
             }
             catch (Exception e)
             {
-                // A failed delete goes only to the console, not the log, and the inserts still
-                // run.
                 Console.WriteLine(e.ToString());
+                throw;
             }
 
             // One command object is reused; parameters are cleared each pass so only this user's
@@ -65,11 +64,13 @@ namespace NPG_ID_Sync.NPG_SABS2.Code
                 }
                 catch (Exception e)
                 {
-                    // A failing row, such as a duplicate Id, is logged and the loop goes on with
-                    // the next user.
+                    // A failing row, such as a user name that differs from another only in case,
+                    // is logged and ends the sync; the transaction is rolled back.
                     logger.Error(e.ToString());
+                    throw;
                 }
             }
+            transaktion.Commit();
             conn.Close();
         }
     }
