@@ -21,8 +21,8 @@ namespace SABS2.Code
             objconnection = new PgSqlConnection();
             objconnection.Host = Program.GlobalData.SABSPGServer.server;
             objconnection.Port = Int32.Parse(Program.GlobalData.SABSPGServer.port);
-            objconnection.UserId = "postgres";
-            objconnection.Password = "<db-password>";
+            objconnection.UserId = Program.GlobalData.SABSPGServer.DBUser;
+            objconnection.Password = Program.GlobalData.SABSPGServer.DBPasswort;
             objconnection.Unicode = true;
             objconnection.SslOptions.SslMode = SslMode.Require;
             objconnection.Schema = "velnelia_sabs2_id";
