@@ -19,7 +19,7 @@ namespace SABS2.Tests
             string id = schueler["Adler"].Klasse.KlassenID;
             var lehrer = new Lehrer { ASV_Id = "K" + id, Nachname = "Kurz", Vorname = "Karla", Kuerzel = "KZ", Geburtstag = new DateTime(1980, 1, 1) };
             var kurs = new Kurs { Kursbezeichung = "ma" + id.Substring(0, 4), Kursleiter = lehrer, SchuelerinKurs = new List<Schueler> { schueler["Adler"], schueler["Biber"] } };
-            var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2036, 5, 5), Stunden = "34" };
+            var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2036, 5, 5), Stunden = "11,12" };
             var user = new User { Username = "k" + id, PWHash = pwhash.getpwhash("x"), Lehrer = lehrer };
             Program.ctx.Kurse.Add(kurs);
             Program.ctx.Kurstermine.Add(termin);
@@ -47,10 +47,11 @@ namespace SABS2.Tests
 
             Program.context_erneuern();
             var liste = Kursabsenzen.Get_Kursabsenzen_Schueler(Program.ctx.Schuelers.Single(s => s.ASV_id == id + "Adler"));
-            Assert.Equal(new[] { termin.Datum.ToLongDateString(), kurs.Kursbezeichung, "34", "F" }, Assert.Single(liste));
+            // Lessons 11 and 12 are read as such, not as lesson 1.
+            Assert.Equal(new[] { termin.Datum.ToLongDateString(), kurs.Kursbezeichung, "11,12", "F" }, Assert.Single(liste));
             Assert.Empty(Kursabsenzen.Get_Kursabsenzen_Schueler(Program.ctx.Schuelers.Single(s => s.ASV_id == id + "Biber")));
             var absenz = Program.ctx.Absenzen.Single(a => a.Schueler.ASV_id == id + "Adler");
-            Assert.Equal("3, 4", absenz.Stundenstring);
+            Assert.Equal("11, 12", absenz.Stundenstring);
 
             // From the office (no teacher given) the teacher is chosen from those with courses.
             using (var f = new Frm_Kurse(null, false))

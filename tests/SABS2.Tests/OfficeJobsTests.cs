@@ -136,7 +136,7 @@ namespace SABS2.Tests
         {
             var s = Start.Klasse(null, null, "Cem").SchuelerinKlasse.Single();
             var kurs = new Kurs { Kursbezeichung = "ph" + s.ASV_id.Substring(0, 4), SchuelerinKurs = new List<Schueler> { s } };
-            var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2038, 1, 13), Stunden = "34" };
+            var termin = new Kurstermin { Kursbezeichnung = kurs.Kursbezeichung, Datum = new DateTime(2038, 1, 13), Stunden = "3,4" };
             Program.ctx.Kurse.Add(kurs);
             Program.ctx.Kurstermine.Add(termin);
             Absenz(s, termin.Datum, Absenzenart.fehlt, null, 3, 4).Kurstermin = termin;
@@ -150,7 +150,7 @@ namespace SABS2.Tests
                     string text = Assert.Single(Dialoge.Beantworten(() => Dialoge.Klick(mf, "Kursabsenzen_MenuItem_Click")));
                     Assert.Contains("Parameter Kurse_leer = False" + Environment.NewLine + "Parameter Abs_leer = False", text);
                     Assert.Contains("Nachname=Cem;", text);
-                    Assert.Contains("Datenquelle Abs (1 Zeilen):" + Environment.NewLine + "  " + termin.Datum.ToLongDateString() + " | " + kurs.Kursbezeichung + " | 34 | F", text);
+                    Assert.Contains("Datenquelle Abs (1 Zeilen):" + Environment.NewLine + "  " + termin.Datum.ToLongDateString() + " | " + kurs.Kursbezeichung + " | 3,4 | F", text);
                 }
                 finally { Program.GlobalData.Kursverwaltung = false; }
             }

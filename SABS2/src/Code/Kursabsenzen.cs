@@ -16,13 +16,14 @@ namespace SABS2.Code
             {
                 Tagesabsenz Tabs = Program.ctx.GetTagesliste(Absenz.Kurstermin.Datum.Date).Single(t => t.Schueler.ASV_id == Absenz.Schueler.ASV_id);
 
-                List<char> KurstermineStunden = Absenz.Kurstermin.Stunden.ToList();
+                // Die Stunden des Termins, durch Komma oder Leerzeichen getrennt: "3,4", "10 11"
+                List<string> KurstermineStunden = Absenz.Kurstermin.Stunden.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 string Entschuldigung;
                 // Welcher Kurstermin? erst den 1. nachsehen, dann den 2., etc
                 List<string> StundenErgebnis = new List<string>();
-                foreach (char Stunde in KurstermineStunden)
+                foreach (string Stunde in KurstermineStunden)
                 {
-                    switch (Stunde.ToString())
+                    switch (Stunde)
                     {
                         case "1":
                             StundenErgebnis.Add(Tabs.s1.Klartext);

@@ -115,7 +115,8 @@ namespace SABS2.Entities
     }
 
     /// <summary>
-    /// One dated session of a course; Stunden holds the periods as text, not as a number.
+    /// One dated session of a course; Stunden holds the periods as text, separated by commas or
+    /// spaces ("3,4", "10 11"), not as a number.
     /// </summary>
     public class Kurstermin
     {

@@ -70,7 +70,7 @@ namespace SABS2.Forms
         {
             Kurstermin termin = (Kurstermin)lb_Termine.SelectedItem;
             if (termin == null) return;
-            string st = termin.Stunden;
+            string[] st = termin.Stunden.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
             foreach (Schueler schueler in lb_Schueler.SelectedItems.Cast<Schueler>().ToList())
             {
                 // Schüler und Termin neu aus Program.ctx, das seit dem Laden erneuert sein kann.
@@ -80,7 +80,8 @@ namespace SABS2.Forms
                     datum_krank = termin.Datum.Date, datum_bis = termin.Datum.Date,
                     Bemerkung = termin.Kursbezeichnung, DatumInfo = DateTime.Now, Bearbeitet_durch_id = Program.AngemeldeterUser.User_id,
                     s1 = st.Contains("1"), s2 = st.Contains("2"), s3 = st.Contains("3"), s4 = st.Contains("4"), s5 = st.Contains("5"),
-                    s6 = st.Contains("6"), s7 = st.Contains("7"), s8 = st.Contains("8"), s9 = st.Contains("9")
+                    s6 = st.Contains("6"), s7 = st.Contains("7"), s8 = st.Contains("8"), s9 = st.Contains("9"),
+                    s10 = st.Contains("10"), s11 = st.Contains("11"), s12 = st.Contains("12")
                 };
                 Program.ctx.Absenzen.Add(absenz);
             }
