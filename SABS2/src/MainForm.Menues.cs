@@ -274,9 +274,8 @@ namespace SABS2
                         // is kept in the note and the length in Minuten.
                         tmp.Zeitpunkt = DateTime.Now.Date;
                         int minuten = 0;
-                        // Before lesson 1 has begun no late entry is made, and the method returns
-                        // before anything is saved. Any absences removed in the loop above stay
-                        // pending in the context until a later SaveChanges.
+                        // Before lesson 1 has begun no late entry is made; only the absences
+                        // removed in the loop above are saved.
                         if (DateTime.Now.TimeOfDay > Program.Option.s1a.TimeOfDay)
                         {
                             // Total minutes late since the start of lesson 1: whole hours times 60
@@ -287,6 +286,7 @@ namespace SABS2
                         }
                         else
                         {
+                            Program.ctx.SaveChanges();
                             System.Windows.Forms.MessageBox.Show("Der Untericht hat noch nicht begonnen. Deshalb wird keien Verspätungseintrag erfasst!");
                             return;
                         }

@@ -144,6 +144,16 @@ namespace SABS2.Tests
                 Start.Aufruf(mf, "ABsenzen_erneuern");
                 Assert.Equal(n - 1, dgv.Rows.Count);
                 Assert.Contains(Start.Liste<Verspaetung>(mf, "bs_spaet"), v => v.Schueler.ASV_id == s[1].ASV_id);
+
+                // Before lesson 1 the absence is deleted at once, without a late entry.
+                Program.Option.s1a = Start.Heute.AddDays(1).AddSeconds(-1);
+                Klick(dgv, dgv.Rows.Cast<DataGridViewRow>().Single(r => ((Tagesabsenz)r.DataBoundItem).Schueler.ASV_id == s[0].ASV_id).Index, MouseButtons.Right);
+                var texte = Dialoge.Beantworten(() => Dialoge.Klick(mf, "jetztGekommenToolStripMenuItem_Click"), null, DialogResult.Yes);
+                Program.Option.s1a = Start.Heute;
+                Assert.StartsWith("Der Untericht hat noch nicht begonnen", texte.Last());
+                string id = s[0].ASV_id;
+                using (var ctx = new PGSqlContext())
+                    Assert.False(ctx.Absenzen.Any(a => a.Schueler.ASV_id == id) || ctx.Verspaetungen.Any(v => v.Schueler.ASV_id == id));
                 mf.Close();
             }
         }
