@@ -481,7 +481,7 @@ namespace SABS2
             }
             else if (e.Cancelled)
             {
-                logger.Error("Mainform fehler im BW_Updatechecker:" + Environment.NewLine + e.Error.ToString());
+                logger.Error("Mainform fehler im BW_Updatechecker: abgebrochen");
             }
             try
             {
