@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.Entity;
 using System.Data.OleDb;
 using System.Linq;
 using System.Windows.Forms;
@@ -336,6 +337,9 @@ namespace SABS2.SABS1_Import
             catch (Exception exc)
             {
                 logger.Error(exc.ToString()); MessageBox.Show(exc.ToString());
+                // The failed changes leave the context, so the saves that follow can succeed.
+                foreach (var entry in Program.ctx.ChangeTracker.Entries().Where(en => en.State != EntityState.Unchanged && en.State != EntityState.Detached).ToList())
+                    entry.State = EntityState.Detached;
             }
 
             // Sorting by day makes the dates shown in the progress label rise steadily.
@@ -535,6 +539,9 @@ namespace SABS2.SABS1_Import
                 catch (Exception exc)
                 {
                     logger.Error(exc.ToString()); MessageBox.Show(exc.ToString());
+                    // The row's failed additions leave the context, so the next rows are saved.
+                    foreach (var entry in Program.ctx.ChangeTracker.Entries().Where(en => en.State != EntityState.Unchanged && en.State != EntityState.Detached).ToList())
+                        entry.State = EntityState.Detached;
                 }
 
                 // The reading phase already stands for gesG. With gesG = 200 and tot = 100, i = 0
