@@ -38,6 +38,7 @@ namespace SABS2.Code
                 objconnection.Database = Program.GlobalData.SABSPGServer.Datenbank;
             }
             objconnection.Open();
+            var transaktion = objconnection.BeginTransaction();
             try
             {
                 //get all Users
@@ -46,6 +47,7 @@ namespace SABS2.Code
 
                 string strcmd = "DELETE FROM velnelia_sabs2_id.\"AspNetUsers\"";
                 PgSqlCommand objcommand = new PgSqlCommand(strcmd, objconnection);
+                objcommand.Transaction = transaktion;
                 objcommand.Parameters.Clear();
                 objcommand.ExecuteNonQuery();
 
@@ -81,7 +83,8 @@ namespace SABS2.Code
                     try
                     {
                         // A failing insert, such as one with an Id that is already present, ends the
-                        // sync. Users inserted before it stay in the table and the rest are skipped.
+                        // sync; closing the connection rolls the transaction back, so the table keeps
+                        // its rows.
                         objcommand.ExecuteNonQuery();
                     }
                     catch(Exception err)
@@ -89,6 +92,7 @@ namespace SABS2.Code
                         throw err;
                     }
                 }
+                transaktion.Commit();
             }
             finally
             {
